@@ -1,0 +1,10 @@
+namespace TheInterface
+{
+    public interface SeldariaPlugin
+    {
+        /// <summary>
+        /// The returned object may be the passed instance or a new one.
+        /// </summary>
+        PluginData MyMethod(PluginData data);
+    }
+}
