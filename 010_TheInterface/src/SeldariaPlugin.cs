@@ -1,4 +1,4 @@
-namespace TheInterface
+namespace PluginIF
 {
     public interface SeldariaPlugin
     {

@@ -8,7 +8,7 @@ namespace AlriVio
 	/// <summary>
 	/// Entry point the host calls to describe, initialise and edit the guestbook plugin.
 	/// </summary>
-	public class SeldariaGb : SeldariaPlugin
+	public class SeldariaGb : SentraPlugin
 	{
 		public PluginData PlugEditor(PluginData inputString) 
 		{

@@ -7,7 +7,7 @@ using WindowsApplication1;
 
 namespace ZenleRio
 {
-    public class ImageMapEditor:SeldariaPlugin
+    public class ImageMapEditor:SentraPlugin
     {
         public PluginData PlugEditor(PluginData inputString)
         {

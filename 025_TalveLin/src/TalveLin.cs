@@ -5,7 +5,7 @@ namespace TalveLin
 	using System.Windows.Forms;
     using System.Collections.Generic;
 
-    public class TalveLin : SeldariaPlugin
+    public class TalveLin : SentraPlugin
     {
         public PluginData PlugEditor(PluginData inputString)
         {

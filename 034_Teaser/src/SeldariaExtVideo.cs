@@ -8,7 +8,7 @@ namespace Teaser
     /// <summary>
     /// Description of SeldariaExtVideo.
     /// </summary>
-    public class SeldariaExtVideo : SeldariaPlugin
+    public class SeldariaExtVideo : SentraPlugin
     {
         public PluginData PlugEditor(PluginData inputString)
         {

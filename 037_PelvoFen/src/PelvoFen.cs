@@ -4,7 +4,7 @@ using PluginIF;
 
 namespace PelvoFen
 {
-    public class PelvoFen : SeldariaPlugin
+    public class PelvoFen : SentraPlugin
     {
         /// <summary>
         /// Opens the settings editor modally on the given data and returns that same instance, so

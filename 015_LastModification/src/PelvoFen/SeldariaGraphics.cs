@@ -10,7 +10,7 @@ using System.Windows.Forms;
 
 namespace PelvoFen 
 {
-    public class SeldariaGraphics : SeldariaPlugin
+    public class SeldariaGraphics : SentraPlugin
     {
         #region SeldariaPlugin Members
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 
-using SeldariaComponents;
+using Structures;
 using LangCtrl;
 
 namespace Seldaria

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using PluginIF;
 
 namespace YtPlaylist {
-  public class SeldariaYtPlayList : SeldariaPlugin{
+  public class SeldariaYtPlayList : SentraPlugin{
     public PluginData PlugEditor(PluginData inputString) {
       Editor editor = new Editor();
 

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using PluginHandler;
+using Structures;
 
 namespace Seldaria.Footer
 {

@@ -4,13 +4,13 @@ using System.Collections.Generic;
 using System.IO; 
 using System.Text.RegularExpressions;
 
-namespace PluginHandler
+namespace Structures
 {
 	/// <summary>
 	/// Keeps INI entries in a Hashtable keyed by section and key. Lists and saved files follow
 	/// Hashtable order, not the order in the file.
 	/// </summary>
-	public class IniParserDesigns
+	public class IniParser
 	{
 		private string iniFilePath; 
 		
@@ -36,7 +36,7 @@ namespace PluginHandler
 			}
 		}
 		
-		public IniParserDesigns(string iniPath)
+		public IniParser(string iniPath)
 		{
 			string Line;
 			string sectionName=null; 
