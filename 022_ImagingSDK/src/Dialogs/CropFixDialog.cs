@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using LangCtrl;
 using Imaging.SDK;
 using Imaging.SDK.Actions.LL;
-using ImageColorPicker;
 using Imaging.SDK.Tools;
 using Imaging.SDK.Controls;
 using Imaging.SDK.Elements;
