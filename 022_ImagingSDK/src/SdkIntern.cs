@@ -36,6 +36,7 @@ namespace Imaging.SDK
             // The copy is always 32bpp ARGB, whatever the source format, so later pixel loops can
             // rely on a 4-byte layout.
             Bitmap bmpNew = new Bitmap(sourceImage.Width, sourceImage.Height, PixelFormat.Format32bppArgb);
+            SameResolution(bmpNew, sourceImage);
             using (Graphics graphics = Graphics.FromImage(bmpNew))
             {
                 // The source and destination rectangles are equal and given in pixels, so pixels
@@ -48,6 +49,16 @@ namespace Imaging.SDK
             return bmpNew;
         }
 
+
+        /// <summary>
+        /// Gives Target the resolution of Source, or 96 dpi where Source has none (libgdiplus
+        /// leaves new bitmaps at 0, which SetResolution refuses).
+        /// </summary>
+        internal static void SameResolution(Bitmap Target, Bitmap Source)
+        {
+            Target.SetResolution(Source.HorizontalResolution > 0 ? Source.HorizontalResolution : 96,
+                Source.VerticalResolution > 0 ? Source.VerticalResolution : 96);
+        }
 
         // CODE 2 (3x3)
         /// <summary>
@@ -94,7 +105,7 @@ namespace Imaging.SDK
 
 
             // process each pixel for red, green, blue (not Alpha)
-            // 0 = blue, 1 = green, 2 = red
+            // 0 = blue, 1 = green, 2 = red; neighbouring pixels are 4 bytes apart
             byte* p = (byte*)(void*)Scan0;
             byte* ppold = (byte*)(void*)pold;
 
@@ -107,14 +118,14 @@ namespace Imaging.SDK
                     // Weighted sum divided by Factor, then Offset is added. The integer division
                     // truncates toward zero.
                     nVal = ((ppold[2] * m.TopLeft) +
-                            (ppold[2 + 3] * m.TopMid) +
-                            (ppold[2 + 3 + 3] * m.TopRight) +
+                            (ppold[2 + 4] * m.TopMid) +
+                            (ppold[2 + 8] * m.TopRight) +
                             (ppold[2 + stride] * m.MidLeft) +
-                            (ppold[2 + stride + 3] * m.Pixel) +
-                            (ppold[2 + stride + 3 + 3] * m.MidRight) +
+                            (ppold[2 + stride + 4] * m.Pixel) +
+                            (ppold[2 + stride + 8] * m.MidRight) +
                             (ppold[2 + stride2] * m.BottomLeft) +
-                            (ppold[2 + stride2 + 3] * m.BottomMid) +
-                            (ppold[2 + stride2 + 3 + 3] * m.BottomRight)) / m.Factor +
+                            (ppold[2 + stride2 + 4] * m.BottomMid) +
+                            (ppold[2 + stride2 + 8] * m.BottomRight)) / m.Factor +
                             m.Offset;
 
                     // Clamp before the byte cast. Otherwise the value would wrap, e.g. 260 would
@@ -122,41 +133,41 @@ namespace Imaging.SDK
                     if (nVal < 0) nVal = 0;
                     if (nVal > 255) nVal = 255;
 
-                    p[2 + stride + 3] = (byte)nVal;
+                    p[2 + stride + 4] = (byte)nVal;
 
                     // GREEN
                     nVal = ((ppold[1] * m.TopLeft) +
-                            (ppold[1 + 3] * m.TopMid) +
-                            (ppold[1 + 3 + 3] * m.TopRight) +
+                            (ppold[1 + 4] * m.TopMid) +
+                            (ppold[1 + 8] * m.TopRight) +
                             (ppold[1 + stride] * m.MidLeft) +
-                            (ppold[1 + stride + 3] * m.Pixel) +
-                            (ppold[1 + stride + 3 + 3] * m.MidRight) +
+                            (ppold[1 + stride + 4] * m.Pixel) +
+                            (ppold[1 + stride + 8] * m.MidRight) +
                             (ppold[1 + stride2] * m.BottomLeft) +
-                            (ppold[1 + stride2 + 3] * m.BottomMid) +
-                            (ppold[1 + stride2 + 3 + 3] * m.BottomRight)) / m.Factor +
+                            (ppold[1 + stride2 + 4] * m.BottomMid) +
+                            (ppold[1 + stride2 + 8] * m.BottomRight)) / m.Factor +
                             m.Offset;
 
                     if (nVal < 0) nVal = 0;
                     if (nVal > 255) nVal = 255;
 
-                    p[1 + stride + 3] = (byte)nVal;
+                    p[1 + stride + 4] = (byte)nVal;
 
                     // BLUE
                     nVal = ((ppold[0] * m.TopLeft) +
-                            (ppold[0 + 3] * m.TopMid) +
-                            (ppold[0 + 3 + 3] * m.TopRight) +
+                            (ppold[0 + 4] * m.TopMid) +
+                            (ppold[0 + 8] * m.TopRight) +
                             (ppold[0 + stride] * m.MidLeft) +
-                            (ppold[0 + stride + 3] * m.Pixel) +
-                            (ppold[0 + stride + 3 + 3] * m.MidRight) +
+                            (ppold[0 + stride + 4] * m.Pixel) +
+                            (ppold[0 + stride + 8] * m.MidRight) +
                             (ppold[0 + stride2] * m.BottomLeft) +
-                            (ppold[0 + stride2 + 3] * m.BottomMid) +
-                            (ppold[0 + stride2 + 3 + 3] * m.BottomRight)) / m.Factor +
+                            (ppold[0 + stride2 + 4] * m.BottomMid) +
+                            (ppold[0 + stride2 + 8] * m.BottomRight)) / m.Factor +
                             m.Offset;
 
                     if (nVal < 0) nVal = 0;
                     if (nVal > 255) nVal = 255;
 
-                    p[0 + stride + 3] = (byte)nVal;
+                    p[0 + stride + 4] = (byte)nVal;
 
                     // Both pointers advance in lockstep. The two bitmaps are the same size and are
                     // locked in the same format, so their strides match.
@@ -181,13 +192,14 @@ namespace Imaging.SDK
         {
             // The kernel is filled from both ends toward the middle. With blurDiam =
             // (gaussianWidth - 1) / 2, the two ends meet at the centre; e.g. width 9, blurDiam 4.
-            // The values are not normalized here.
+            // The values are not normalized here. For kernels wider than 400 the sine of the
+            // outermost tap turns negative; it is taken as 0 (its square root would be NaN).
             double[] m_Kernel = new double[gaussianWidth];
             double dLambda = (double)gaussianWidth;
             double dTemp = dLambda / (2 * 127.5);
             for (int i = 0; i <= blurDiam; i++)
             {
-                m_Kernel[gaussianWidth - 1 - i] = m_Kernel[i] = (Math.Sqrt(Math.Sin(((i + 1) * (Math.PI / 2) - dTemp) / dLambda)) * 255);
+                m_Kernel[gaussianWidth - 1 - i] = m_Kernel[i] = (Math.Sqrt(Math.Max(0, Math.Sin(((i + 1) * (Math.PI / 2) - dTemp) / dLambda))) * 255);
             }
 
             return m_Kernel;
@@ -214,8 +226,10 @@ namespace Imaging.SDK
             // Weights now sum to 1, so overall brightness is kept.
             for (int i = 0; i < gaussianWidth; i++) m_Kernel[i] /= dTotal; // Normalize kernell
 
-            // Holds the row pass, so the column pass reads only horizontally blurred values.
-            byte[] temp = new byte[src.Length];
+            // Holds the row pass, so the column pass reads only horizontally blurred values. Sums
+            // are kept as doubles and rounded once per pixel, so small contributions add up.
+            double[] temp = new double[src.Length];
+            double[] sum = new double[4];
 
             // first pass - apply on rows
             for (int y = 0; y < height; y++)
@@ -223,20 +237,19 @@ namespace Imaging.SDK
                 for (int x = 0; x < width; x++)
                 {
                     pos = (y * width) + x;
+                    sum[0] = sum[1] = sum[2] = sum[3] = 0;
                     for (int i = 0; i < gaussianWidth; i++)
                     {
                         dx = i - approx;
                         offset = pos + dx;
                         // Samples outside the row fall back to the centre pixel.
-                        if ((x + dx <= 0) || (x + dx >= width))
+                        if ((x + dx < 0) || (x + dx >= width))
                         {
                             offset = pos;
                         }
-                        temp[(pos << 2) + 3] = (byte)(temp[(pos << 2) + 3] + (src[(offset << 2) + 3] * m_Kernel[i]));
-                        temp[(pos << 2) + 2] = (byte)(temp[(pos << 2) + 2] + (src[(offset << 2) + 2] * m_Kernel[i]));
-                        temp[(pos << 2) + 1] = (byte)(temp[(pos << 2) + 1] + (src[(offset << 2) + 1] * m_Kernel[i]));
-                        temp[(pos << 2)] = (byte)(temp[(pos << 2)] + (src[(offset << 2)] * m_Kernel[i]));
+                        for (int c = 0; c < 4; c++) sum[c] += src[(offset << 2) + c] * m_Kernel[i];
                     }
+                    for (int c = 0; c < 4; c++) temp[(pos << 2) + c] = sum[c];
                 }
             }
 
@@ -246,21 +259,20 @@ namespace Imaging.SDK
                 for (int y = 0; y < height; y++)
                 {
                     pos = (y * width) + x;
+                    sum[0] = sum[1] = sum[2] = sum[3] = 0;
                     for (int i = 0; i < gaussianWidth; i++)
                     {
                         dx = i - approx;
                         // A vertical step of dx rows moves dx * width pixels.
                         offset = pos + (dx * width);
-                        if ((y + dx <= 0) || (y + dx >= height))
+                        if ((y + dx < 0) || (y + dx >= height))
                         {
                             offset = pos;
                         }
-                        // dst is added to, not assigned, so it has to arrive zeroed.
-                        dst[(pos << 2) + 3] = (byte)(dst[(pos << 2) + 3] + (temp[(offset << 2) + 3] * m_Kernel[i]));
-                        dst[(pos << 2) + 2] = (byte)(dst[(pos << 2) + 2] + (temp[(offset << 2) + 2] * m_Kernel[i]));
-                        dst[(pos << 2) + 1] = (byte)(dst[(pos << 2) + 1] + (temp[(offset << 2) + 1] * m_Kernel[i]));
-                        dst[(pos << 2)] = (byte)(dst[(pos << 2)] + (temp[(offset << 2)] * m_Kernel[i]));
+                        for (int c = 0; c < 4; c++) sum[c] += temp[(offset << 2) + c] * m_Kernel[i];
                     }
+                    // dst is assigned, whatever it held before.
+                    for (int c = 0; c < 4; c++) dst[(pos << 2) + c] = (byte)Math.Min(255, Math.Round(sum[c]));
                 }
             }
         }

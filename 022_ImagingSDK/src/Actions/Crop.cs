@@ -16,7 +16,7 @@ namespace Imaging.SDK.Actions
         public Bitmap DoAction(Bitmap Image)
         {
             Bitmap res = new Bitmap(System.Math.Max(1, Width), System.Math.Max(1, Height));
-            res.SetResolution(Image.HorizontalResolution, Image.VerticalResolution);
+            SdkIntern.SameResolution(res, Image);
             Rectangle part = Rectangle.Intersect(new Rectangle(Left, Top, Width, Height), new Rectangle(0, 0, Image.Width, Image.Height));
             if (part.Width > 0 && part.Height > 0)
                 using (Graphics g = Graphics.FromImage(res))

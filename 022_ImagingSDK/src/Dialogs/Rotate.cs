@@ -205,9 +205,9 @@ namespace Imaging.SDK.Dialogs
                 }
                 else
                 {
-                    // The wait window is shown only from the second pass, about 105 ms after
+                    // The wait window is shown once, from the second pass, about 105 ms after
                     // start.
-                    if (DisplayIsVisible)
+                    if (DisplayIsVisible && w == null)
                     {
                         this.w = new Wait();
                         w.label1.Text = MsgProcessing;

@@ -53,7 +53,8 @@ namespace Imaging.SDK.Elements
                 }
             }
             Bitmap res = new Bitmap(w, h);
-            res.SetResolution(dpiX, dpiY);
+            // A resolution of 0 (what libgdiplus gives new bitmaps) is taken as 96 dpi.
+            res.SetResolution(dpiX > 0 ? dpiX : 96, dpiY > 0 ? dpiY : 96);
             using (Graphics g = Graphics.FromImage(res))
             {
                 g.Clear(BackgroundColor);

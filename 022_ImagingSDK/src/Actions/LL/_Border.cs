@@ -15,7 +15,7 @@ namespace Imaging.SDK.Actions.LL
         {
             int grow = Outside ? Width : 0;
             Bitmap res = new Bitmap(Image.Width + 2 * grow, Image.Height + 2 * grow);
-            res.SetResolution(Image.HorizontalResolution, Image.VerticalResolution);
+            SdkIntern.SameResolution(res, Image);
             using (Bitmap src = SdkIntern.GetArgbCopy(Image))
             using (Graphics g = Graphics.FromImage(res))
             using (TextureBrush tb = new TextureBrush(src, WrapMode.Clamp))

@@ -10,7 +10,7 @@ namespace Imaging.SDK.Actions.LL
         public static Bitmap FastBorder(Bitmap Image, int Size, Color Color)
         {
             Bitmap res = new Bitmap(Image.Width + 2 * Size, Image.Height + 2 * Size);
-            res.SetResolution(Image.HorizontalResolution, Image.VerticalResolution);
+            SdkIntern.SameResolution(res, Image);
             using (Graphics g = Graphics.FromImage(res))
             {
                 g.Clear(Color);

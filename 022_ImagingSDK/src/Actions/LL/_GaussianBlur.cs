@@ -7,8 +7,10 @@ namespace Imaging.SDK.Actions.LL
     public static class _GaussianBlur
     {
         /// <summary>
-        /// Blurs all four channels; Amount is the reach of the blur in pixels on each side (0
-        /// leaves the picture as it is).
+        /// Blurs all four channels. The blur reaches about the square root of Amount pixels to
+        /// each side (0 leaves the picture as it is), which fits the margins the effects leave
+        /// for it: Glow Softness / 3 for an Amount of 5 * Softness, PerspetiveShadow Softness / 4
+        /// for Softness.
         /// </summary>
         public static Bitmap GaussianBlur(Bitmap Image, int Amount)
         {
@@ -22,8 +24,8 @@ namespace Imaging.SDK.Actions.LL
             for (int y = 0; y < res.Height; y++)
                 Marshal.Copy(d.Scan0 + y * d.Stride, src, y * row, row);
             // SdkIntern squares the radius into the kernel's reach; the tiny addition keeps the
-            // square from falling just below Amount.
-            SdkIntern.GaussianBlur(res.Width, res.Height, System.Math.Sqrt(System.Math.Max(0, Amount)) + 1e-9, ref src, ref dst);
+            // square from falling just below a whole number.
+            SdkIntern.GaussianBlur(res.Width, res.Height, System.Math.Pow(System.Math.Max(0, Amount), 0.25) + 1e-9, ref src, ref dst);
             for (int y = 0; y < res.Height; y++)
                 Marshal.Copy(dst, y * row, d.Scan0 + y * d.Stride, row);
             res.UnlockBits(d);

@@ -11,7 +11,7 @@ namespace Imaging.SDK.Actions.LL
         public static Bitmap Resize(Bitmap Image, Size Size, InterpolationMode Mode)
         {
             Bitmap res = new Bitmap(System.Math.Max(1, Size.Width), System.Math.Max(1, Size.Height));
-            res.SetResolution(Image.HorizontalResolution, Image.VerticalResolution);
+            SdkIntern.SameResolution(res, Image);
             using (Graphics g = Graphics.FromImage(res))
             {
                 g.InterpolationMode = Mode;

@@ -18,7 +18,7 @@ namespace Imaging.SDK.Actions.LL
             int w = (int)Math.Ceiling(Image.Width * cos + Image.Height * sin - 1e-6);
             int h = (int)Math.Ceiling(Image.Width * sin + Image.Height * cos - 1e-6);
             Bitmap res = new Bitmap(Math.Max(1, w), Math.Max(1, h));
-            res.SetResolution(Image.HorizontalResolution, Image.VerticalResolution);
+            SdkIntern.SameResolution(res, Image);
             using (Graphics g = Graphics.FromImage(res))
             {
                 g.InterpolationMode = Mode;

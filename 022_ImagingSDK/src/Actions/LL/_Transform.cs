@@ -37,7 +37,7 @@ namespace Imaging.SDK.Actions.LL
             foreach (Point p in Points) { w = Math.Max(w, p.X); hh = Math.Max(hh, p.Y); }
             Bitmap src = SdkIntern.GetArgbCopy(Image);
             Bitmap res = new Bitmap(w, hh, PixelFormat.Format32bppArgb);
-            res.SetResolution(Image.HorizontalResolution, Image.VerticalResolution);
+            SdkIntern.SameResolution(res, Image);
             BitmapData sd = src.LockBits(new Rectangle(0, 0, src.Width, src.Height), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
             BitmapData rd = res.LockBits(new Rectangle(0, 0, w, hh), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
             int sw = src.Width, sh = src.Height;
