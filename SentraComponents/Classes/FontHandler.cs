@@ -1,0 +1,52 @@
+using System;
+using System.Collections;
+using System.Drawing.Text;
+using System.IO;
+
+namespace SentraComponents.Classes
+{
+    /// <summary>Collects the program's own font files: family name -> full path of the font file.</summary>
+    public class FontHandler
+    {
+        Hashtable _fonts = new Hashtable();
+
+        /// <summary>Font family name -> file path. Setting null starts an empty list.</summary>
+        public Hashtable FontArray
+        {
+            get { return _fonts; }
+            set { _fonts = value ?? new Hashtable(); }
+        }
+
+        /// <summary>
+        /// Adds every .ttf/.otf file of the folder (and of its subfolders when subFolders is true) under its
+        /// family name; a name already in FontArray keeps its first file. A missing folder adds nothing.
+        /// </summary>
+        public void ScanSentraFonts(string folder, bool subFolders)
+        {
+            if (!Directory.Exists(folder)) return;
+            SearchOption opt = subFolders ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly;
+            foreach (string file in Directory.GetFiles(folder, "*.*", opt))
+            {
+                string ext = Path.GetExtension(file).ToLowerInvariant();
+                if (ext != ".ttf" && ext != ".otf") continue;
+                string name = FamilyName(file);
+                if (!_fonts.ContainsKey(name)) _fonts.Add(name, file);
+            }
+        }
+
+        // The family name the file declares; the file name where the file can't be read as a font.
+        static string FamilyName(string file)
+        {
+            try
+            {
+                using (PrivateFontCollection pfc = new PrivateFontCollection())
+                {
+                    pfc.AddFontFile(file);
+                    if (pfc.Families.Length > 0) return pfc.Families[0].Name;
+                }
+            }
+            catch (Exception) { }
+            return Path.GetFileNameWithoutExtension(file);
+        }
+    }
+}
