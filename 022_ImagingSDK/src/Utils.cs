@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.IO;
 using ImageColorPicker;
+using SentraComponents;
 using System.Reflection;
 using System.Collections;
 using System.Drawing;

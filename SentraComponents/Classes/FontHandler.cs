@@ -5,12 +5,12 @@ using System.IO;
 
 namespace SentraComponents.Classes
 {
-    /// <summary>Collects the program's own font files: family name -> full path of the font file.</summary>
+    /// <summary>Collects the program's own font files: full path of the font file -> its family name.</summary>
     public class FontHandler
     {
         Hashtable _fonts = new Hashtable();
 
-        /// <summary>Font family name -> file path. Setting null starts an empty list.</summary>
+        /// <summary>Font file path -> family name. Setting null starts an empty list.</summary>
         public Hashtable FontArray
         {
             get { return _fonts; }
@@ -18,8 +18,9 @@ namespace SentraComponents.Classes
         }
 
         /// <summary>
-        /// Adds every .ttf/.otf file of the folder (and of its subfolders when subFolders is true) under its
-        /// family name; a name already in FontArray keeps its first file. A missing folder adds nothing.
+        /// Adds every .ttf/.otf file of the folder (and of its subfolders when subFolders is true) with its
+        /// family name. Files already in FontArray are kept as they are, files that aren't fonts are left
+        /// out, and a missing folder adds nothing.
         /// </summary>
         public void ScanSentraFonts(string folder, bool subFolders)
         {
@@ -29,12 +30,13 @@ namespace SentraComponents.Classes
             {
                 string ext = Path.GetExtension(file).ToLowerInvariant();
                 if (ext != ".ttf" && ext != ".otf") continue;
-                string name = FamilyName(file);
-                if (!_fonts.ContainsKey(name)) _fonts.Add(name, file);
+                if (_fonts.ContainsKey(file)) continue;
+                string family = FamilyName(file);
+                if (family != null) _fonts.Add(file, family);
             }
         }
 
-        // The family name the file declares; the file name where the file can't be read as a font.
+        // The family name the file declares; null where the file can't be read as a font.
         static string FamilyName(string file)
         {
             try
@@ -46,7 +48,7 @@ namespace SentraComponents.Classes
                 }
             }
             catch (Exception) { }
-            return Path.GetFileNameWithoutExtension(file);
+            return null;
         }
     }
 }
