@@ -37,7 +37,7 @@ namespace SeoTools
         private string MsgFrequency = "ChangeFrequ";
         private string MsgProjectSettings = "Projekteinstellung";
         private string MsgActive = "";
-        private string _projinfo = "0|5|4|0|";
+        private string _projinfo = "0|5|4|0|0|";
         private string _ret = "cancel";
         private string Seleceted = string.Empty;
         private string ProjectNodeID = "";
@@ -148,7 +148,7 @@ namespace SeoTools
             // 
             // imageList1
             // 
-            this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            this.imageList1.Images.AddRange(new[] { "1", "Folder gelb", "Folder grey", "Subpage", "Subpage_inactive", "16", "Users", "ZoomHS" }.Select(k => (System.Drawing.Image)resources.GetObject(k)).ToArray());
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList1.Images.SetKeyName(0, "1.png");
             this.imageList1.Images.SetKeyName(1, "Folder gelb.png");
@@ -517,8 +517,8 @@ namespace SeoTools
 
         /// <summary>
         /// Splits a page's GoogleMap string from MainCompare. The fields are active flag | priority
-        /// index | frequency index | fourth field, ending with a trailing '|'. For example,
-        /// "1|5|3|0|" splits into five parts, and the last one is empty.
+        /// index | frequency index | fourth field | fifth field, ending with a trailing '|'. For example,
+        /// "1|5|3|0|0|" splits into six parts, and the last one is empty.
         /// </summary>
         private string[] MapInfo(string id)
         {
@@ -529,7 +529,7 @@ namespace SeoTools
         /// <summary>
         /// The project string uses the same layout. Its priority and frequency values start at 1,
         /// because index 0 of the page lists is "project setting". For example, the default
-        /// "0|5|4|0|" means inactive, PPriority[4] = "0.5", PChFrequ[3] = "weekly".
+        /// "0|5|4|0|0|" means inactive, PPriority[4] = "0.5", PChFrequ[3] = "weekly".
         /// </summary>
         private string[] PMapInfo()
         {
@@ -753,13 +753,13 @@ namespace SeoTools
             }
         }
         /// <summary>
-        /// Writes only to the MainCompare copy. data must hold at least four parts, and the result
+        /// Writes only to the MainCompare copy. data must hold at least five parts, and the result
         /// always ends in '|'.
         /// </summary>
         private void SaveMapfInfo(string id, string[] data)
         {
             Page Tmp = MainCompare[id];
-            Tmp.GoogleMap = data[0]+"|"+ data[1]+"|"+ data[2]+ "|"+ data[3]+"|";
+            Tmp.GoogleMap = data[0]+"|"+ data[1]+"|"+ data[2]+ "|"+ data[3]+"|"+ data[4]+"|";
         }
         /// <summary>
         /// The project string changes at once. RestoreStructure does not touch it, so cancelling
@@ -767,7 +767,7 @@ namespace SeoTools
         /// </summary>
         private void PSaveMapfInfo(string[] data)
         {
-            _projinfo = data[0] + "|" + data[1] + "|" + data[2] + "|" + data[3] + "|";
+            _projinfo = data[0] + "|" + data[1] + "|" + data[2] + "|" + data[3] + "|" + data[4] + "|";
         }
 
 
