@@ -24,7 +24,7 @@ namespace HandleProject
         private string _languagefile = @".\lang\genctrl\en.ini";
         private string _selectedpath = string.Empty;
         private string _recent = "_x.txt";
-        private string _flagpath = Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString() + "\\Seldaria.Data" + "\\settings";
+        private string _flagpath = Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString() + "\\Sentra.Data" + "\\settings";
 
         public DialogWrapper()
         {
@@ -252,7 +252,7 @@ namespace HandleProject
         public bool NewProject()
         {
             NewPrj np = new NewPrj();
-            np.ProjectPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString() + "\\Seldaria.Projects";
+            np.ProjectPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString() + "\\Sentra.Projects";
             np.CustomFolder = _customfolder;
             np.CustomText = _customtext;
             np.SaveRequired = _saverequired;
@@ -283,7 +283,7 @@ namespace HandleProject
         public bool SaveAsProject()
         {
             SaveAsPrj np = new SaveAsPrj();
-            np.ProjectPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString() + "\\Seldaria.Projects";
+            np.ProjectPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString() + "\\Sentra.Projects";
             np.CustomFolder = _customfolder;
             np.CustomText = _customtext;
             np.SaveRequired = _saverequired;
@@ -318,7 +318,7 @@ namespace HandleProject
         public bool OpenProject()
         {
             OpenPrj op = new OpenPrj();
-            op.ProjectPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString() + "\\Seldaria.Projects";
+            op.ProjectPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString() + "\\Sentra.Projects";
             op.CustomFolder = _customfolder;
             op.CustomText = _customtext;
             op.SaveRequired = _saverequired;
@@ -376,8 +376,8 @@ namespace HandleProject
         }
 
         /// <summary>
-        /// Copies the selected folder into the working area root, labelled with the current
-        /// project's name.
+        /// Copies the working copy of the project at SelectedPath back to SelectedPath, in the
+        /// Loading window headed with the current project's name.
         /// </summary>
         public void Save()
         {
@@ -390,15 +390,8 @@ namespace HandleProject
             ld.Header = lc.GetMessages("_saving") + " " + _currproject;
             ld.WorkPath = _workpath;
             ld.SelectedPath = _selectedpath;
-            DirectoryInfo di = new DirectoryInfo(_workpath);
-            LoadSave.Form1 ls = new LoadSave.Form1();
-            ls.Destination = di.FullName;
-            DirectoryInfo dd = new DirectoryInfo(_selectedpath);
-            ls.label1.Text = lc.GetMessages("_saving") + " " + _currproject;
-            ls.Source = dd.FullName;
-            ls.ShowDialog();
-            // The language control stays alive until after the dialog, because its messages are
-            // read while building the labels.
+            ld.ShowDialog();
+            ld.Dispose();
             lc.Dispose();
         }
 
