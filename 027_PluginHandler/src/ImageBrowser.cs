@@ -348,7 +348,7 @@ namespace PluginHandler
             {
                 // FromFile keeps the file open until the image is disposed, so a clone is stored
                 // and the loaded original is released.
-                Image image = Image.FromFile(file);
+                Image image = Image.FromFile(file.Replace('\\', Path.DirectorySeparatorChar));
                 // Name yields the file name with its extension. It is used as the key in the image
                 // list.
                 DirectoryInfo fi = new DirectoryInfo(file);

@@ -135,7 +135,7 @@ namespace PluginHandler
                     if (i < 10) s1 = "0" + s1;
                     string[] s = new string[2];
                     s[0] = s1;
-                    s[1] = ini.GetSetting(i.ToString(), "{{PresetHeader}}");
+                    s[1] = ini.GetSetting(i.ToString(), "PresetHeader");
                     ListViewItem item = new ListViewItem(s);
                     listView1.Items.Add(item);
                 }
