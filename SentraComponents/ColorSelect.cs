@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace SentraComponents
 {
     /// <summary>
-    /// A colour field: a button that shows the colour and its text ("#RRGGBB", or "transparent" where that is
+    /// A colour field: a box that shows the colour and its text ("#RRGGBB", or "transparent" where that is
     /// enabled). Clicking it opens the colour dialog, or, with transparency enabled, a menu offering the dialog
     /// or "transparent". Every change of Value raises ColorChange.
     /// </summary>
@@ -15,7 +15,7 @@ namespace SentraComponents
         public delegate void ColorChangeHandler(object sender, ColorChangeArgs col);
         public event ColorChangeHandler ColorChange;
 
-        readonly Button _button = new Button();
+        readonly Label _box = new Label();
         readonly ContextMenuStrip _menu = new ContextMenuStrip();
         readonly ToolStripMenuItem _pick = new ToolStripMenuItem();
         readonly ToolStripMenuItem _transparent = new ToolStripMenuItem();
@@ -25,17 +25,19 @@ namespace SentraComponents
 
         public ColorSelect()
         {
-            _button.Dock = DockStyle.Fill;
-            _button.FlatStyle = FlatStyle.Flat;
-            _button.Click += delegate
+            _box.Dock = DockStyle.Fill;
+            _box.BorderStyle = BorderStyle.FixedSingle;
+            _box.TextAlign = ContentAlignment.MiddleCenter;
+            _box.Cursor = Cursors.Hand;
+            _box.Click += delegate
             {
-                if (_allowTransparent) _menu.Show(_button, 0, _button.Height);
+                if (_allowTransparent) _menu.Show(_box, 0, _box.Height);
                 else PickColor();
             };
             _pick.Click += delegate { PickColor(); };
             _transparent.Click += delegate { Value = "transparent"; };
             _menu.Items.AddRange(new ToolStripItem[] { _pick, _transparent });
-            Controls.Add(_button);
+            Controls.Add(_box);
             Size = new Size(81, 21);
             LangFile = "";
         }
@@ -53,9 +55,9 @@ namespace SentraComponents
                 if (v == _value) return;
                 _value = v;
                 Color? c = Parse(v);
-                _button.BackColor = c ?? SystemColors.Control;
-                _button.ForeColor = c.HasValue && c.Value.GetBrightness() < 0.5f ? Color.White : Color.Black;
-                _button.Text = v.Trim();
+                _box.BackColor = c ?? SystemColors.Control;
+                _box.ForeColor = c.HasValue && c.Value.GetBrightness() < 0.5f ? Color.White : Color.Black;
+                _box.Text = v.Trim();
                 if (Debug) System.Diagnostics.Debug.WriteLine(Name + ": " + v);
                 if (ColorChange != null) ColorChange(this, new ColorChangeArgs(v));
             }

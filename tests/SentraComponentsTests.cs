@@ -43,6 +43,22 @@ namespace Tests
             Assert.True(back.ContainsKey("none"));
         }
 
+        [Fact]
+        public void MoveListViewItemsKeepsBlockedItemsAndOrder()
+        {
+            DragNDrop.DragAndDropListView lv = new DragNDrop.DragAndDropListView();
+            foreach (string s in new[] { "a", "b", "c", "d", "e" }) lv.Items.Add(s, s, 0);
+            Func<string> order = () => { string r = ""; foreach (ListViewItem i in lv.Items) r += i.Name; return r; };
+            var pick = new System.Collections.Generic.List<ListViewItem> { lv.Items["d"], lv.Items["a"], lv.Items["b"] };
+            StringArray.MoveListViewItems(lv, pick, StringArray.Direction.Up);
+            Assert.Equal("abdce", order());
+            StringArray.MoveListViewItems(lv, pick, StringArray.Direction.Bottom);
+            Assert.Equal("ceabd", order());
+            StringArray.MoveListViewItems(lv, new System.Collections.Generic.List<ListViewItem> { lv.Items["b"], lv.Items["d"] }, StringArray.Direction.Down);
+            Assert.Equal("ceabd", order());
+            Assert.True(lv.Items["b"].Selected && lv.Items["d"].Selected);
+        }
+
         // Runs act on the next modal form that opens.
         static void Answer(Action<Form> act)
         {
@@ -83,7 +99,7 @@ namespace Tests
                 foreach (Control b in f.Controls)
                     if (b is Button && b.Text == "OK") ((Button)b).PerformClick();
             });
-            ((Button)cs.Controls[0]).PerformClick();
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cs.Controls[0], new object[] { EventArgs.Empty });
             Assert.Equal("#123456", got);
             Assert.Equal("#123456", cs.Value);
         }
