@@ -35,7 +35,7 @@ namespace Seldaria
 		    {
 		    lmInternetKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Clients\StartMenuInternet"); 	
 		    }
-		    string[] browserNames = lmInternetKey.GetSubKeyNames();
+		    string[] browserNames = lmInternetKey == null ? new string[0] : lmInternetKey.GetSubKeyNames();
 		    InstalledBrowser.BrowserList.Clear();
 		    
 		    Browser myBrowser = new Browser();

@@ -6,9 +6,7 @@ using System.Windows.Forms;
 
 
 
-using SeldariaComponents;
 
-using HtmlEdit;
 
 
 

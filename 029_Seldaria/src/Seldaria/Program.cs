@@ -74,9 +74,9 @@ namespace Seldaria
                      // The window opens only when Algorithm returns true; any result other than
                      // "trial" starts full mode.
                      if (SecurityCheck.Result == "trial")   
-                         SingleApplication.Run(new Seldaria(true));
+                         SingleApplication.Run(new Sentra(true));
                      else
-                         SingleApplication.Run(new Seldaria(false));
+                         SingleApplication.Run(new Sentra(false));
 
                  }
                 

@@ -6,10 +6,6 @@ using System.Xml;
 using System.Security.Cryptography;
 
 using Structures;
-using ZipForge;
-using MainFrame;
-using ProjectData;
-using BuildIn;
 
 
 namespace Seldaria

@@ -94,7 +94,7 @@ namespace Seldaria
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 14F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackgroundImage = global::Sentra.Properties.Resources.Splash_groß;
+            this.BackgroundImage = global::Seldaria.Properties.Resources.Splash_groß;
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.ClientSize = new System.Drawing.Size(488, 300);
             this.Controls.Add(this.strVert100Slider1);

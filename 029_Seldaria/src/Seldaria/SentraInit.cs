@@ -14,7 +14,6 @@ using PluginHandler;
 using System.Text;
 using PluginIF;
 using StrDesCtrls;
-using TemplateEditor;
 
 namespace Seldaria
 {
@@ -803,7 +802,7 @@ namespace Seldaria
                 {
                     // The icon is appended, so ImgIndex is the last index at the time it is added.
                     // Image.FromFile keeps the png open while the image exists.
-                    _parent.parapghImages.Images.Add(Image.FromFile(iconpath));
+                    _parent.parapghImages.Images.Add(Image.FromFile(iconpath.Replace("\\", "/")));
                     Sentra.xPlugins[xkey].ImgIndex = _parent.parapghImages.Images.Count - 1;
                 }
                 if (temp[14].ToLower() == "yes") { Sentra.xPlugins[xkey].General = true; }
@@ -981,7 +980,7 @@ namespace Seldaria
                                             string iconpath = Path.GetDirectoryName(Application.ExecutablePath) + "\\plugins\\advanced\\" + dir.Name + "\\icon.png";
                                             if (File.Exists(iconpath))
                                             {
-                                                _parent.parapghImages.Images.Add(Image.FromFile(iconpath));
+                                                _parent.parapghImages.Images.Add(Image.FromFile(iconpath.Replace("\\", "/")));
                                                 Sentra.xPlugins[xkey].ImgIndex = _parent.parapghImages.Images.Count - 1;
                                             }
                                             TranslateLangKeys xlang = new TranslateLangKeys();
@@ -1666,7 +1665,7 @@ namespace Seldaria
         /// Collects every rejection of the current scan, with template and, for substyles, the
         /// substyle name.
         /// </summary>
-        List<DesignLoadErrors> DesignErrors = new List<DesignLoadErrors>();
+        internal List<DesignLoadErrors> DesignErrors = new List<DesignLoadErrors>();
         /// <summary>
         /// Returns the substyle folder names of a template that pass the name check and contain
         /// main.php, in directory order. A missing substyles folder throws out of

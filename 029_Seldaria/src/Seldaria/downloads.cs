@@ -1,7 +1,6 @@
 namespace Seldaria
 {
     using Seldaria;
-    using Files;
     using System;
     using System.Windows.Forms;
     /// <summary>
@@ -34,10 +33,10 @@ namespace Seldaria
         /// Starts as a fresh Errors instance rather than null, so Error can be read on a new
         /// RecoverAction without a null check.
         /// </summary>
-        public Seldaria.Pages.Errors Error 
+        public global::Pages.Errors Error 
         { get { return _error; } set { _error = value; } }
         private string _action = "";
-        private Seldaria.Pages.Errors _error = new Seldaria.Pages.Errors();
+        private global::Pages.Errors _error = new global::Pages.Errors();
     }
 
     namespace Backup
