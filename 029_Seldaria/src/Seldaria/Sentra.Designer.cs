@@ -1594,7 +1594,6 @@ namespace Seldaria
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Seldaria";
             this.Load += new System.EventHandler(this.Sentra_Load);
-            this.spracheToolStripMenuItem.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.spracheToolStripMenuItem_DropDownItemClicked);
             this.reloadDesignsToolStripMenuItem.Click += new System.EventHandler(this.reloadDesignsToolStripMenuItem_Click);
             this.designmanagerToolStripMenuItem.Click += new System.EventHandler(this.designmanagerToolStripMenuItem_Click);
             this.managedesignsToolStripMenuItem.Click += new System.EventHandler(this.designmanagerToolStripMenuItem_Click);

@@ -24,7 +24,7 @@ namespace Seldaria
         }
 
         /// <summary>The fonts found in the exe's defaults\fonts folder.</summary>
-        public System.Collections.Generic.List<string> SentraFonts;
+        public System.Collections.Hashtable SentraFonts;
 
         readonly bool trial;
         SentraInit init;
@@ -104,14 +104,15 @@ namespace Seldaria
                 ToolStripMenuItem item = new ToolStripMenuItem(new LangCtrl.LangCtrl(dir + "\\sentra.ini").GetMessages("_lang_name"));
                 item.Tag = Path.GetFileName(dir);
                 item.Checked = Settings.Language == (string)item.Tag;
+                item.Click += new EventHandler(languageItem_Click);
                 spracheToolStripMenuItem.DropDownItems.Add(item);
             }
         }
 
         /// <summary>Writes the chosen language to lang.ini and translates the program again.</summary>
-        private void spracheToolStripMenuItem_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        private void languageItem_Click(object sender, EventArgs e)
         {
-            string code = (string)e.ClickedItem.Tag;
+            string code = (string)((ToolStripItem)sender).Tag;
             File.WriteAllText(Settings.LanguageFile, code + Environment.NewLine);
             Settings.SeldariaLang = Settings.LangRoot + "\\" + code + "\\seldaria.ini";
             init.LanguageLoading();
