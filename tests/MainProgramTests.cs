@@ -40,18 +40,33 @@ namespace Tests
             return t;
         }
 
-        /// <summary>Shows a new main form; a fresh start has no data and no design folder yet.</summary>
-        static Sentra Start(bool fresh)
+        /// <summary>
+        /// Shows a new main form in the runnable folder (a fresh start has no data and no design
+        /// folder yet), runs the test on it with the dialogs answered, and closes it.
+        /// </summary>
+        static void WithForm(bool fresh, string check, Action<Sentra> test)
         {
             if (fresh)
             {
                 foreach (string d in new[] { "Sentra.Data", "Sentra.Designs" })
                     if (Directory.Exists(Path.Combine(Home, d))) Directory.Delete(Path.Combine(Home, d), true);
             }
-            Directory.SetCurrentDirectory(App);
-            Sentra f = new Sentra(false);
-            f.Show();
-            return f;
+            string cwd = Directory.GetCurrentDirectory();
+            Timer answer = Answer(check);
+            Sentra f = null;
+            try
+            {
+                Directory.SetCurrentDirectory(App);
+                f = new Sentra(false);
+                f.Show();
+                test(f);
+            }
+            finally
+            {
+                answer.Dispose();
+                f?.Close();
+                Directory.SetCurrentDirectory(cwd);
+            }
         }
 
         static string Text(string file, string key, string lang = "de")
@@ -83,51 +98,44 @@ public class TestPlugin : PluginIF.SentraPlugin {
         [Fact]
         public void StartSeedsTheDataFolderTranslatesAndLoadsEachPlugin()
         {
-            string cwd = Directory.GetCurrentDirectory(), plugin = BuildTestPlugin();
-            Timer answer = Answer(null);
-            Sentra f = null;
+            string plugin = BuildTestPlugin();
+            messageBoxes = 0;
             try
             {
-                messageBoxes = 0;
-                f = Start(true);
-                string data = Path.Combine(Home, "Sentra.Data");
-                Assert.Equal("de", File.ReadAllText(Path.Combine(data, "settings", "lang.ini")).Trim());
-                Assert.True(File.Exists(Path.Combine(data, "settings", "font-awesome", "css", "font-awesome.min.css")));
-                Assert.Equal(Text("sentra.ini", "_file"), f.dateiToolStripMenuItem.Text);
-                Assert.Equal(Text("tools.ini", "_design_manager"), f.managedesignsToolStripMenuItem.Text);
-                // No design installed yet: the start reports the failure once and goes on.
-                Assert.Empty(Settings.Designs);
-                Assert.Equal(1, messageBoxes);
-
-                string xml = File.ReadAllText(Path.Combine(data, "plugins.xml"));
-                foreach (string dir in Directory.GetDirectories(Path.Combine(App, "plugins", "advanced")))
+                WithForm(true, null, f =>
                 {
-                    string name = Path.GetFileName(dir);
-                    if (Directory.GetFiles(dir, "*.dll").Length == 0) continue;
-                    Assert.Contains(Sentra.xPlugins.Values, p => p.Path == name && p.Advanced == "adv" && p.Name != "");
-                    Assert.Contains("<path>" + name + "</path>", xml);
-                }
-                Assert.Equal("_test_plugin", Sentra.xPlugins["p9994711"].Name);
-                Assert.Contains(f.pluginList.Items.Cast<ListViewItem>(), i => i.Text == "Testmodul");
+                    string data = Path.Combine(Home, "Sentra.Data");
+                    Assert.Equal("de", File.ReadAllText(Path.Combine(data, "settings", "lang.ini")).Trim());
+                    Assert.True(File.Exists(Path.Combine(data, "settings", "font-awesome", "css", "font-awesome.min.css")));
+                    Assert.Equal(Text("sentra.ini", "_file"), f.dateiToolStripMenuItem.Text);
+                    Assert.Equal(Text("tools.ini", "_design_manager"), f.managedesignsToolStripMenuItem.Text);
+                    // No design installed yet: the start reports the failure once and goes on.
+                    Assert.Empty(Settings.Designs);
+                    Assert.Equal(1, messageBoxes);
+
+                    string xml = File.ReadAllText(Path.Combine(data, "plugins.xml"));
+                    foreach (string dir in Directory.GetDirectories(Path.Combine(App, "plugins", "advanced")))
+                    {
+                        string name = Path.GetFileName(dir);
+                        if (Directory.GetFiles(dir, "*.dll").Length == 0) continue;
+                        Assert.Contains(Sentra.xPlugins.Values, p => p.Path == name && p.Advanced == "adv" && p.Name != "");
+                        Assert.Contains("<path>" + name + "</path>", xml);
+                    }
+                    Assert.Equal("_test_plugin", Sentra.xPlugins["p9994711"].Name);
+                    Assert.Contains(f.pluginList.Items.Cast<ListViewItem>(), i => i.Text == "Testmodul");
+                });
             }
             finally
             {
-                answer.Dispose();
-                f?.Close();
                 Directory.Delete(plugin, true);
-                Directory.SetCurrentDirectory(cwd);
             }
         }
 
         [Fact]
         public void DesignManagerCopiesTheBundledDesignAndTheUnsignedDesignIsRejected()
         {
-            string cwd = Directory.GetCurrentDirectory();
-            Timer answer = Answer("Basic");
-            Sentra f = null, g = null;
-            try
+            WithForm(true, "Basic", f =>
             {
-                f = Start(true);
                 f.managedesignsToolStripMenuItem.PerformClick();
                 Assert.True(File.Exists(Path.Combine(Home, "Sentra.Designs", "Basic", "substyles", "Orange", "main.php")));
                 DesignManagerData rec = DesignManagerChecker.LoadDesignData().Single();
@@ -137,31 +145,20 @@ public class TestPlugin : PluginIF.SentraPlugin {
                 // The design carries no signature: the reload after copying rejects it ...
                 Assert.Contains(f.DesignErrors, e => e.Template == "Basic" && e.ErrorType == DesignErrorTypes.HashCodeManipulation);
                 Assert.Empty(Settings.Designs);
-                f.Close();
-
-                // ... and so does the next start.
-                g = Start(false);
+            });
+            // ... and so does the next start.
+            WithForm(false, null, g =>
+            {
                 Assert.Contains(g.DesignErrors, e => e.Template == "Basic" && e.ErrorType == DesignErrorTypes.HashCodeManipulation);
                 Assert.Empty(Settings.Designs);
-            }
-            finally
-            {
-                answer.Dispose();
-                f?.Close();
-                g?.Close();
-                Directory.SetCurrentDirectory(cwd);
-            }
+            });
         }
 
         [Fact]
         public void UpdateCheckOffersANewerBundledDesignAndInstallsIt()
         {
-            string cwd = Directory.GetCurrentDirectory();
-            Timer answer = Answer(null);
-            Sentra f = null;
-            try
+            WithForm(true, null, f =>
             {
-                f = Start(true);
                 Sentra.CopyFolder(Path.Combine(App, "designs", "Basic"), Path.Combine(Settings.MyTemplates, "Basic"));
                 File.Delete(Path.Combine(Settings.MyTemplates, "Basic", "config.ini"));
                 DesignManagerChecker.SaveDesignData(new[] { new DesignManagerData { Name = "Basic", IsLoaded = true, Built = "0" } }.ToList());
@@ -170,24 +167,14 @@ public class TestPlugin : PluginIF.SentraPlugin {
 
                 Assert.Equal("1", DesignManagerChecker.LoadDesignData().Single().Built);
                 Assert.True(File.Exists(Path.Combine(Settings.MyTemplates, "Basic", "config.ini")));
-            }
-            finally
-            {
-                answer.Dispose();
-                f?.Close();
-                Directory.SetCurrentDirectory(cwd);
-            }
+            });
         }
 
         [Fact]
         public void SwitchingTheLanguageWritesLangIniAndTranslatesAgain()
         {
-            string cwd = Directory.GetCurrentDirectory();
-            Timer answer = Answer(null);
-            Sentra f = null;
-            try
+            WithForm(true, null, f =>
             {
-                f = Start(true);
                 ToolStripItem[] langs = f.spracheToolStripMenuItem.DropDownItems.Cast<ToolStripItem>().ToArray();
                 Assert.Equal(new[] { "Deutsch", "English" }, langs.Select(i => i.Text));
 
@@ -200,13 +187,7 @@ public class TestPlugin : PluginIF.SentraPlugin {
 
                 f.spracheToolStripMenuItem.DropDownItems[0].PerformClick();
                 Assert.Equal(Text("sentra.ini", "_file"), f.dateiToolStripMenuItem.Text);
-            }
-            finally
-            {
-                answer.Dispose();
-                f?.Close();
-                Directory.SetCurrentDirectory(cwd);
-            }
+            });
         }
     }
 }
