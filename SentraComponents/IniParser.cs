@@ -111,6 +111,55 @@ namespace Structures
 			}
 		}
 		
+		// The sections in file order, filled by the two-argument constructor.
+		private List<string> sectionOrder = new List<string>();
+
+		/// <summary>
+		/// Reads an option or value file of AdvancedFeatures: lines may end with CRLF or LF, the
+		/// quotes around a value (Key="Value", as FeaturesUtils writes them) are taken off, and the
+		/// sections keep their file order for AllGroups and AllItems. The flag is not read.
+		/// </summary>
+		public IniParser(string iniPath, bool flag)
+		{
+			iniFilePath = iniPath;
+			string sectionName = "ROOT";
+			foreach (string nline in File.ReadAllLines(iniPath))
+			{
+				string Line = nline.Trim();
+				if (Line.Length == 0 || Line.StartsWith(";") || Line.StartsWith("#")) continue;
+				if (Line.StartsWith("[") && Line.EndsWith("]"))
+				{
+					sectionName = Line.Substring(1, Line.Length - 2);
+					continue;
+				}
+				string[] sctns = Line.Split(new char[] { '=' }, 2);
+				string value = sctns.Length > 1 ? sctns[1].Trim() : null;
+				if (value != null && value.Length > 1 && value.StartsWith("\"") && value.EndsWith("\""))
+					value = value.Substring(1, value.Length - 2);
+				if (!sectionOrder.Contains(sectionName)) sectionOrder.Add(sectionName);
+				// As in the other constructor, a repeated key keeps its first value.
+				if (GetSetting(sectionName, sctns[0].Trim()) == null) AddSetting(sectionName, sctns[0].Trim(), value);
+			}
+		}
+
+		/// <summary>
+		/// The group sections ("Group.<name>") in file order.
+		/// </summary>
+		public String[] AllGroups()
+		{
+			return sectionOrder.FindAll(s => s.StartsWith("Group.")).ToArray();
+		}
+
+		/// <summary>
+		/// The item sections of a group in file order: "Group.A." gives the sections "Item.A.*",
+		/// the rows PropertyViewer expands under the header "Group.A".
+		/// </summary>
+		public String[] AllItems(string group)
+		{
+			string prefix = group.Replace("Group.", "Item.");
+			return sectionOrder.FindAll(s => s.StartsWith(prefix)).ToArray();
+		}
+
 		public String GetSetting(string sectionName, string settingName)
 		{
 			SectionPair sectionPair;

@@ -1554,6 +1554,7 @@ namespace AdvancedFeatures
                 if (c.GetType() == typeof(Label)) continue;
                 Panel g = (Panel)c;
             }
+            Updating = false;
         }
 
         /// <summary>
@@ -1605,10 +1606,7 @@ namespace AdvancedFeatures
                     {
                         if (c is Panel)
                         {
-                            // This is a prefix match, not an exact match, so a name like "A.1"
-                            // also matches "A.10". Every row that matches receives the values, and
-                            // each one gets its own index entry.
-                            if (c.Name.StartsWith(tag.Name))
+                            if (c.Name == tag.Name)
                             {
                                 // Every failure in this block is swallowed, including a Tag of a
                                 // different type. In that case the row is left as drawn and gets
@@ -1651,7 +1649,7 @@ namespace AdvancedFeatures
                     {
                         if (c is Panel)
                         {
-                            if (c.Name.StartsWith(tag.Name))
+                            if (c.Name == tag.Name)
                             {
                                 try
                                 {
@@ -1682,9 +1680,9 @@ namespace AdvancedFeatures
                     {
                         if (c is Panel)
                         {
-                            // Headers match on the exact name, unlike the other row types. This
-                            // block also has no try around the cast, so a non-header panel
-                            // carrying the same name would throw out of SetValues.
+                            // Unlike the other row types, this block has no try around the cast,
+                            // so a non-header panel carrying the same name would throw out of
+                            // SetValues.
                             if (c.Name == tag.Name)
                             {
                                 FeaturesHeader tagg = (FeaturesHeader)c.Tag;
@@ -1714,7 +1712,7 @@ namespace AdvancedFeatures
                     {
                         if (c is Panel)
                         {
-                            if (c.Name.StartsWith(tag.Name))
+                            if (c.Name == tag.Name)
                             {
                                 try
                                 {
@@ -1745,7 +1743,7 @@ namespace AdvancedFeatures
                     {
                         if (c is Panel)
                         {
-                            if (c.Name.StartsWith(tag.Name))
+                            if (c.Name == tag.Name)
                             {
                                 try
                                 {
@@ -1782,7 +1780,7 @@ namespace AdvancedFeatures
                     {
                         if (c is Panel)
                         {
-                            if (c.Name.StartsWith(tag.Name))
+                            if (c.Name == tag.Name)
                             {
                                 try
                                 {
@@ -1821,7 +1819,7 @@ namespace AdvancedFeatures
                     {
                         if (c is Panel)
                         {
-                            if (c.Name.StartsWith(tag.Name))
+                            if (c.Name == tag.Name)
                             {
                                 try
                                 {
@@ -1859,7 +1857,7 @@ namespace AdvancedFeatures
                     {
                         if (c is Panel)
                         {
-                            if (c.Name.StartsWith(tag.Name))
+                            if (c.Name == tag.Name)
                             {
                                 try
                                 {
@@ -2016,6 +2014,8 @@ namespace AdvancedFeatures
             // Lg is rebuilt from LangFile on every call, so a SetLanguage made before this call
             // takes effect for all row captions drawn here.
             Lg = new LangCtrl.LangCtrl(LangFile);
+            panel1.Controls.Clear();
+            Index = 0;
 
             Label no = new Label();
             no.Text = Lg.GetMessages("_no_settings");

@@ -56,7 +56,7 @@ namespace AdvancedFeatures
             // 
             // imageList1
             // 
-            this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            this.imageList1.Images.AddRange(new System.Drawing.Image[] { (System.Drawing.Image)resources.GetObject("groove"), (System.Drawing.Image)resources.GetObject("ridge"), (System.Drawing.Image)resources.GetObject("inset"), (System.Drawing.Image)resources.GetObject("outset") });
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList1.Images.SetKeyName(0, "groove.png");
             this.imageList1.Images.SetKeyName(1, "ridge.png");
