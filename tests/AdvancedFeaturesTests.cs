@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using AdvancedFeatures;
+using PluginEditorI;
+using PluginHandler;
+using Xunit;
+
+namespace Tests
+{
+    public class AdvancedFeaturesTests
+    {
+        // A design's option file with one item of each kind PropertyViewer draws.
+        const string EditorIni = "[Group.Page]\nCaption=_page\nExpandable=True\nCheckBox=True\nTarget=page\n"
+            + "[Item.Page.1]\nType=CheckBox\nCaption=_rounded\n"
+            + "[Item.Page.2]\nType=Numeric\nCaption=_width\nMin=600\nMax=1400\nDefault=960\n"
+            + "[Item.Page.3]\nType=Comment\nCaption=_look\n"
+            + "[Item.Page.4]\nType=Image\nCaption=_logo\nMaxSize=400|200\nNoAnimated=True\n"
+            + "[Item.Page.5]\nType=Background\nCaption=_background\nColor=#FFFFFF\nRepeatEnable=True\n"
+            + "[Item.Page.6]\nType=Location\nCaption=_logo_position\n"
+            + "[Item.Page.7]\nType=Border\nCaption=_border\n"
+            + "[Item.Page.8]\nType=Radius\nCaption=_corners\nData=4|4|4|4\n"
+            + "[Item.Page.9]\nType=Shadow\nCaption=_shadow\nData=2|2|6|0|#808080\n"
+            + "[Item.Page.10]\nType=Link\nCaption=_logo_link\n";
+
+        static string TempDir()
+        {
+            string d = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(d);
+            return d;
+        }
+
+        /// <summary>
+        /// Runs TemplateEdit.DesignEdit on a design folder with EditorIni and a project holding
+        /// `saved` in template_save; each step acts on the open editor (LoadPreset is answered with
+        /// slot 1). Returns the project's template_save file after the editor closed.
+        /// </summary>
+        static string DesignEdit(string saved, string preset, params Action<Form>[] steps)
+        {
+            string root = TempDir(), design = Path.Combine(root, "T"), project = Path.Combine(root, "w", "projects", "p1");
+            Directory.CreateDirectory(design);
+            Directory.CreateDirectory(Path.Combine(project, "template_save"));
+            Directory.CreateDirectory(Path.Combine(root, "w", "plugin-presets"));
+            File.WriteAllText(Path.Combine(design, "editor.ini"), EditorIni);
+            File.WriteAllText(Path.Combine(project, "template_save", "T1.0.ini"), saved);
+            File.WriteAllText(Path.Combine(root, "w", "plugin-presets", "T1.0.pre"), preset);
+            TemplateEdit te = new TemplateEdit();
+            te.ProjectPath = project;
+            te.Template = "T";
+            te.DesignStructure = new Dictionary<string, Pages.Designs> { { "T", new Pages.Designs { Path2Template = design, Version = "1.0" } } };
+
+            int step = 0, ticks = 0;
+            bool busy = false;
+            Timer t = new Timer { Interval = 100 };
+            t.Tick += delegate
+            {
+                Form[] open = Application.OpenForms.Cast<Form>().ToArray();
+                if (++ticks > 300) { foreach (Form f in open) f.Close(); return; }
+                LoadPreset lp = open.OfType<LoadPreset>().FirstOrDefault();
+                if (lp != null)
+                {
+                    ((ListView)lp.Controls.Find("listView1", true)[0]).Items[0].Selected = true;
+                    ((Button)lp.Controls.Find("button1", true)[0]).PerformClick();
+                    return;
+                }
+                Form ed = open.OfType<PluginEditor>().FirstOrDefault();
+                if (ed == null || busy || step >= steps.Length) return;
+                busy = true;
+                Action<Form> a = steps[step++];
+                ed.BeginInvoke((MethodInvoker)delegate { a(ed); busy = false; });
+            };
+            string cwd = Directory.GetCurrentDirectory();
+            t.Start();
+            bool ok = te.DesignEdit();
+            t.Stop();
+            Assert.True(ok);
+            Assert.Equal(cwd, Directory.GetCurrentDirectory());
+            return File.ReadAllText(Path.Combine(project, "template_save", "T1.0.ini"));
+        }
+
+        static T Find<T>(Control c, string name) where T : Control
+        {
+            return (T)c.Controls.Find(name, true)[0];
+        }
+
+        static void ClickOk(Form ed)
+        {
+            Find<Button>(ed, "ok").PerformClick();
+        }
+
+        [Fact]
+        public void DesignEditWritesTheChangedValuesIntoTheProject()
+        {
+            string ini = DesignEdit("Item.Page.8.Type=Radius\nItem.Page.8.Data=9|9|9|9\nother=kept\n", "", ed =>
+            {
+                Find<CheckBox>(ed, "_control_Item.Page.1").Checked = true;
+                Find<NumericUpDown>(ed, "_control_Item.Page.2").Value = 1024;
+                ClickOk(ed);
+            });
+            Assert.Contains("Item.Page.1.Value=True", ini);
+            Assert.Contains("Item.Page.2.Value=1024", ini);
+            Assert.Contains("Item.Page.8.Data=9|9|9|9", ini);
+            Assert.Contains("Item.Page.9.Data=2|2|6|0|#808080", ini);
+            Assert.Contains("Group.Page.Target=page", ini);
+            Assert.Contains("other=kept", ini);
+        }
+
+        [Fact]
+        public void APresetSlotLoadsItsValues()
+        {
+            string ini = DesignEdit("", "[1]\r\n{{PresetHeader}}=Wide\r\nItem.Page.2.Value=1200\r\nItem.Page.10.Link=url||x.html|\r\n",
+                ed => Find<Button>(ed, "preset").PerformClick(), ClickOk);
+            Assert.Contains("Item.Page.2.Value=1200", ini);
+            Assert.Contains("Item.Page.10.Link=url||x.html|", ini);
+            Assert.DoesNotContain("PresetHeader", ini);
+        }
+
+        [Fact]
+        public void FeaturesUtilsReadsOptionsAndWritesAndMergesValues()
+        {
+            string dir = TempDir(), opt = Path.Combine(dir, "editor.ini"), val = Path.Combine(dir, "values.ini");
+            File.WriteAllText(opt, EditorIni);
+            List<object> defs = FeaturesUtils.ReadElementsFile(opt);
+            Assert.Equal(new[] { typeof(FeaturesHeader), typeof(FeaturesCheckBox), typeof(FeaturesNumeric), typeof(FeaturesComment),
+                typeof(FeaturesImage), typeof(FeaturesBackground), typeof(FeaturesLocation), typeof(FeaturesBorder),
+                typeof(FeaturesRadius), typeof(FeaturesShadow), typeof(FeaturesLink) }, defs.Select(o => o.GetType()));
+            FeaturesNumeric num = (FeaturesNumeric)defs[2];
+            Assert.Equal(960, num.Value);
+            Assert.False(num.Visible);
+            Assert.Equal(new System.Drawing.Size(400, 200), ((FeaturesImage)defs[4]).MaxSize);
+
+            num.Value = 1024;
+            FeaturesUtils.WriteValueFile(defs.Take(3).ToList(), val);
+            num.Value = 0;
+            List<object> back = FeaturesUtils.ReadValueFile(val, defs);
+            Assert.Equal(1024, back.OfType<FeaturesNumeric>().Single().Value);
+            Assert.Equal(10, back.Count);
+            Assert.Contains("[Item.Page.10]", File.ReadAllText(val));
+        }
+
+        [Fact]
+        public void PropertyViewerKeepsRowsApartAndRaisesHeaderChanges()
+        {
+            List<object> defs = new List<object> { new FeaturesHeader { Name = "Group.A", Expandable = true, HaveCheckBox = true },
+                new FeaturesCheckBox { Name = "Item.A.1" }, new FeaturesCheckBox { Name = "Item.A.10" } };
+            PropertyViewer pv = new PropertyViewer();
+            pv.DrawElements(defs);
+            pv.DrawElements(defs);
+            Assert.Equal(3, pv.Controls[0].Controls.Count);
+
+            List<object> values = new List<object> { new FeaturesHeader { Name = "Group.A", HaveCheckBox = true },
+                new FeaturesCheckBox { Name = "Item.A.10" }, new FeaturesCheckBox { Name = "Item.A.1", Value = true } };
+            pv.SetValues(values);
+            values = pv.UpdateValues(values);
+            Assert.Equal("Item.A.10", ((FeaturesCheckBox)values[1]).Name);
+            Assert.False(((FeaturesCheckBox)values[1]).Value);
+            Assert.True(((FeaturesCheckBox)values[2]).Value);
+
+            FeaturesHeader changed = null;
+            pv.EyeCatcherChanged += (s, h) => changed = h;
+            pv.UpdateValue(0, null);
+            Find<CheckBox>(pv, "_check_Group.A").Checked = true;
+            Assert.True(changed != null && changed.Value);
+        }
+    }
+}
