@@ -110,7 +110,7 @@ namespace Tests
         [Fact]
         public void APresetSlotLoadsItsValues()
         {
-            string ini = DesignEdit("", "[1]\r\n{{PresetHeader}}=Wide\r\nItem.Page.2.Value=1200\r\nItem.Page.10.Link=url||x.html|\r\n",
+            string ini = DesignEdit("", "[1]\r\nPresetHeader=Wide\r\nItem.Page.2.Value=1200\r\nItem.Page.10.Link=url||x.html|\r\n",
                 ed => Find<Button>(ed, "preset").PerformClick(), ClickOk);
             Assert.Contains("Item.Page.2.Value=1200", ini);
             Assert.Contains("Item.Page.10.Link=url||x.html|", ini);
