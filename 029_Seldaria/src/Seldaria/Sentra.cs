@@ -35,6 +35,7 @@ namespace Seldaria
         public Sentra(bool trial)
         {
             InitializeComponent();
+            WireProject();
             this.trial = trial;
             // The built-in paragraph kinds come first; plug-in icons are added behind them.
             parapghImages.Images.AddRange(new Image[] { Properties.Resources.ParaText, Properties.Resources.ParaHTML,
@@ -89,9 +90,7 @@ namespace Seldaria
             pluginList.Items.Clear();
             foreach (Pages.Plugins p in xPlugins.Values)
             {
-                TranslateLangKeys xlang = new TranslateLangKeys();
-                xlang.LangFile = "./plugins/" + (p.Advanced == "adv" ? "advanced/" : "simple/") + p.Path + "/languages/" + p.PlugLang + ".ini";
-                ListViewItem item = new ListViewItem(new string[] { xlang.GetTranslated(p.Name), p.Version, p.Category }, p.ImgIndex);
+                ListViewItem item = new ListViewItem(new string[] { PluginName(p), p.Version, p.Category }, p.ImgIndex);
                 item.Tag = p.ID;
                 pluginList.Items.Add(item);
             }
@@ -107,6 +106,14 @@ namespace Seldaria
                 item.Click += new EventHandler(languageItem_Click);
                 spracheToolStripMenuItem.DropDownItems.Add(item);
             }
+        }
+
+        /// <summary>The plug-in's name in its language file for the interface language.</summary>
+        static string PluginName(Pages.Plugins p)
+        {
+            TranslateLangKeys xlang = new TranslateLangKeys();
+            xlang.LangFile = "./plugins/" + (p.Advanced == "adv" ? "advanced/" : "simple/") + p.Path + "/languages/" + p.PlugLang + ".ini";
+            return xlang.GetTranslated(p.Name);
         }
 
         /// <summary>Writes the chosen language to lang.ini and translates the program again.</summary>
