@@ -84,12 +84,14 @@ namespace Seldaria
             }
             dw.CurrProjectPath = path;
             dw.CurrProject = dw.Project;
-            dw.SaveRequired = isNew;
             Settings.CurrentProjectWorkRoot = dw.WorkPath + "\\" + dw.Project;
             Settings.ParagraphFolder = Settings.CurrentProjectWorkRoot + "\\paragraphs";
             Directory.CreateDirectory(Settings.ParagraphFolder);
             Directory.CreateDirectory(Settings.CurrentProjectWorkRoot + "\\image_pool");
             string root = Settings.CurrentProjectWorkRoot + "\\";
+            // A project folder that was never saved holds no settings yet: it starts as a new one.
+            isNew = isNew || !File.Exists(root + ProjectFile);
+            dw.SaveRequired = isNew;
             if (isNew)
             {
                 // An empty settings file gives every setting its default.
