@@ -95,7 +95,7 @@ namespace Footer
             // 
             // imageList1
             // 
-            this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            foreach (string n in new[] { "OpenTrans", "Application", "HTMLPageHS", "plugin", "pluginerror", "height", "UserLinks", "textfield_rename", "Mobile", "TextboxHS", "hr" }) this.imageList1.Images.Add((System.Drawing.Image)resources.GetObject(n));
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList1.Images.SetKeyName(0, "OpenTrans.png");
             this.imageList1.Images.SetKeyName(1, "Application.png");
@@ -111,7 +111,7 @@ namespace Footer
             // 
             // imageList2
             // 
-            this.imageList2.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList2.ImageStream")));
+            foreach (string n in new[] { "AlignObjectsLeftHS", "AlignObjectsRightHS", "AlignObjectsCenteredHorizontalHS", "AlignOff", "AlignObjectsCenteredVerticalHS" }) this.imageList2.Images.Add((System.Drawing.Image)resources.GetObject(n));
             this.imageList2.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList2.Images.SetKeyName(0, "AlignObjectsLeftHS.png");
             this.imageList2.Images.SetKeyName(1, "AlignObjectsRightHS.png");

@@ -869,7 +869,7 @@ namespace Footer
         /// </summary>
         public void ReIndexColumn(int C)
         {
-            bool f = true;
+            bool f = false;
             for (int x = 0; x < 199; x++)
             {
                 if (!myMods[C,x].Deleted) 
@@ -880,7 +880,7 @@ namespace Footer
                 }
                 else 
                 {
-                    f = false;
+                    f = true;
                     myMods[C, x] = myMods[C, x + 1].Clone();
                     myMods[C, x].Index -= 1;
                 }
