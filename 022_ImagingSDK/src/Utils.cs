@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.IO;
-using ImageColorPicker;
 using SentraComponents;
 using System.Reflection;
 using System.Collections;
