@@ -14,38 +14,14 @@ namespace Tests
     /// </summary>
     public class FooterTests
     {
-        static readonly string Dir = Path.Combine(Path.GetDirectoryName(typeof(FooterTests).Assembly.Location), "plugins", "advanced", "012_Footer");
+        const string Part = "012_Footer";
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
-        static object Field(object o, string name) => o.GetType().GetField(name, Any).GetValue(o);
-        static void Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, Any).Invoke(o, args);
+        static void Edit(PluginIF.SentraPlugin plugin, PluginIF.PluginData data, Action<Form, UserControl> answer) =>
+            PluginHost.Edit(Part, plugin, data, "Editor", f => answer(f, f.Controls.OfType<UserControl>().Single(c => c.Name == "FooterEditPanel")));
 
-        static void Edit(string dataFile, Action<Form, UserControl> answer)
-        {
-            Type type = Assembly.LoadFrom(Path.Combine(Dir, "Footer.dll")).GetTypes().First(t => typeof(PluginIF.SentraPlugin).IsAssignableFrom(t));
-            PluginIF.SentraPlugin plugin = (PluginIF.SentraPlugin)Activator.CreateInstance(type);
-            PluginIF.PluginData data = new PluginIF.PluginData { DataFile = dataFile, CsvFile = Path.ChangeExtension(dataFile, ".csv"),
-                PlugLang = Path.Combine(Dir, "languages", "de.ini"), MyID = "p999" + plugin.GetID() };
-            Exception failure = null;
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += delegate
-            {
-                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name == "Editor");
-                if (f == null) return;
-                timer.Dispose();
-                try { answer(f, f.Controls.OfType<UserControl>().Single(c => c.Name == "FooterEditPanel")); }
-                catch (Exception e) { failure = e; f.Close(); }
-            };
-            string cwd = Directory.GetCurrentDirectory();
-            try
-            {
-                Directory.SetCurrentDirectory(Dir);
-                timer.Start();
-                Assert.Same(data, plugin.PlugEditor(data));
-            }
-            finally { Directory.SetCurrentDirectory(cwd); }
-            if (failure != null) throw failure;
-        }
+        static object Field(object o, string name) => PluginHost.Field(o, name);
+        static void Call(object o, string name, params object[] args) => PluginHost.Call(o, name, args);
 
         /// <summary>Selects a block as a right click on it does.</summary>
         static void Select(Form f, UserControl panel, string block) =>
@@ -54,10 +30,9 @@ namespace Tests
         [Fact]
         public void BlocksMovedAndDeletedAreSavedAndReadBackInTheirColumns()
         {
-            string para = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(para);
-            string file = Path.Combine(para, "footer.dat");
-            Edit(file, (f, panel) =>
+            PluginIF.SentraPlugin plugin = PluginHost.Load(Part);
+            PluginIF.PluginData data = PluginHost.Data(Part, plugin);
+            Edit(plugin, data, (f, panel) =>
             {
                 ComboBox blocks = (ComboBox)Field(f, "comboBox1");
                 // Column 0: heading, HTML, text; column 1: rule, space (indexes in the insert list).
@@ -76,14 +51,13 @@ namespace Tests
                 ((ToolStripMenuItem)Field(panel, "deleteToolStripMenuItem")).PerformClick();
                 ((Button)f.AcceptButton).PerformClick();
             });
-            Edit(file, (f, panel) =>
+            Edit(plugin, data, (f, panel) =>
             {
                 string[] shown = panel.Controls.Cast<Control>().SelectMany(p => p.Controls.Cast<Control>())
                     .Select(l => l.Name + " " + l.Text.Trim()).OrderBy(s => s).ToArray();
                 Assert.Equal(new[] { "0|0 Überschrift", "0|1 HTML", "1|0 Text", "1|1 Leerraum" }, shown);
                 ((Button)f.CancelButton).PerformClick();
             });
-            Directory.Delete(para, true);
         }
     }
 }
