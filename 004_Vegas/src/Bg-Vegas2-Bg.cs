@@ -64,12 +64,13 @@ namespace Vegas
             return true;
         }
         /// <summary>
-        /// Always returns an empty list, matching the report that the element uses no images.
+        /// The images of the slideshow, read from the paragraph's data file by an editor never shown.
         /// </summary>
         public List<string> GetUsedImages(PluginData inputString)
         {
             List<string> File = new List<string>();
             Editor ed = new Editor();
+            File = ed.GetUsedImagesDLL(inputString);
             return File;
         }
         public List<string> GetUsedDownloads(PluginData inputString)

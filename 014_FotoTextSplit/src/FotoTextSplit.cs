@@ -40,8 +40,10 @@ namespace FotoTextSplit
 
         public List<string> GetUsedImages(PluginData inputString)
         {
-            // Returns a new empty list rather than null, so callers can iterate without a check.
+            // Returns a list rather than null, so callers can iterate without a check.
             List<string> retVal = new List<string>();
+            FotoTextSplitData d = (FotoTextSplitData)PluginHandler.DataEditor.ReadData(inputString.DataFile, new FotoTextSplitData());
+            if (d.Image != "") retVal.Add(d.Image);
             return retVal;
         }
 

@@ -1,6 +1,3 @@
-using Imaging.SDK.Win32;
-using ModulHandler;
-
 namespace LightBox {
 	public class Itemdata {
 		private bool _cropactive = false;

@@ -32,9 +32,10 @@ namespace LightBox
 
         public List<string> GetUsedImages(PluginData inputString)
         {
-            // Always returns an empty list, telling the host this element references no images.
+            // The gallery's images, read from the paragraph's data file by an editor never shown.
             List<string> imgs = new List<string>();
             Editor editor = new Editor();
+            imgs = editor.GetUsedImagesDLL(inputString);
             return imgs;
         }
 

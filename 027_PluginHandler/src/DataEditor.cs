@@ -240,6 +240,35 @@ namespace PluginHandler
             }
         }
 
+        /// <summary>
+        /// Lets the user place the shown object's crop (CropW x CropH at CropX/CropY of the image
+        /// zoomed to Zoom %) on an image of the pool with 022's CropFixDialog; on OK the position and
+        /// the zoom are set and CropActive turned on. The dialog's texts come from Data.PlugLang.
+        /// </summary>
+        protected void PickCrop(string image)
+        {
+            object o = Selected;
+            if (o == null || string.IsNullOrEmpty(image)) return;
+            Func<string, int> get = p => (int)o.GetType().GetProperty(p).GetValue(o, null);
+            using (Image src = Image.FromFile((Data.Path2Images + image).Replace('\\', Path.DirectorySeparatorChar)))
+            using (Imaging.SDK.Dialogs.CropFixDialog dlg = new Imaging.SDK.Dialogs.CropFixDialog())
+            {
+                dlg.Element = new Imaging.SDK.Elements.ImageElement { Image = new Bitmap(src) };
+                dlg.LangFile = Data.PlugLang;
+                dlg.Width = get("CropW");
+                dlg.Height = get("CropH");
+                dlg.X = get("CropX");
+                dlg.Y = get("CropY");
+                dlg.Zoom = get("Zoom");
+                dlg.CropElement = new Rectangle(dlg.X, dlg.Y, dlg.Width, dlg.Height);
+                if (dlg.ShowDialog(this) != DialogResult.OK) return;
+                SetField("CropX", dlg.CropElement.X);
+                SetField("CropY", dlg.CropElement.Y);
+                SetField("Zoom", dlg.Zoom);
+                SetField("CropActive", true);
+            }
+        }
+
         /// <summary>Sets a property of the shown object and shows the change.</summary>
         protected void SetField(string property, object value)
         {

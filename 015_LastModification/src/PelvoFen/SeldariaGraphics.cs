@@ -1,6 +1,4 @@
 using PluginIF;
-using LanguageHandling;
-using SeldariaComponents;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
