@@ -36,6 +36,7 @@ namespace ImageRotator
             _transition.Items.AddRange(new Transistions().trans);
             for (int i = 0; i < 12; i++) _format.Items.Add("_format" + i);
             _width.NumericUpDownControl.Maximum = _height.NumericUpDownControl.Maximum = 10000;
+            _width.NumericUpDownControl.MinimumSize = _height.NumericUpDownControl.MinimumSize = new System.Drawing.Size(64, 0);
             _format.SelectedIndexChanged += delegate { Change(() => Slider.Format = _modes.IndexToMode(_format.SelectedIndex)); };
             _width.ValueChanged += delegate { Change(() => Slider.SliderWidth = (int)_width.Value); };
             _height.ValueChanged += delegate { Change(() => Slider.SliderHeight = (int)_height.Value); };
@@ -64,7 +65,7 @@ namespace ImageRotator
         void Sync()
         {
             _syncing = true;
-            _format.SelectedIndex = _modes.ModeToIndex(Slider.Format);
+            _format.SelectedIndex = Slider.Format >= 0 && Slider.Format < _format.Items.Count ? _modes.ModeToIndex(Slider.Format) : -1;
             _width.Value = Slider.SliderWidth;
             _height.Value = Slider.SliderHeight;
             Items slide = Selected as Items;

@@ -248,9 +248,10 @@ namespace PluginHandler
         protected void PickCrop(string image)
         {
             object o = Selected;
-            if (o == null || string.IsNullOrEmpty(image)) return;
+            string file = (Data.Path2Images + image).Replace('\\', Path.DirectorySeparatorChar);
+            if (o == null || string.IsNullOrEmpty(image) || !File.Exists(file)) return;
             Func<string, int> get = p => (int)o.GetType().GetProperty(p).GetValue(o, null);
-            using (Image src = Image.FromFile((Data.Path2Images + image).Replace('\\', Path.DirectorySeparatorChar)))
+            using (Image src = Image.FromFile(file))
             using (Imaging.SDK.Dialogs.CropFixDialog dlg = new Imaging.SDK.Dialogs.CropFixDialog())
             {
                 dlg.Element = new Imaging.SDK.Elements.ImageElement { Image = new Bitmap(src) };
