@@ -55,5 +55,11 @@ namespace Pages
     {
         public string FtpHost { get; set; } = "";
         public string Port { get; set; } = "21";
+        public string FtpUser { get; set; } = "";
+        public string FtpPass { get; set; } = "";
+        /// <summary>The project's folder on the server.</summary>
+        public string RemoteDir { get; set; } = "/";
+        /// <summary>The web address of RemoteDir, where the server's scripts run.</summary>
+        public string HttpUrl { get; set; } = "";
     }
 }

@@ -251,11 +251,6 @@ namespace Seldaria.Backup
             item5.StateImageIndex = 1;
             listView1.Items.Add(item5);
             _ftp.DisConnect();
-            // clear BaseDir
-            Restore _res = new Restore();
-            _res.DeleteDirectory(Settings.CurrentProjectWorkRoot);
-            _res.Dispose();
-            strVert100Slider2.Value = 7;   
 
             // extract recover.zip
             ComponentAce.Compression.ZipForge.ZipForge _zf = new ComponentAce.Compression.ZipForge.ZipForge();
@@ -264,6 +259,11 @@ namespace Seldaria.Backup
                 _zf.Zip64Mode = ComponentAce.Compression.Archiver.Zip64Mode.Auto;
                 _zf.FileName = Settings.MySeldariaDocs + "\\temp\\recover.zip";
                 _zf.OpenArchive(FileMode.Open);
+                // clear BaseDir, once the archive has opened
+                Restore _res = new Restore();
+                _res.DeleteDirectory(Settings.CurrentProjectWorkRoot);
+                _res.Dispose();
+                strVert100Slider2.Value = 7;   
                 _zf.OnOverallProgress += new ComponentAce.Compression.Archiver.ArchiverForgeBase.OnOverallProgressDelegate(archiver_OnOverallProgress);
                 _zf.BaseDir = Settings.CurrentProjectWorkRoot;
                 _zf.ExtractFiles("*.*");
@@ -272,8 +272,14 @@ namespace Seldaria.Backup
             }
             catch (ComponentAce.Compression.Archiver.ArchiverException ae)
             {
-                Console.WriteLine("Message: {0}\t Error code: {1}", ae.Message, ae.ErrorCode);
-                Console.ReadLine();
+                _zf.Dispose();
+                ListViewItem itemz = new ListViewItem(new string[] { "", ae.Message + " (" + ae.ErrorCode + ")" });
+                itemz.Text = _lgx.GetMessages("_extracting");
+                itemz.ImageIndex = 1;
+                itemz.StateImageIndex = 1;
+                listView1.Items.Add(itemz);
+                button1.Enabled = true;
+                return;
             }
             strVert100Slider2.Value = 9;  
 
@@ -308,8 +314,8 @@ namespace Seldaria.Backup
             ArrayList _dl = new ArrayList();
             long _counter = 0;
 
-            // read imagepool.ini
-            FileStream fs_ip = new FileStream(Settings.MySeldariaDocs + "\\temp\\imagepool.ini", FileMode.Open, FileAccess.Read);
+            // read imagepool.ini (OpenOrCreate here and below: a pool the server didn't send reads as empty)
+            FileStream fs_ip = new FileStream(Settings.MySeldariaDocs + "\\temp\\imagepool.ini", FileMode.OpenOrCreate, FileAccess.Read);
             StreamReader sr_ip = new StreamReader(fs_ip, System.Text.Encoding.Default);
             string line_ip = "";
             while (!sr_ip.EndOfStream)
@@ -426,7 +432,7 @@ namespace Seldaria.Backup
             }
 
             // read dlimagepool.ini
-            FileStream fs_dl = new FileStream(Settings.MySeldariaDocs + "\\temp\\dlimagepool.ini", FileMode.Open, FileAccess.Read);
+            FileStream fs_dl = new FileStream(Settings.MySeldariaDocs + "\\temp\\dlimagepool.ini", FileMode.OpenOrCreate, FileAccess.Read);
             StreamReader sr_dl = new StreamReader(fs_dl, System.Text.Encoding.Default);
             while (!sr_dl.EndOfStream)
             {
@@ -446,7 +452,7 @@ namespace Seldaria.Backup
             sr_dl.Dispose();
 
             // read downloadpool.ini
-            FileStream fs_dp3 = new FileStream(Settings.MySeldariaDocs + "\\temp\\downloadpool.ini", FileMode.Open, FileAccess.Read);
+            FileStream fs_dp3 = new FileStream(Settings.MySeldariaDocs + "\\temp\\downloadpool.ini", FileMode.OpenOrCreate, FileAccess.Read);
             StreamReader sr_dp3 = new StreamReader(fs_dp3, System.Text.Encoding.Default);
             while (!sr_dp3.EndOfStream)
             {
@@ -466,7 +472,7 @@ namespace Seldaria.Backup
             sr_dp3.Dispose();
 
             // read eyecatcherpool.ini
-            FileStream fs_ec = new FileStream(Settings.MySeldariaDocs + "\\temp\\eyecatcherpool.ini", FileMode.Open, FileAccess.Read);
+            FileStream fs_ec = new FileStream(Settings.MySeldariaDocs + "\\temp\\eyecatcherpool.ini", FileMode.OpenOrCreate, FileAccess.Read);
             StreamReader sr_ec = new StreamReader(fs_ec,System.Text.Encoding.Default);
             while(!sr_ec.EndOfStream)
             {
@@ -486,7 +492,7 @@ namespace Seldaria.Backup
             sr_ec.Dispose();
 
              // read paraimagepool.ini
-            FileStream fs_pi = new FileStream(Settings.MySeldariaDocs + "\\temp\\paraimagepool.ini", FileMode.Open, FileAccess.Read);
+            FileStream fs_pi = new FileStream(Settings.MySeldariaDocs + "\\temp\\paraimagepool.ini", FileMode.OpenOrCreate, FileAccess.Read);
             StreamReader sr_pi = new StreamReader(fs_pi, System.Text.Encoding.Default);
             while (!sr_pi.EndOfStream)
             {
@@ -616,7 +622,7 @@ namespace Seldaria.Backup
         {
             timer2.Enabled = false;
             UploadSize += _ftp.GetTranferBytes();      
-            float perc_float = UploadSize * 100f / DlSize;
+            float perc_float = DlSize > 0 ? UploadSize * 100f / DlSize : 100f;
             int perc = Convert.ToInt16(perc_float);
             if (perc < 9)
             {
