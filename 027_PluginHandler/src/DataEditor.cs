@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -47,7 +48,7 @@ namespace PluginHandler
             Buttons.Height = 36;
             Buttons.FlowDirection = FlowDirection.RightToLeft;
             _list.Dock = DockStyle.Fill;
-            _list.SelectedIndexChanged += delegate { Grid.SelectedObject = _list.SelectedItem is ItemEntry ? ((ItemEntry)_list.SelectedItem).Item : Settings; };
+            _list.SelectedIndexChanged += delegate { Show(_list.SelectedItem is ItemEntry ? ((ItemEntry)_list.SelectedItem).Item : Settings); };
             Panel left = new Panel();
             left.Dock = DockStyle.Left;
             left.Width = 200;
@@ -164,10 +165,40 @@ namespace PluginHandler
             Text = Lang.GetMessages(_title);
             foreach (Control c in Buttons.Controls) c.Text = Lang.GetMessages((string)c.Tag);
             foreach (Control c in _listButtons.Controls) c.Text = Lang.GetMessages((string)c.Tag);
-            Grid.SelectedObject = Settings;
+            Show(Settings);
             if (Items != null) FillList(0);
             base.OnLoad(e);
             if (Data != null && Data.SilentMode) Accept();
+        }
+
+        readonly HashSet<object> _captioned = new HashSet<object>();
+
+        /// <summary>Shows o in the grid, each property under its caption in Lang (key: the property's name) where Lang has one.</summary>
+        void Show(object o)
+        {
+            if (_captioned.Add(o)) TypeDescriptor.AddProvider(new Captions(TypeDescriptor.GetProvider(o), Lang), o);
+            Grid.SelectedObject = o;
+        }
+
+        class Captions : TypeDescriptionProvider
+        {
+            readonly LangCtrl.LangCtrl _lang;
+            public Captions(TypeDescriptionProvider parent, LangCtrl.LangCtrl lang) : base(parent) { _lang = lang; }
+            public override ICustomTypeDescriptor GetTypeDescriptor(Type type, object instance) { return new Descriptor(base.GetTypeDescriptor(type, instance), _lang); }
+
+            class Descriptor : CustomTypeDescriptor
+            {
+                readonly LangCtrl.LangCtrl _lang;
+                public Descriptor(ICustomTypeDescriptor parent, LangCtrl.LangCtrl lang) : base(parent) { _lang = lang; }
+                public override PropertyDescriptorCollection GetProperties() { return GetProperties(null); }
+                public override PropertyDescriptorCollection GetProperties(Attribute[] attributes)
+                {
+                    List<PropertyDescriptor> res = new List<PropertyDescriptor>();
+                    foreach (PropertyDescriptor p in base.GetProperties(attributes))
+                        res.Add(_lang.GetAll().ContainsKey(p.Name) ? TypeDescriptor.CreateProperty(p.ComponentType, p, new DisplayNameAttribute(_lang.GetMessages(p.Name))) : p);
+                    return new PropertyDescriptorCollection(res.ToArray());
+                }
+            }
         }
 
         /// <summary>Fills the object from a PHP-serialized data file; a missing file leaves its defaults.</summary>

@@ -88,11 +88,10 @@ namespace VisitorCounter
         }
 
         string _uniqueid = "";
+        [System.ComponentModel.Browsable(false)]
         public string UniqueId
         {
-            // The getter always returns this fixed identifier; whatever is assigned is stored in
-            // _uniqueid but never read back.
-            get { return "0e523b48-350c-4e77-bb70-74a739574736"; }
+            get { return _uniqueid; }
             set { _uniqueid = value; }
         }
 

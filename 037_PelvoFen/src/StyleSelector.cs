@@ -72,11 +72,11 @@ namespace PelvoFen
                         // Drops the directory prefix to leave the bare folder name. Tags on the
                         // label, picture and panel all carry that name, so whichever one is
                         // clicked identifies the style.
-                        Ml[countst].Text = d.Replace("./images\\", "");
+                        Ml[countst].Text = System.IO.Path.GetFileName(d);
                         Ml[countst].Left = 175;
                         Ml[countst].Top = 2;
                         Ml[countst].Width = 200;
-                        Ml[countst].Tag = d.Replace("./images\\", "");
+                        Ml[countst].Tag = System.IO.Path.GetFileName(d);
                       
                         P1[countst]= new PictureBox();
                         P1[countst].Left = 13;
@@ -84,7 +84,7 @@ namespace PelvoFen
                         P1[countst].Width = 150;
                         P1[countst].Height = 16;
                         P1[countst].BackgroundImageLayout = ImageLayout.Stretch;
-                        P1[countst].Tag = d.Replace("./images\\", "");
+                        P1[countst].Tag = System.IO.Path.GetFileName(d);
                         P1[countst].BackgroundImage = System.Drawing.Image.FromFile(d + "/Center.png");
 
                         PictureBox P2 = new PictureBox();
@@ -104,7 +104,7 @@ namespace PelvoFen
                         MyStyles[countst] = new Panel();
                         MyStyles[countst].BorderStyle = BorderStyle.FixedSingle;
                         // Pre-highlights the row that matches the style passed in through Style.
-                        if (_style == d.Replace("./images\\", ""))
+                        if (_style == System.IO.Path.GetFileName(d))
                         {
                             MyStyles[countst].BackColor = System.Drawing.Color.LightBlue;
                         }
@@ -113,7 +113,7 @@ namespace PelvoFen
                         MyStyles[countst].Top = pos;
                         MyStyles[countst].Width = 390;
                         MyStyles[countst].Height = 22;
-                        MyStyles[countst].Tag = d.Replace("./images\\", "");
+                        MyStyles[countst].Tag = System.IO.Path.GetFileName(d);
 
                         MyStyles[countst].Controls.Add(P3);
                         MyStyles[countst].Controls.Add(P1[countst]);

@@ -54,6 +54,7 @@ namespace YtPlaylist {
       set { _moduldata = value; }
     }
 
+    [System.ComponentModel.Browsable(false)]
     public string VideoItems {
       get { return _videoitems; }
       set { _videoitems = value; }
