@@ -148,6 +148,36 @@ namespace PluginHandler
             return b;
         }
 
+        readonly HashSet<object> _named = new HashSet<object>();
+
+        /// <summary>Shows the object in the grid, each property under its name's text in the plug-in's language file.</summary>
+        void Show(object o)
+        {
+            if (_named.Add(o)) TypeDescriptor.AddProvider(new Captions(TypeDescriptor.GetProvider(o), Lang), o);
+            Grid.SelectedObject = o;
+        }
+
+        class Captions : TypeDescriptionProvider
+        {
+            readonly LangCtrl.LangCtrl _lang;
+            public Captions(TypeDescriptionProvider parent, LangCtrl.LangCtrl lang) : base(parent) { _lang = lang; }
+            public override ICustomTypeDescriptor GetTypeDescriptor(Type type, object instance) { return new Named(base.GetTypeDescriptor(type, instance), _lang); }
+        }
+
+        class Named : CustomTypeDescriptor
+        {
+            readonly LangCtrl.LangCtrl _lang;
+            public Named(ICustomTypeDescriptor parent, LangCtrl.LangCtrl lang) : base(parent) { _lang = lang; }
+            public override PropertyDescriptorCollection GetProperties() { return GetProperties(null); }
+            public override PropertyDescriptorCollection GetProperties(Attribute[] attributes)
+            {
+                List<PropertyDescriptor> res = new List<PropertyDescriptor>();
+                foreach (PropertyDescriptor p in base.GetProperties(attributes))
+                    res.Add(_lang.GetAll().ContainsKey(p.Name) ? TypeDescriptor.CreateProperty(p.ComponentType, p, new DisplayNameAttribute(_lang.GetMessages(p.Name))) : p);
+                return new PropertyDescriptorCollection(res.ToArray());
+            }
+        }
+
         /// <summary>The object the grid shows: the settings or the selected item.</summary>
         protected object Selected
         {
@@ -169,36 +199,6 @@ namespace PluginHandler
             if (Items != null) FillList(0);
             base.OnLoad(e);
             if (Data != null && Data.SilentMode) Accept();
-        }
-
-        readonly HashSet<object> _captioned = new HashSet<object>();
-
-        /// <summary>Shows o in the grid, each property under its caption in Lang (key: the property's name) where Lang has one.</summary>
-        void Show(object o)
-        {
-            if (_captioned.Add(o)) TypeDescriptor.AddProvider(new Captions(TypeDescriptor.GetProvider(o), Lang), o);
-            Grid.SelectedObject = o;
-        }
-
-        class Captions : TypeDescriptionProvider
-        {
-            readonly LangCtrl.LangCtrl _lang;
-            public Captions(TypeDescriptionProvider parent, LangCtrl.LangCtrl lang) : base(parent) { _lang = lang; }
-            public override ICustomTypeDescriptor GetTypeDescriptor(Type type, object instance) { return new Descriptor(base.GetTypeDescriptor(type, instance), _lang); }
-
-            class Descriptor : CustomTypeDescriptor
-            {
-                readonly LangCtrl.LangCtrl _lang;
-                public Descriptor(ICustomTypeDescriptor parent, LangCtrl.LangCtrl lang) : base(parent) { _lang = lang; }
-                public override PropertyDescriptorCollection GetProperties() { return GetProperties(null); }
-                public override PropertyDescriptorCollection GetProperties(Attribute[] attributes)
-                {
-                    List<PropertyDescriptor> res = new List<PropertyDescriptor>();
-                    foreach (PropertyDescriptor p in base.GetProperties(attributes))
-                        res.Add(_lang.GetAll().ContainsKey(p.Name) ? TypeDescriptor.CreateProperty(p.ComponentType, p, new DisplayNameAttribute(_lang.GetMessages(p.Name))) : p);
-                    return new PropertyDescriptorCollection(res.ToArray());
-                }
-            }
         }
 
         /// <summary>Fills the object from a PHP-serialized data file; a missing file leaves its defaults.</summary>
