@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using PluginIF;
 using Xunit;
@@ -12,26 +11,7 @@ namespace Tests
     /// <summary>The form builder (013), opened as the host opens it: PlugEditor of the plug-in DLL, in its folder.</summary>
     public class FormularTests
     {
-        static readonly string Folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "plugins/advanced/013_Formular");
-
-        static SentraPlugin Plugin()
-        {
-            Assembly a = Assembly.LoadFrom(Path.Combine(Folder, "Formular.dll"));
-            return (SentraPlugin)Activator.CreateInstance(a.GetTypes().Single(t => typeof(SentraPlugin).IsAssignableFrom(t)));
-        }
-
-        static PluginData Paragraph()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
-            string app = AppDomain.CurrentDomain.BaseDirectory;
-            return new PluginData
-            {
-                DataFile = Path.Combine(dir, "p7.dat"), CsvFile = Path.Combine(dir, "p7.dat.csv"),
-                PlugLang = Path.Combine(Folder, "languages/en.ini"), EditorLang = Path.Combine(app, "language/en/s_editor.ini"),
-                ToolLang = Path.Combine(app, "language/en/tools.ini"), MyID = "p7", Path2Images = dir
-            };
-        }
+        const string Part = "013_Formular";
 
         /// <summary>Runs the editor; each step acts on the window in front, one at a time, from its own message loop.</summary>
         static void Edit(PluginData d, params Action<Form>[] steps)
@@ -51,8 +31,8 @@ namespace Tests
                 });
             };
             string cwd = Directory.GetCurrentDirectory();
-            Directory.SetCurrentDirectory(Folder);
-            try { t.Start(); Plugin().PlugEditor(d); }
+            Directory.SetCurrentDirectory(PluginHost.Dir(Part));
+            try { t.Start(); PluginHost.Load(Part).PlugEditor(d); }
             finally { t.Dispose(); Directory.SetCurrentDirectory(cwd); }
             if (failure != null) throw failure;
             Assert.Equal(steps.Length, next);
@@ -93,7 +73,7 @@ namespace Tests
         [Fact]
         public void FormBuiltInTheEditorIsSavedAndReadBack()
         {
-            PluginData d = Paragraph();
+            PluginData d = PluginHost.Data(Part, PluginHost.Load(Part));
             Edit(d,
                 f =>
                 {
@@ -116,7 +96,7 @@ namespace Tests
 
             Edit(d, f =>
             {
-                Assert.Equal(new[] { "E-mail field", "Text field", "Submit button" }, Rows(List(f), 0));
+                Assert.Equal(new[] { "E-Mail-Feld", "Textfeld", "Absende-Knopf" }, Rows(List(f), 0));
                 Assert.Equal(new[] { "Mail", "Name", "Send" }, Rows(List(f), 1));
                 Assert.Equal(new[] { "", "•", "" }, Rows(List(f), 2));
                 Assert.Equal(new[] { "email1", "text1", "submit" }, Rows(List(f), 3));
@@ -128,9 +108,9 @@ namespace Tests
         [Fact]
         public void CancelledNewElementIsLeftOutAndImagesComeFromTheSavedForm()
         {
-            PluginData d = Paragraph();
+            PluginData d = PluginHost.Data(Part, PluginHost.Load(Part));
             Edit(d, Add(5), Press("button2"), Add(5), f => Find<TextBox>(f, "OrgImage").Text = "team.png", Press("button1"), Press("button1"));
-            Assert.Equal(new List<string> { "team.png" }, Plugin().GetUsedImages(d));
+            Assert.Equal(new List<string> { "team.png" }, PluginHost.Load(Part).GetUsedImages(d));
             Assert.Equal(1, File.ReadAllLines(d.CsvFile).Count(l => l == "Type=Fieldset"));
         }
     }
