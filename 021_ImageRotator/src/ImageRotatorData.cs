@@ -29,6 +29,7 @@ namespace ImageRotator
         }
 
         private string _itemdata = "";
+        [System.ComponentModel.Browsable(false)]
         public string ItemData
         {
             get
