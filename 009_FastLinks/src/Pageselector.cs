@@ -18,6 +18,7 @@ namespace FastLinks
 		public delegate void ParaChangeHandler(object sender, ParagraphChangeArgs par);
 		
 		System.Windows.Forms.TreeView PageStruct;
+		System.Windows.Forms.Button button1;
 		System.Windows.Forms.Button button2;
 		System.Windows.Forms.Label label1;
 		IContainer components = null;
@@ -71,6 +72,7 @@ namespace FastLinks
 			lang.LangFile = _langfile;
 			lang.Init();
 			
+			button1.Text = lang.GetMessages("_ok");
 			button2.Text = lang.GetMessages("_close");
 			this.Text = lang.GetMessages("_page_selector");
 			// Language texts mark line breaks with "<br>".
@@ -242,7 +244,7 @@ namespace FastLinks
 								
 								lvl3Child.Nodes.Add(lvl4Child);
 								if(MainPages[_pglvl4[l4]].IsExpandend)
-									lvl2Child.Expand();
+									lvl3Child.Expand();
 							}
 						}
 					}
@@ -340,6 +342,7 @@ namespace FastLinks
 		void InitializeComponent()
 		{
 			this.PageStruct = new System.Windows.Forms.TreeView();
+			this.button1 = new System.Windows.Forms.Button();
 			this.button2 = new System.Windows.Forms.Button();
 			this.label1 = new System.Windows.Forms.Label();
 			this.SuspendLayout();
@@ -354,6 +357,16 @@ namespace FastLinks
 			this.PageStruct.Size = new System.Drawing.Size(289, 283);
 			this.PageStruct.TabIndex = 0;
 			this.PageStruct.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.PageStruct_AfterSelect);
+			// 
+			// button1
+			// 
+			this.button1.Location = new System.Drawing.Point(145, 356);
+			this.button1.Name = "button1";
+			this.button1.Size = new System.Drawing.Size(75, 25);
+			this.button1.TabIndex = 1;
+			this.button1.Text = "button1";
+			this.button1.UseVisualStyleBackColor = true;
+			this.button1.Click += new System.EventHandler(this.button1_Click);
 			// 
 			// button2
 			// 
@@ -381,9 +394,11 @@ namespace FastLinks
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.AutoSize = true;
 			this.BackColor = System.Drawing.Color.WhiteSmoke;
+			this.AcceptButton = this.button1;
 			this.CancelButton = this.button2;
 			this.ClientSize = new System.Drawing.Size(312, 414);
 			this.Controls.Add(this.label1);
+			this.Controls.Add(this.button1);
 			this.Controls.Add(this.button2);
 			this.Controls.Add(this.PageStruct);
 			this.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
