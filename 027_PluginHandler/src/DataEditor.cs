@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -47,7 +48,7 @@ namespace PluginHandler
             Buttons.Height = 36;
             Buttons.FlowDirection = FlowDirection.RightToLeft;
             _list.Dock = DockStyle.Fill;
-            _list.SelectedIndexChanged += delegate { Grid.SelectedObject = _list.SelectedItem is ItemEntry ? ((ItemEntry)_list.SelectedItem).Item : Settings; };
+            _list.SelectedIndexChanged += delegate { ShowInGrid(_list.SelectedItem is ItemEntry ? ((ItemEntry)_list.SelectedItem).Item : Settings); };
             Panel left = new Panel();
             left.Dock = DockStyle.Left;
             left.Width = 200;
@@ -147,6 +148,36 @@ namespace PluginHandler
             return b;
         }
 
+        readonly HashSet<object> _named = new HashSet<object>();
+
+        /// <summary>Shows the object in the grid, each property under its name's text in the plug-in's language file.</summary>
+        void ShowInGrid(object o)
+        {
+            if (_named.Add(o)) TypeDescriptor.AddProvider(new Captions(TypeDescriptor.GetProvider(o), Lang), o);
+            Grid.SelectedObject = o;
+        }
+
+        class Captions : TypeDescriptionProvider
+        {
+            readonly LangCtrl.LangCtrl _lang;
+            public Captions(TypeDescriptionProvider parent, LangCtrl.LangCtrl lang) : base(parent) { _lang = lang; }
+            public override ICustomTypeDescriptor GetTypeDescriptor(Type type, object instance) { return new Named(base.GetTypeDescriptor(type, instance), _lang); }
+        }
+
+        class Named : CustomTypeDescriptor
+        {
+            readonly LangCtrl.LangCtrl _lang;
+            public Named(ICustomTypeDescriptor parent, LangCtrl.LangCtrl lang) : base(parent) { _lang = lang; }
+            public override PropertyDescriptorCollection GetProperties() { return GetProperties(null); }
+            public override PropertyDescriptorCollection GetProperties(Attribute[] attributes)
+            {
+                List<PropertyDescriptor> res = new List<PropertyDescriptor>();
+                foreach (PropertyDescriptor p in base.GetProperties(attributes))
+                    res.Add(_lang.GetAll().ContainsKey(p.Name) ? TypeDescriptor.CreateProperty(p.ComponentType, p, new DisplayNameAttribute(_lang.GetMessages(p.Name))) : p);
+                return new PropertyDescriptorCollection(res.ToArray());
+            }
+        }
+
         /// <summary>The object the grid shows: the settings or the selected item.</summary>
         protected object Selected
         {
@@ -164,7 +195,7 @@ namespace PluginHandler
             Text = Lang.GetMessages(_title);
             foreach (Control c in Buttons.Controls) c.Text = Lang.GetMessages((string)c.Tag);
             foreach (Control c in _listButtons.Controls) c.Text = Lang.GetMessages((string)c.Tag);
-            Grid.SelectedObject = Settings;
+            ShowInGrid(Settings);
             if (Items != null) FillList(0);
             base.OnLoad(e);
             if (Data != null && Data.SilentMode) Accept();
