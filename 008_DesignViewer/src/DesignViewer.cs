@@ -98,6 +98,8 @@ namespace DesignViewer
                 _lazyload = value;
             }
         }
+        /// <summary>Written by the editor from its item list, so the grid doesn't show it.</summary>
+        [System.ComponentModel.Browsable(false)]
         public string ItemData
         {
             get

@@ -35,10 +35,11 @@ namespace DesignViewer
 
         public List<string> GetUsedImages(PluginData inputString)
         {
-            // Always empty: the plugin references no images, so the host has nothing to copy or
-            // publish for it.
+            // The images of the paragraph's items, as the editor stored them.
             List<string> result = new List<string>();
-
+            DesignViewerData data = (DesignViewerData)PluginHandler.DataEditor.ReadData(inputString.DataFile, new DesignViewerData());
+            foreach (Items item in PluginHandler.DataEditor.ItemsFromString<Items>(data.ItemData))
+                if (item.ImageFile != "") result.Add(item.ImageFile);
             return result;
         }
 

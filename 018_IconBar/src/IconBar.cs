@@ -256,6 +256,7 @@ namespace IconBar
         /// <summary>
         /// All iconbar data by stringified structures
         /// </summary>
+        [System.ComponentModel.Browsable(false)]
         public string IconData { get { return _icondata; } set { _icondata = value; } }
 
         /// <summary>
