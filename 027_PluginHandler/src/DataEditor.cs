@@ -48,7 +48,7 @@ namespace PluginHandler
             Buttons.Height = 36;
             Buttons.FlowDirection = FlowDirection.RightToLeft;
             _list.Dock = DockStyle.Fill;
-            _list.SelectedIndexChanged += delegate { ShowInGrid(_list.SelectedItem is ItemEntry ? ((ItemEntry)_list.SelectedItem).Item : Settings); };
+            _list.SelectedIndexChanged += delegate { Show(_list.SelectedItem is ItemEntry ? ((ItemEntry)_list.SelectedItem).Item : Settings); };
             Panel left = new Panel();
             left.Dock = DockStyle.Left;
             left.Width = 200;
@@ -151,7 +151,7 @@ namespace PluginHandler
         readonly HashSet<object> _named = new HashSet<object>();
 
         /// <summary>Shows the object in the grid, each property under its name's text in the plug-in's language file.</summary>
-        void ShowInGrid(object o)
+        void Show(object o)
         {
             if (_named.Add(o)) TypeDescriptor.AddProvider(new Captions(TypeDescriptor.GetProvider(o), Lang), o);
             Grid.SelectedObject = o;
@@ -195,7 +195,7 @@ namespace PluginHandler
             Text = Lang.GetMessages(_title);
             foreach (Control c in Buttons.Controls) c.Text = Lang.GetMessages((string)c.Tag);
             foreach (Control c in _listButtons.Controls) c.Text = Lang.GetMessages((string)c.Tag);
-            ShowInGrid(Settings);
+            Show(Settings);
             if (Items != null) FillList(0);
             base.OnLoad(e);
             if (Data != null && Data.SilentMode) Accept();
