@@ -64,15 +64,13 @@ namespace Tests
             Click(f, "_select_image");
         }
 
-        /// <summary>Picks page n1. Pageselector has no OK button of its own yet: the page is selected
-        /// in its tree and its OK handler called, as its code allows.</summary>
         static void PickPage(Form f)
         {
             Answer("Pageselector", ps =>
             {
                 TreeView tree = (TreeView)ps.Controls["PageStruct"];
                 tree.SelectedNode = tree.Nodes.Find("n1", true)[0];
-                PluginHost.Call(ps, "button1_Click", null, EventArgs.Empty);
+                ((Button)ps.Controls["button1"]).PerformClick();
             });
             Click(f, "_select_link");
         }
