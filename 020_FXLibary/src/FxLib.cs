@@ -244,14 +244,14 @@ namespace FX_Libary
 
         RectangleEdgeFilter MakeCorners( string  s)
         {
-            return RectangleEdgeFilter.AlltEdges;
+            return RectangleEdgeFilter.All;
         }
         public Image MakeRound(Image img, Objects.CalRound r)
         {
             Border border = new Border();
             border.Width = r.Width;
             border.Radius = r.Roundness;
-            border.Edges = RectangleEdgeFilter.AlltEdges;
+            border.Edges = RectangleEdgeFilter.All;
             border.Color = ColorTranslator.FromHtml(r.Color);
             
             return border.DoAction((Bitmap)img);
@@ -263,7 +263,7 @@ namespace FX_Libary
             Imaging.SDK.Actions.Polaroid polaroid = new Imaging.SDK.Actions.Polaroid();
 
             Imaging.SDK.Elements.Fill bitmapBackground = new Imaging.SDK.Elements.Fill();
-            bitmapBackground.FillMode = Imaging.SDK.FillModes.Solid;
+            bitmapBackground.FillMode = Imaging.SDK.FillModes.Color;
             bitmapBackground.Color = ColorTranslator.FromHtml(deco.BackGround);
 
             polaroid.Background = bitmapBackground;
@@ -511,7 +511,7 @@ namespace FX_Libary
                     // The left peel is flipped on Y before any crop, so the crop offsets below
                     // apply to the flipped art.
                     peelBitmap2 =
-                        Imaging.SDK.Actions.LL._Flip.Flip(peelBitmap2, Imaging.SDK.FlipTypes.Y);
+                        Imaging.SDK.Actions.LL._Flip.Flip(peelBitmap2, Imaging.SDK.FlipTypes.Vertical);
 
                     Size sizes = img.Size;
                     // These are the same four size cases as in MakePeel, with the flipped left
@@ -559,7 +559,7 @@ namespace FX_Libary
                         crop.Top = 200 - img.Height;
                         crop.Width = img.Width ;
 
-                        crop.Height =img.Width;
+                        crop.Height = img.Height+7;
                         _canvasPeelBitmap2.Image = crop.DoAction(peelBitmap2);
 
                        _canvasPeelBitmap2.X = 0;
@@ -630,7 +630,7 @@ namespace FX_Libary
                         crop.Width = 216;
 
                         crop.Height = 216;
-                        _canvasPeelBitmap2.Image = cropa.DoAction(peelBitmap2);
+                        _canvasPeelBitmap2.Image = crop.DoAction(peelBitmap2);
                         _canvasPeelBitmap2.X = 0;
                         _canvasPeelBitmap2.Y = sizes.Height - 200;
                         _canvasPeelCalendar.Add(_canvasPeelBitmap2);
@@ -713,7 +713,7 @@ namespace FX_Libary
             // copy is rotated from the same source bmp, not from the previous result.
             Imaging.SDK.Actions.Rotate rotate = new Imaging.SDK.Actions.Rotate();
             rotate.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
-            rotate.RotateType = Imaging.SDK.RotateTypes.Angle;
+            rotate.RotateType = Imaging.SDK.RotateTypes.Manual;
             rotate.Angle = 354;
             Canvas _canvasCollageImage = new Canvas();
             CanvasElement _canvasElement1 = new CanvasElement();

@@ -19,12 +19,11 @@ namespace Imaging.SDK
     }
 
     /// <summary>
-    /// How a Fill paints: with its one colour (Solid is the same mode).
+    /// How a Fill paints: with its one colour.
     /// </summary>
     public enum FillModes
     {
-        Color,
-        Solid = Color
+        Color
     }
 
     /// <summary>
@@ -38,12 +37,11 @@ namespace Imaging.SDK
     }
 
     /// <summary>
-    /// Flip upside down (GDI+ FlipY; Y is the same flip).
+    /// Flip upside down (GDI+ FlipY).
     /// </summary>
     public enum FlipTypes
     {
-        Vertical,
-        Y = Vertical
+        Vertical
     }
 
     /// <summary>
@@ -74,12 +72,11 @@ namespace Imaging.SDK
     }
 
     /// <summary>
-    /// Rotation by a free angle in degrees (Manual and Angle both mean it).
+    /// Rotation by a free angle in degrees.
     /// </summary>
     public enum RotateTypes
     {
-        Angle,
-        Manual = Angle
+        Manual
     }
 
     /// <summary>
@@ -95,11 +92,10 @@ namespace Imaging.SDK
 namespace Imaging.SDK.Actions
 {
     /// <summary>
-    /// The corners a border rounds; every value rounds all four.
+    /// The corners a border rounds: all four.
     /// </summary>
     public enum RectangleEdgeFilter
     {
-        All,
-        AlltEdges = All
+        All
     }
 }
