@@ -1,3 +1,4 @@
+using Utils = Imaging.SDK.Utils;
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -178,10 +179,9 @@ namespace DataObjects
         }
 
         /// <summary>
-        /// This path is built from ProgramPathes.MyDocsFolder when each instance is created. The
-        /// literal in the code yields two backslashes before settings.dat.
+        /// This path is built from ProgramPathes.MyDocsFolder when each instance is created.
         /// </summary>
-        string file = ProgramPathes.MyDocsFolder + "\\\\settings.dat";
+        string file = ProgramPathes.MyDocsFolder + "settings.dat";
 
         
         /// <summary>
@@ -197,7 +197,7 @@ namespace DataObjects
         public void Save(ProgramSetup data)
         {
 
-            Utilities.Utils.SavePhpSerialized(data, file);
+            Utils.SavePhpSerialized(data, file);
             
 
         }
@@ -212,9 +212,9 @@ namespace DataObjects
             if (System.IO.File.Exists(file) == true)
             {
                 System.Collections.Hashtable ht = new System.Collections.Hashtable();
-                ht = Utilities.Utils.ReadFile(file );
+                ht = Utils.ReadFile(file );
 
-                data = (ProgramSetup)Utilities.Utils.HashtableToObject(ht, data);
+                data = (ProgramSetup)Utils.HashtableToObject(ht, data);
             }
 
             // A copy is stored so that later changes to data do not reach the global.
@@ -231,23 +231,22 @@ namespace DataObjects
         public static string MyDocsFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal).ToString() + "\\VTD-2015\\";
 
         /// <summary>
-        /// The literal starts with a backslash while MyDocsFolder already ends with one, so the
-        /// path contains a doubled separator. Windows accepts this.
+        /// Every folder ends with a separator, so the next name is appended without one.
         /// </summary>
-        public static string UserPresets = MyDocsFolder + @"\user-presets\";
-        public static string UserGradient16 = UserPresets + @"\gradient16\";
-        public static string UserGradientPro = UserPresets + @"\gradientpro\";
-        public static string UserHatch = UserPresets + @"\hatch\";
-        public static string UserRadius = UserPresets + @"\radius\";
-        public static string UserShadow = UserPresets + @"\shadow\";
-        public static string UserPalettes = UserPresets + @"\palettes\";
-        public static string UserCalendars = UserPresets + @"\cals\";
-        public static string UserModules = UserPresets + @"\modules\";
-        public static string UserImages = UserPresets + @"\images\";
-        public static string UserEyecatcher = UserImages + @"\eyecatcher\";
-        public static string UserPattern = UserImages + @"\pattern\";
-        public static string UserBackground = UserImages + @"\background\";
-        public static string UserOther = UserImages + @"\other\";
+        public static string UserPresets = MyDocsFolder + @"user-presets\";
+        public static string UserGradient16 = UserPresets + @"gradient16\";
+        public static string UserGradientPro = UserPresets + @"gradientpro\";
+        public static string UserHatch = UserPresets + @"hatch\";
+        public static string UserRadius = UserPresets + @"radius\";
+        public static string UserShadow = UserPresets + @"shadow\";
+        public static string UserPalettes = UserPresets + @"palettes\";
+        public static string UserCalendars = UserPresets + @"cals\";
+        public static string UserModules = UserPresets + @"modules\";
+        public static string UserImages = UserPresets + @"images\";
+        public static string UserEyecatcher = UserImages + @"eyecatcher\";
+        public static string UserPattern = UserImages + @"pattern\";
+        public static string UserBackground = UserImages + @"background\";
+        public static string UserOther = UserImages + @"other\";
 
         /// <summary>
         /// The @".\" prefix is appended directly to MyExePath.
@@ -529,15 +528,15 @@ namespace DataObjects
             System.Collections.Hashtable ht = new System.Collections.Hashtable();
             ProjectSettings data = new ProjectSettings();
 
-            ht = Utilities.Utils.ReadFile(File);
-            data = (ProjectSettings)Utilities.Utils.HashtableToObject(ht, data);
+            ht = Utils.ReadFile(File);
+            data = (ProjectSettings)Utils.HashtableToObject(ht, data);
 
             foreach (string k in ht.Keys)
             {
                 if (k == "Browser")
                 {
                     SupportedBrowser b = new SupportedBrowser();
-                    b = (SupportedBrowser)Utilities.Utils.HashtableToObject((System.Collections.Hashtable)ht[k], b);
+                    b = (SupportedBrowser)Utils.HashtableToObject((System.Collections.Hashtable)ht[k], b);
                     // A clone is stored, so data does not share the instance built from the table.
                     data.Browser = b.Clone();
                 }

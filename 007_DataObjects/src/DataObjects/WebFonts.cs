@@ -1,5 +1,6 @@
 using System.Collections;
 using Utilities;
+using Utils = Imaging.SDK.Utils;
 
 namespace DataObjects
 {

@@ -2,6 +2,7 @@ using System.Collections;
 using System.Linq;
 using Utilities;
 using VisualTemplateDesigner;
+using Utils = Imaging.SDK.Utils;
 
 namespace DataObjects
 {

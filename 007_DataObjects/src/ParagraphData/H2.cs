@@ -1,5 +1,6 @@
 using DataObjects;
 using Utilities;
+using Utils = Imaging.SDK.Utils;
 
 namespace ParagraphData
 {

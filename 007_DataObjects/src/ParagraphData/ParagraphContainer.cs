@@ -1,3 +1,4 @@
+using Utils = Imaging.SDK.Utils;
 namespace ParagraphData
 {
     /// <summary>
@@ -49,7 +50,7 @@ namespace ParagraphData
         }
         public void Write(object ret, string file)
         {
-            Utilities.Utils.SavePhpSerialized(ret, file);
+            Utils.SavePhpSerialized(ret, file);
 
         }
         /// <summary>
@@ -62,16 +63,16 @@ namespace ParagraphData
 
             if (System.IO.File.Exists(file) == false)
             {
-                Utilities.Utils.SavePhpSerialized(data, file);
+                Utils.SavePhpSerialized(data, file);
                 return data;
             }
 
             System.Collections.Hashtable ht = new System.Collections.Hashtable();
-            ht = Utilities.Utils.ReadFile(file);
+            ht = Utils.ReadFile(file);
 
             // Only flat fields are filled here. This class has no nested objects that would need a
             // second pass.
-            data = (ParagraphContainer)Utilities.Utils.HashtableToObject(ht, data);
+            data = (ParagraphContainer)Utils.HashtableToObject(ht, data);
 
             return data;
         }

@@ -1,3 +1,4 @@
+using Utils = Imaging.SDK.Utils;
 using DataObjects;
 
 namespace ParagraphData
@@ -137,14 +138,14 @@ namespace ParagraphData
 
             if (System.IO.File.Exists(file) == false)
             {
-                Utilities.Utils.SavePhpSerialized(data, file);
+                Utils.SavePhpSerialized(data, file);
                 return data;
             }
 
             System.Collections.Hashtable ht = new System.Collections.Hashtable();
-            ht = Utilities.Utils.ReadFile(file);
+            ht = Utils.ReadFile(file);
 
-            data = (TextImage)Utilities.Utils.HashtableToObject(ht, data);
+            data = (TextImage)Utils.HashtableToObject(ht, data);
 
             // A key absent from the file leaves the default nested object from the constructor in
             // place, so older files still load.

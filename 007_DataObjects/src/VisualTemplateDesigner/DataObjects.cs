@@ -8,7 +8,7 @@ using VisualTemplateDesigner.InternClasses;
 using VisualTemplateDesigner.InternClasses.Instances;
 using System.IO;
 using Utilities;
-using Utilities.Debugger;
+using Utils = Imaging.SDK.Utils;
 
 namespace VisualTemplateDesigner
 {
@@ -206,7 +206,7 @@ namespace DataObjects
             public bool IsEqual (object data)
             {
                 FontData compdata = (FontData)data;
-                return PHP_Serializer.Serialize(this) == PHP_Serializer.Serialize(compdata);
+                return Utils.PhpSerializedToString(this) == Utils.PhpSerializedToString(compdata);
             }
 
             /// <summary>
@@ -256,8 +256,11 @@ namespace DataObjects
                     }
                     if (i == "TextShadow")
                     {
-                        TextShadowData bs = new TextShadowData();
+                        // The shadow of the new FontData keeps its transparent-capable colour
+                        // unless the colour's own sub-table says otherwise.
+                        TextShadowData bs = basedata.TextShadow;
                         bs = (TextShadowData)Utils.HashtableToObject((Hashtable)ht[i], bs);
+                        bs.ShadowColor = (ColorData)Utils.HashtableToObject(((Hashtable)ht[i])["ShadowColor"] as Hashtable, bs.ShadowColor);
                         basedata.TextShadow = bs;
                     }
                 }
@@ -637,7 +640,7 @@ namespace DataObjects
             public bool IsEqual(object data)
             {
                 YouAreHere dat = (YouAreHere)data;
-                return PHP_Serializer.Serialize(this) == PHP_Serializer.Serialize(dat);
+                return Utils.PhpSerializedToString(this) == Utils.PhpSerializedToString(dat);
             }
 
             /// <summary>
@@ -713,7 +716,7 @@ namespace DataObjects
             public bool IsEqual(object data)
             {
                 BodyData compdata = (BodyData)data;
-                return PHP_Serializer.Serialize(this) == PHP_Serializer.Serialize(compdata);
+                return Utils.PhpSerializedToString(this) == Utils.PhpSerializedToString(compdata);
             }
 
             /// <summary>
@@ -1019,7 +1022,7 @@ namespace DataObjects
         public bool IsEqual(object data)
         {
             YouAreHereData compdata = (YouAreHereData)data;
-            return PHP_Serializer.Serialize(this) == PHP_Serializer.Serialize(compdata);
+            return Utils.PhpSerializedToString(this) == Utils.PhpSerializedToString(compdata);
         }
 
 
@@ -1216,7 +1219,7 @@ namespace DataObjects
         public bool IsEqual(object data)
         {
             RadiusData compdata = (RadiusData)data;
-            return PHP_Serializer.Serialize(this) == PHP_Serializer.Serialize(compdata);
+            return Utils.PhpSerializedToString(this) == Utils.PhpSerializedToString(compdata);
         }
         /// <summary>
         /// A shallow copy is enough here because every setting is a value type or a string.
