@@ -228,7 +228,8 @@ namespace AZ_Teaser
 			// 
 			// imageList1
 			// 
-			this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+			foreach (string key in "ieframe_100.ico|Folder gelb.png|Folder grey.png|Subpage.png|Subpage_inactive.png|RecordHS.png|home.gif|RightArrow2HS.png|dir.gif|Home.png|continued.gif|RightArrow2HS.png|Folder.png|bullet.png|StopHS.png|PushpinHS.png|Folder rot.png|StopHS.png".Split('|'))
+				this.imageList1.Images.Add((System.Drawing.Image)resources.GetObject(key));
 			this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
 			this.imageList1.Images.SetKeyName(0, "ieframe_100.ico");
 			this.imageList1.Images.SetKeyName(1, "Folder gelb.png");

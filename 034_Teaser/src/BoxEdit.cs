@@ -199,11 +199,8 @@ namespace Teaser {
             comboBox2.SelectedIndex = _item.BackgroundMode;
             comboBox1.SelectedIndex = _item.GradMode;
             numericUpDown7.Value = _item.GradWidth;
-            // The scale is stored with a dot and converted to a comma before being parsed with the
-            // current culture. For example, "0.33" becomes "0,33". The item field keeps the comma
-            // form until numericUpDown5 changes it back.
-            _item.tsrImgSmallxScal = _item.tsrImgSmallxScal.Replace(".", ",");
-            numericUpDown5.Value = Convert.ToDecimal(_item.tsrImgSmallxScal);
+            // The scale is stored with a dot, e.g. "0.33", and parsed the same in every culture.
+            numericUpDown5.Value = Convert.ToDecimal(_item.tsrImgSmallxScal, System.Globalization.CultureInfo.InvariantCulture);
             // When column_bg_color is locked, only the pickers are hidden. Their values are still
             // loaded below.
             if (_item.NotEditable.ContainsKey("column_bg_color")) {
@@ -508,8 +505,8 @@ namespace Teaser {
         }
 
         /// <summary>
-        /// This is the reverse of the load conversion. For example, 0,33 is written back as "0.33"
-        /// whatever the culture's decimal separator is.
+        /// The scale is written back with a dot whatever the culture's decimal separator is. For
+        /// example, 0,33 is stored as "0.33".
         /// </summary>
         private void numericUpDown5_ValueChanged(object sender, EventArgs e) {
             _item.tsrImgSmallxScal = numericUpDown5.Value.ToString().Replace(",", ".");

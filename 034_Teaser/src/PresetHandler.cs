@@ -6,6 +6,7 @@ using SentraComponents;
 using SentraComponents.Classes.ClassLib;
 using LangCtrl;
 using System.Collections;
+using ViewColumnSorter = PluginHandler.ListViewColumnSorter;
 
 namespace Teaser
 	{
@@ -259,6 +260,7 @@ namespace Teaser
 		public PresetHandler()
 			{
 			InitializeComponent();
+			MySelected = listView1.SelectedItems;
 			lvwColumnSorter = new ViewColumnSorter();
 			// Create an instance of a ListView column sorter and assign it 
 			// to the clickableListView's ListViewItemSorter property.
@@ -631,8 +633,7 @@ namespace Teaser
 			}
 		private void listView1_SelectedIndexChanged(object sender, EventArgs e)
 			{
-			// Holds a reference to the list view's live selected-items collection, not a copy; it
-			// is null until the selection first changes.
+			// Holds a reference to the list view's live selected-items collection, not a copy.
 			MySelected = listView1.SelectedItems;
 			}
 		private void toolStripButton2_Click(object sender, EventArgs e)
@@ -701,8 +702,8 @@ namespace Teaser
 					lang.Dispose();
 					return;
 					}
-				// Replace removes every occurrence of MyID, not only the leading one.
-				InputData = InputData.Replace(_data.MyID, "");
+				// Only the leading MyID marker is removed.
+				InputData = InputData.Substring(_data.MyID.Length);
 				PHPserializer php = new PHPserializer();
 				Hashtable ht = (Hashtable)php.Deserialize(InputData);
 				PresetData TestData = new PresetData();
@@ -771,7 +772,7 @@ namespace Teaser
 					lang.Dispose();
 					return;
 					}
-				InputData = InputData.Replace(_data.MyID, "");
+				InputData = InputData.Substring(_data.MyID.Length);
 				PHPserializer php = new PHPserializer();
 				Hashtable ht = (Hashtable)php.Deserialize(InputData);
 				PresetData TestData = new PresetData();

@@ -2,14 +2,12 @@ using System.Drawing.Imaging;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using FileView;
 using Structures;
 using PluginIF;
 using PluginHandler;
 using SentraComponents;
 using Imaging.SDK;
 using Imaging.SDK.Elements;
-using Imaging.SDK.Filters;
 
 namespace Teaser
 {
