@@ -31,6 +31,8 @@ namespace Teaser
             pictureBox1.Width = 252;
             pictureBox1.SizeMode = PictureBoxSizeMode.Zoom;
             Controls.Add(pictureBox1);
+            // Docked after the button row, so that the row keeps the whole width.
+            Controls.SetChildIndex(pictureBox1, 1);
             Grid.PropertyValueChanged += delegate { ShowPreview(); };
             AddButton("_preset_handler", buttonPresets_Click);
             AddButton("_boxeditor", buttonBox_Click);
