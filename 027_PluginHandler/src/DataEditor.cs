@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -47,7 +48,7 @@ namespace PluginHandler
             Buttons.Height = 36;
             Buttons.FlowDirection = FlowDirection.RightToLeft;
             _list.Dock = DockStyle.Fill;
-            _list.SelectedIndexChanged += delegate { Grid.SelectedObject = _list.SelectedItem is ItemEntry ? ((ItemEntry)_list.SelectedItem).Item : Settings; };
+            _list.SelectedIndexChanged += delegate { Show(_list.SelectedItem is ItemEntry ? ((ItemEntry)_list.SelectedItem).Item : Settings); };
             Panel left = new Panel();
             left.Dock = DockStyle.Left;
             left.Width = 200;
@@ -147,6 +148,36 @@ namespace PluginHandler
             return b;
         }
 
+        readonly HashSet<object> _named = new HashSet<object>();
+
+        /// <summary>Shows the object in the grid, each property under its name's text in the plug-in's language file.</summary>
+        void Show(object o)
+        {
+            if (_named.Add(o)) TypeDescriptor.AddProvider(new Captions(TypeDescriptor.GetProvider(o), Lang), o);
+            Grid.SelectedObject = o;
+        }
+
+        class Captions : TypeDescriptionProvider
+        {
+            readonly LangCtrl.LangCtrl _lang;
+            public Captions(TypeDescriptionProvider parent, LangCtrl.LangCtrl lang) : base(parent) { _lang = lang; }
+            public override ICustomTypeDescriptor GetTypeDescriptor(Type type, object instance) { return new Named(base.GetTypeDescriptor(type, instance), _lang); }
+        }
+
+        class Named : CustomTypeDescriptor
+        {
+            readonly LangCtrl.LangCtrl _lang;
+            public Named(ICustomTypeDescriptor parent, LangCtrl.LangCtrl lang) : base(parent) { _lang = lang; }
+            public override PropertyDescriptorCollection GetProperties() { return GetProperties(null); }
+            public override PropertyDescriptorCollection GetProperties(Attribute[] attributes)
+            {
+                List<PropertyDescriptor> res = new List<PropertyDescriptor>();
+                foreach (PropertyDescriptor p in base.GetProperties(attributes))
+                    res.Add(_lang.GetAll().ContainsKey(p.Name) ? TypeDescriptor.CreateProperty(p.ComponentType, p, new DisplayNameAttribute(_lang.GetMessages(p.Name))) : p);
+                return new PropertyDescriptorCollection(res.ToArray());
+            }
+        }
+
         /// <summary>The object the grid shows: the settings or the selected item.</summary>
         protected object Selected
         {
@@ -164,7 +195,7 @@ namespace PluginHandler
             Text = Lang.GetMessages(_title);
             foreach (Control c in Buttons.Controls) c.Text = Lang.GetMessages((string)c.Tag);
             foreach (Control c in _listButtons.Controls) c.Text = Lang.GetMessages((string)c.Tag);
-            Grid.SelectedObject = Settings;
+            Show(Settings);
             if (Items != null) FillList(0);
             base.OnLoad(e);
             if (Data != null && Data.SilentMode) Accept();
@@ -237,6 +268,36 @@ namespace PluginHandler
                 ps.PageStructure = Data.PageStructure;
                 ps.ShowDialog(this);
                 return ps.Ret == "ok" ? ps.Page : null;
+            }
+        }
+
+        /// <summary>
+        /// Lets the user place the shown object's crop (CropW x CropH at CropX/CropY of the image
+        /// zoomed to Zoom %) on an image of the pool with 022's CropFixDialog; on OK the position and
+        /// the zoom are set and CropActive turned on. The dialog's texts come from Data.PlugLang.
+        /// </summary>
+        protected void PickCrop(string image)
+        {
+            object o = Selected;
+            string file = (Data.Path2Images + image).Replace('\\', Path.DirectorySeparatorChar);
+            if (o == null || string.IsNullOrEmpty(image) || !File.Exists(file)) return;
+            Func<string, int> get = p => (int)o.GetType().GetProperty(p).GetValue(o, null);
+            using (Image src = Image.FromFile(file))
+            using (Imaging.SDK.Dialogs.CropFixDialog dlg = new Imaging.SDK.Dialogs.CropFixDialog())
+            {
+                dlg.Element = new Imaging.SDK.Elements.ImageElement { Image = new Bitmap(src) };
+                dlg.LangFile = Data.PlugLang;
+                dlg.Width = get("CropW");
+                dlg.Height = get("CropH");
+                dlg.X = get("CropX");
+                dlg.Y = get("CropY");
+                dlg.Zoom = get("Zoom");
+                dlg.CropElement = new Rectangle(dlg.X, dlg.Y, dlg.Width, dlg.Height);
+                if (dlg.ShowDialog(this) != DialogResult.OK) return;
+                SetField("CropX", dlg.CropElement.X);
+                SetField("CropY", dlg.CropElement.Y);
+                SetField("Zoom", dlg.Zoom);
+                SetField("CropActive", true);
             }
         }
 
