@@ -13,17 +13,8 @@ namespace Tests
     public class AdvancedFeaturesTests
     {
         // A design's option file with one item of each kind PropertyViewer draws.
-        const string EditorIni = "[Group.Page]\nCaption=_page\nExpandable=True\nCheckBox=True\nTarget=page\n"
-            + "[Item.Page.1]\nType=CheckBox\nCaption=_rounded\n"
-            + "[Item.Page.2]\nType=Numeric\nCaption=_width\nMin=600\nMax=1400\nDefault=960\n"
-            + "[Item.Page.3]\nType=Comment\nCaption=_look\n"
-            + "[Item.Page.4]\nType=Image\nCaption=_logo\nMaxSize=400|200\nNoAnimated=True\n"
-            + "[Item.Page.5]\nType=Background\nCaption=_background\nColor=#FFFFFF\nRepeatEnable=True\n"
-            + "[Item.Page.6]\nType=Location\nCaption=_logo_position\n"
-            + "[Item.Page.7]\nType=Border\nCaption=_border\n"
-            + "[Item.Page.8]\nType=Radius\nCaption=_corners\nData=4|4|4|4\n"
-            + "[Item.Page.9]\nType=Shadow\nCaption=_shadow\nData=2|2|6|0|#808080\n"
-            + "[Item.Page.10]\nType=Link\nCaption=_logo_link\n";
+        /// <summary>The bundled design's option file: one option of each kind PropertyViewer draws.</summary>
+        static readonly string EditorIni = Path.Combine(Path.GetDirectoryName(typeof(AdvancedFeaturesTests).Assembly.Location), "designs", "Basic", "editor.ini");
 
         static string TempDir()
         {
@@ -43,7 +34,7 @@ namespace Tests
             Directory.CreateDirectory(design);
             Directory.CreateDirectory(Path.Combine(project, "template_save"));
             Directory.CreateDirectory(Path.Combine(root, "w", "plugin-presets"));
-            File.WriteAllText(Path.Combine(design, "editor.ini"), EditorIni);
+            File.Copy(EditorIni, Path.Combine(design, "editor.ini"));
             File.WriteAllText(Path.Combine(project, "template_save", "T1.0.ini"), saved);
             File.WriteAllText(Path.Combine(root, "w", "plugin-presets", "T1.0.pre"), preset);
             TemplateEdit te = new TemplateEdit();
@@ -120,8 +111,7 @@ namespace Tests
         [Fact]
         public void FeaturesUtilsReadsOptionsAndWritesAndMergesValues()
         {
-            string dir = TempDir(), opt = Path.Combine(dir, "editor.ini"), val = Path.Combine(dir, "values.ini");
-            File.WriteAllText(opt, EditorIni);
+            string dir = TempDir(), opt = EditorIni, val = Path.Combine(dir, "values.ini");
             List<object> defs = FeaturesUtils.ReadElementsFile(opt);
             Assert.Equal(new[] { typeof(FeaturesHeader), typeof(FeaturesCheckBox), typeof(FeaturesNumeric), typeof(FeaturesComment),
                 typeof(FeaturesImage), typeof(FeaturesBackground), typeof(FeaturesLocation), typeof(FeaturesBorder),

@@ -189,5 +189,15 @@ public class TestPlugin : PluginIF.SentraPlugin {
                 Assert.Equal(Text("sentra.ini", "_file"), f.dateiToolStripMenuItem.Text);
             });
         }
+
+        [Fact]
+        public void AnExtendedParagraphIsReadBackEqualFromItsFile()
+        {
+            Paragraph.ExtParagraph p = new Paragraph.ExtParagraph { H2Icon = "fa-star", H2IconWidth = 24, BoxClose = true };
+            string file = Path.GetTempFileName();
+            Imaging.SDK.Utils.SavePhpSerialized(Imaging.SDK.Utils.ObjectToHashtable(p), file);
+            Assert.True(new Paragraph.ExtParagraph().FillData(file).IsEqual(p));
+            Assert.False(new Paragraph.ExtParagraph().IsEqual(p));
+        }
     }
 }

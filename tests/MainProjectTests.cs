@@ -187,5 +187,19 @@ public class ProjectPlugin : SentraPlugin {
                 Assert.Empty(Directory.GetFiles(Settings.ParagraphFolder.Replace('\\', '/')));
             });
         }
+
+        [Fact]
+        public void TheDesignMenuEditsTheOptionsOfTheProjectsDesign()
+        {
+            WithForm(f =>
+            {
+                NewProject(f, "Look");
+                Settings.Designs[ProjectProps.Design] = new Pages.Designs { Path2Template = Path.Combine(App, "designs", "Basic"), Version = "1.0" };
+                Answers["PluginEditor"] = d => { ((CheckBox)d.Controls.Find("_control_Item.Page.1", true)[0]).Checked = true; Click(d, "ok"); };
+                f.designBearbeitenToolStripMenuItem.PerformClick();
+                string saved = Path.Combine(Settings.CurrentProjectWorkRoot, "template_save", ProjectProps.Design + ProjectProps.SubDesign + "1.0.ini").Replace('\\', '/');
+                Assert.Contains("Item.Page.1.Value=True", File.ReadAllLines(saved));
+            });
+        }
     }
 }

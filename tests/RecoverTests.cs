@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Xml.Serialization;
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -47,6 +49,9 @@ namespace Tests
         /// whose ftp.xml points at it, opens the main form with that project and clicks the recovery
         /// menu. A recovery that stops is closed with its button: its last row is returned.
         /// </summary>
+        /// <summary>The caption of the root page the main form shows after the recovery.</summary>
+        static string ShownRoot;
+
         static string Recover(string password, bool zip = true)
         {
             string web = Path.Combine(Root, "web"), src = Path.Combine(Root, "zip");
@@ -56,9 +61,13 @@ namespace Tests
             }
             Directory.CreateDirectory(Path.Combine(web, "assets", "images"));
             Directory.CreateDirectory(Path.Combine(web, "assets", "_mydocs"));
-            Directory.CreateDirectory(Path.Combine(src, "pages"));
+            Directory.CreateDirectory(src);
             Directory.CreateDirectory(Project);
-            File.WriteAllText(Path.Combine(src, "pages", "n0.xml"), "<page/>");
+            // The project's own files, as the main form keeps them.
+            File.WriteAllText(Path.Combine(src, "project.xml"), "<array/>");
+            using (StreamWriter w = new StreamWriter(Path.Combine(src, "pages.xml")))
+                new XmlSerializer(typeof(List<Pages.Page>)).Serialize(w, new List<Pages.Page> { new Pages.Page { ID = "n0", Caption = "Recovered" } });
+            File.WriteAllText(Path.Combine(src, "paragraphs.xml"), "<ArrayOfParagraph/>");
             if (zip) ZipFile.CreateFromDirectory(src, Path.Combine(web, "_recover.php"));
             else File.WriteAllText(Path.Combine(web, "_recover.php"), "no zip");
             File.WriteAllText(Path.Combine(web, "_imagepool.php"), "a.png|{{USER_PATH}}a.png\n");
@@ -96,6 +105,7 @@ namespace Tests
                 // The open project, as the main form sets it.
                 Settings.CurrentProjectWorkRoot = Home + "\\recover\\Site";
                 main.recoverFromServerToolStripMenuItem.PerformClick();
+                ShownRoot = main.ProjectPages.ContainsKey("n0") ? main.ProjectPages["n0"].Caption : null;
             }
             finally
             {
@@ -116,7 +126,7 @@ namespace Tests
         {
             Assert.Null(Recover("secret"));
             Assert.False(File.Exists(Path.Combine(Project, "old.txt")));
-            Assert.Equal("<page/>", File.ReadAllText(Path.Combine(Project, "pages", "n0.xml")));
+            Assert.Equal("Recovered", ShownRoot);
             Assert.True(File.Exists(Path.Combine(Project, "ftp.xml")));
             Assert.Equal("image", File.ReadAllText(Path.Combine(Project, "image_pool", "a.png")));
             Assert.Equal("doc", File.ReadAllText(Path.Combine(Project, "mydocs", "doc.txt")));

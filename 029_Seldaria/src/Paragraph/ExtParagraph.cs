@@ -1,4 +1,5 @@
-using Utilities;
+using SentraComponents;
+using Utils = Imaging.SDK.Utils;
 
 namespace Paragraph
 {

@@ -51,6 +51,8 @@ namespace Seldaria
             toolStripButton73.Click += copyitemToolStripMenuItem_Click;
             xmlsitemapToolStripMenuItem.Click += xmlsitemapToolStripMenuItem_Click;
             grafikBrowserToolStripMenuItem.Click += grafikBrowserToolStripMenuItem_Click;
+            designBearbeitenToolStripMenuItem.Click += designBearbeitenToolStripMenuItem_Click;
+            recoverFromServerToolStripMenuItem.Click += recoverFromServerToolStripMenuItem_Click;
         }
 
         /// <summary>The wrapper with the folders and the language the program uses now.</summary>
@@ -109,14 +111,21 @@ namespace Seldaria
             }
             else
             {
-                new ProjectProps().ReadProjectData(root + ProjectFile);
-                ProjectPages = Read<List<Pages.Page>>(root + PagesFile).ToDictionary(p => p.ID);
-                ProjectParagraphs = Read<List<Paragraph.Paragraph>>(root + ParagraphsFile);
+                ReadProject();
             }
             Text = "Seldaria - " + dw.Project;
             ShowRecent();
             ShowPages("n0");
             return true;
+        }
+
+        /// <summary>Reads the settings, pages and paragraphs of the working copy.</summary>
+        void ReadProject()
+        {
+            string root = Settings.CurrentProjectWorkRoot + "\\";
+            new ProjectProps().ReadProjectData(root + ProjectFile);
+            ProjectPages = Read<List<Pages.Page>>(root + PagesFile).ToDictionary(p => p.ID);
+            ProjectParagraphs = Read<List<Paragraph.Paragraph>>(root + ParagraphsFile);
         }
 
         static T Read<T>(string file)
