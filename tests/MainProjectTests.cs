@@ -37,7 +37,7 @@ using System.IO; using System.Windows.Forms; using System.Collections.Generic; u
 public class ProjectPlugin : SentraPlugin {
     public bool Init() { return true; }
     public string GetID() { return ""4712""; }
-    public PluginData GetAllInfos() { return new PluginData { Name = ""_project_plugin"", RVersion = ""0001"", UpdateAttr = ""csv"" }; }
+    public PluginData GetAllInfos() { return new PluginData { Name = ""_project_plugin"", RVersion = ""0001"", UpdateAttr = ""csv"", Editable = true }; }
     public PluginData PlugEditor(PluginData d) {
         Form f = new Form { Name = ""ProjectEditor"" };
         TextBox t = new TextBox { Name = ""text"" };

@@ -275,8 +275,10 @@ namespace Seldaria
             foreach (Paragraph.Paragraph p in ProjectParagraphs.Where(p => p.Parent == SelectedPage).OrderBy(p => Convert.ToInt32(p.Sort)))
             {
                 ListViewItem item = new ListViewItem(p.Caption, xPlugins.ContainsKey(p.PlugId) ? xPlugins[p.PlugId].ImgIndex : 0) { Tag = p.ID };
-                item.Selected = p.ID == id;
                 paragraphList.Items.Add(item);
+                // Selected only once the list holds the item: Mono's list view fails on a selected
+                // item added beyond its laid-out rows.
+                item.Selected = p.ID == id;
             }
         }
 
@@ -373,7 +375,8 @@ namespace Seldaria
             p.CreationTime = p.LastUpdate = DateTime.Now.ToString("s");
             PluginData data = ParagraphData(p);
             RunPlugin(key, sp => sp.PlugEditor(data));
-            if (File.Exists(data.DataFile))
+            // A plug-in with nothing to edit writes no data file; a cancelled editor neither.
+            if (!xPlugins[key].Editable || File.Exists(data.DataFile))
             {
                 ProjectParagraphs.Add(p);
                 projects.SaveRequired = true;
@@ -409,7 +412,7 @@ namespace Seldaria
             copy.Sort = (ProjectParagraphs.Where(x => x.Parent == p.Parent).Max(x => Convert.ToInt32(x.Sort)) + 1).ToString();
             copy.CreationTime = copy.LastUpdate = DateTime.Now.ToString("s");
             PluginData from = ParagraphData(p), to = ParagraphData(copy);
-            File.Copy(from.DataFile, to.DataFile);
+            if (File.Exists(from.DataFile)) File.Copy(from.DataFile, to.DataFile);
             if (File.Exists(from.CsvFile)) File.Copy(from.CsvFile, to.CsvFile);
             if (xPlugins[p.PlugId].UpdateAttr != "")
             {
