@@ -59,5 +59,73 @@ namespace Tests
                 ((Button)f.CancelButton).PerformClick();
             });
         }
+
+        /// <summary>Answers the next dialog that opens (the block text or the columns) from within the editor.</summary>
+        static void Answer(Action<Form> answer)
+        {
+            Timer t = new Timer { Interval = 100 };
+            t.Tick += delegate
+            {
+                Form d = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.GetType() == typeof(Form));
+                if (d == null) return;
+                t.Dispose();
+                answer(d);
+            };
+            t.Start();
+        }
+
+        /// <summary>Edits the text of the block shown as label name; OK keeps it, Cancel drops it.</summary>
+        static void EditText(Form f, UserControl panel, string block, string text, bool ok)
+        {
+            Select(f, panel, block);
+            Answer(d =>
+            {
+                d.Controls.OfType<TextBox>().Single().Text = text;
+                (ok ? d.AcceptButton : d.CancelButton).PerformClick();
+            });
+            ((ToolStripMenuItem)Field(panel, "editToolStripMenuItem")).PerformClick();
+        }
+
+        [Fact]
+        public void BlockTextsAndColumnWidthsAreSavedAndShownAgain()
+        {
+            PluginIF.SentraPlugin plugin = PluginHost.Load(Part);
+            PluginIF.PluginData data = PluginHost.Data(Part, plugin);
+            Edit(plugin, data, (f, panel) =>
+            {
+                ComboBox blocks = (ComboBox)Field(f, "comboBox1");
+                foreach (int b in new[] { 1, 2 })
+                {
+                    blocks.SelectedIndex = b;
+                    ((Button)Field(f, "buttonInsert")).PerformClick();
+                }
+                EditText(f, panel, "0|0", "<b>Impressum</b>", true);
+                EditText(f, panel, "0|1", "Straße 1\r\nBerlin", true);
+                EditText(f, panel, "0|1", "verworfen", false);
+                // A double click on the column strip opens the columns dialog: 3 columns of 50, 25, 25 %.
+                Answer(d =>
+                {
+                    NumericUpDown[] n = d.Controls[0].Controls.OfType<NumericUpDown>().ToArray();
+                    n[0].Value = 3;
+                    n[1].Value = 50;
+                    n[2].Value = n[3].Value = 25;
+                    d.AcceptButton.PerformClick();
+                });
+                Control strip = (Control)Field(f, "columnSelector1");
+                Call(strip, "pan_DoubleClick", strip.Controls[0], EventArgs.Empty);
+                ((Button)f.AcceptButton).PerformClick();
+            });
+            Edit(plugin, data, (f, panel) =>
+            {
+                Control strip = (Control)Field(f, "columnSelector1");
+                Assert.Equal(new[] { "Spalte 1", "Spalte 2", "Spalte 3" }, strip.Controls.Cast<Control>().Select(c => c.Text).ToArray());
+                Assert.Equal("50|25|25", Field(panel, "_columnwidthes"));
+                Assert.Equal(new[] { "0|0 HTML", "0|1 Text" }, panel.Controls.Cast<Control>().SelectMany(p => p.Controls.Cast<Control>()).Select(l => l.Name + " " + l.Text.Trim()).ToArray());
+                Array mods = (Array)Field(panel, "myMods");
+                Func<int, object> text = y => mods.GetValue(0, y).GetType().GetProperty("Data").GetValue(mods.GetValue(0, y), null);
+                Assert.Equal(new object[] { "<b>Impressum</b>", "Straße 1\nBerlin" }, new[] { text(0), text(1) });
+                ((Button)f.CancelButton).PerformClick();
+            });
+        }
     }
 }

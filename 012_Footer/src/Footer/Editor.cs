@@ -1,7 +1,9 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using PluginIF;
@@ -9,9 +11,10 @@ using PluginIF;
 namespace Footer
 {
     /// <summary>
-    /// The footer plug-in's dialog: the column strip over the block grid. The grid's cell data is
-    /// read from Data.DataFile and written back there on OK. A Plugin block keeps its own data file
-    /// in the footer's paragraph folder; editing it runs that plug-in's editor as the host does.
+    /// The footer plug-in's dialog: the column strip over the block grid. The column widths and the
+    /// grid's cell data are read from Data.DataFile and written back there on OK. A Plugin block
+    /// keeps its own data file in the footer's paragraph folder; editing it runs that plug-in's
+    /// editor as the host does. A Header, HTML, Text or UserLinks block keeps its text in its Data.
     /// </summary>
     public class Editor : Form
     {
@@ -56,8 +59,10 @@ namespace Footer
             columnSelector1.ColumnChanged += (s, i) => footerEditPanel1.SelectPanel(i);
             footerEditPanel1.ColumnChanged += (s, i) => columnSelector1.SelectColumn(i);
             footerEditPanel1.ActionRequest += footerEditPanel1_ActionRequest;
+            columnSelector1.GridEdit += (s, e) => EditColumns();
             buttonInsert.Click += (s, e) => Insert();
-            buttonOK.Click += (s, e) => File.WriteAllText(_data.DataFile, footerEditPanel1.GetCellData());
+            buttonOK.Click += (s, e) => File.WriteAllText(_data.DataFile, new SentraComponents.PHPserializer().Serialize(
+                new Hashtable { { "ColumnWidthes", footerEditPanel1.ColumnWidthes }, { "CellData", footerEditPanel1.GetCellData() } }));
         }
 
         protected override void OnLoad(EventArgs e)
@@ -85,7 +90,12 @@ namespace Footer
             columnSelector1.ColumnText = _lg.GetMessages("_column") + " ";
             footerEditPanel1.Lg = _lg;
             footerEditPanel1.Data = _data;
-            footerEditPanel1.CellData = File.Exists(_data.DataFile) ? File.ReadAllText(_data.DataFile) : "";
+            if (File.Exists(_data.DataFile))
+            {
+                Hashtable ht = (Hashtable)new SentraComponents.PHPserializer().Deserialize(File.ReadAllText(_data.DataFile));
+                footerEditPanel1.ColumnWidthes = columnSelector1.ColumnWidthes = (string)ht["ColumnWidthes"];
+                footerEditPanel1.CellData = (string)ht["CellData"];
+            }
             footerEditPanel1.PanelInit();
             columnSelector1.SelectorInit(footerEditPanel1.Columns);
         }
@@ -114,6 +124,63 @@ namespace Footer
             if (e.Action == Actions.Delete) footerEditPanel1.DeleteModul();
             if (e.Action == Actions.State) footerEditPanel1.ChangeStatus(!e.ModulData.Enabled);
             if (e.Action == Actions.Edit && e.ModulData.Type == "Plugin") EditPlugin(e.ModulData);
+            if (e.Action == Actions.Edit && new[] { "Header", "HTML", "Text", "UserLinks" }.Contains(e.ModulData.Type)) EditText(e.ModulData);
+        }
+
+        /// <summary>Shows the controls in a plain dialog with OK and Cancel; true after OK.</summary>
+        private bool Ask(string title, params Control[] controls)
+        {
+            using (Form f = new Form())
+            {
+                Button ok = new Button { Text = _lg.GetMessages("_ok"), DialogResult = DialogResult.OK };
+                Button cancel = new Button { Text = _lg.GetMessages("_cancel"), DialogResult = DialogResult.Cancel };
+                FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32, FlowDirection = FlowDirection.RightToLeft };
+                buttons.Controls.AddRange(new Control[] { cancel, ok });
+                f.Text = title;
+                f.StartPosition = FormStartPosition.CenterParent;
+                f.AcceptButton = ok;
+                f.CancelButton = cancel;
+                f.Controls.AddRange(controls);
+                f.Controls.Add(buttons);
+                return f.ShowDialog(this) == DialogResult.OK;
+            }
+        }
+
+        /// <summary>Edits a built-in block's text (its Data) and stores it in the grid on OK.</summary>
+        private void EditText(ModulProperties mp)
+        {
+            TextBox box = new TextBox { Multiline = true, AcceptsReturn = true, ScrollBars = ScrollBars.Vertical, Dock = DockStyle.Fill, Lines = mp.Data.Split('\n') };
+            if (!Ask(_lg.GetMessages(mp.Caption), box)) return;
+            // Line breaks are kept as "\n", as the data file writes them.
+            mp.Data = box.Text.Replace("\r\n", "\n");
+            footerEditPanel1.UpdateSelectedModul(mp);
+        }
+
+        /// <summary>
+        /// Asks for the number of columns (at most six, as many as the panel holds) and their widths
+        /// in percent, and lays out the panel and the column strip anew on OK.
+        /// </summary>
+        private void EditColumns()
+        {
+            string[] w = footerEditPanel1.ColumnWidthes.Split('|');
+            NumericUpDown count = new NumericUpDown { Minimum = 1, Maximum = 6, Value = w.Length, Width = 50 };
+            NumericUpDown[] widths = new NumericUpDown[6];
+            FlowLayoutPanel p = new FlowLayoutPanel { Dock = DockStyle.Fill };
+            p.Controls.Add(new Label { Text = _lg.GetMessages("_columns"), AutoSize = true });
+            p.Controls.Add(count);
+            p.SetFlowBreak(count, true);
+            p.Controls.Add(new Label { Text = _lg.GetMessages("_widths"), AutoSize = true });
+            for (int i = 0; i < 6; i++)
+            {
+                widths[i] = new NumericUpDown { Maximum = 100, Width = 50, Value = i < w.Length ? Convert.ToInt16(w[i]) : 0, Visible = i < w.Length };
+                p.Controls.Add(widths[i]);
+            }
+            count.ValueChanged += (s, e) => { for (int i = 0; i < 6; i++) widths[i].Visible = i < count.Value; };
+            if (!Ask(_lg.GetMessages("_columns"), p)) return;
+            footerEditPanel1.Columns = (int)count.Value;
+            footerEditPanel1.ColumnWidthes = columnSelector1.ColumnWidthes = string.Join("|", widths.Take(footerEditPanel1.Columns).Select(n => n.Value.ToString()));
+            footerEditPanel1.PanelUpdate();
+            columnSelector1.SelectorInit(footerEditPanel1.Columns);
         }
 
         /// <summary>
