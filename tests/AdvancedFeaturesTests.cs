@@ -35,12 +35,15 @@ namespace Tests
             Directory.CreateDirectory(Path.Combine(project, "template_save"));
             Directory.CreateDirectory(Path.Combine(root, "w", "plugin-presets"));
             File.Copy(EditorIni, Path.Combine(design, "editor.ini"));
+            Directory.CreateDirectory(Path.Combine(design, "languages"));
+            File.Copy(Path.Combine(Path.GetDirectoryName(EditorIni), "languages", "de.ini"), Path.Combine(design, "languages", "de.ini"));
             File.WriteAllText(Path.Combine(project, "template_save", "T1.0.ini"), saved);
             File.WriteAllText(Path.Combine(root, "w", "plugin-presets", "T1.0.pre"), preset);
             TemplateEdit te = new TemplateEdit();
             te.ProjectPath = project;
             te.Template = "T";
-            te.DesignStructure = new Dictionary<string, Pages.Designs> { { "T", new Pages.Designs { Path2Template = design, Version = "1.0" } } };
+            te.DesignStructure = new Dictionary<string, Pages.Designs> { { "T", new Pages.Designs { Path2Template = design, Version = "1.0", Language = "de" } } };
+            te.LangEditorFile = Path.Combine(Path.GetDirectoryName(EditorIni), "..", "..", "language", "de", "s_editor.ini");
 
             int step = 0, ticks = 0;
             bool busy = false;
@@ -84,8 +87,12 @@ namespace Tests
         [Fact]
         public void DesignEditWritesTheChangedValuesIntoTheProject()
         {
+            string shown = null;
             string ini = DesignEdit("Item.Page.8.Type=Radius\nItem.Page.8.Data=9|9|9|9\nother=kept\n", "", ed =>
             {
+                // The title and every row's caption as texts of the language files, not as keys.
+                shown = ed.Text + "|" + string.Join("|", Find<Panel>(ed, "Item.Page.1").Parent.Controls.Cast<Control>()
+                    .SelectMany(p => p.Controls.OfType<Label>()).Select(l => l.Text).Where(s => s.StartsWith("_")));
                 Find<CheckBox>(ed, "_control_Item.Page.1").Checked = true;
                 Find<NumericUpDown>(ed, "_control_Item.Page.2").Value = 1024;
                 ClickOk(ed);
@@ -96,6 +103,7 @@ namespace Tests
             Assert.Contains("Item.Page.9.Data=2|2|6|0|#808080", ini);
             Assert.Contains("Group.Page.Target=page", ini);
             Assert.Contains("other=kept", ini);
+            Assert.Equal("Design bearbeiten|", shown);
         }
 
         [Fact]

@@ -148,5 +148,21 @@ namespace Tests
             Picture(7, 5, Orange).Save(file);
             Assert.Equal(new Size(7, 5), fx.MakeBorderBg(file).Size);
         }
+
+        [Fact]
+        public void FocusGrayTakesTheColourAndSharpenRaisesTheEdges()
+        {
+            Color gray = At(fx.MakeFocusGray(Picture(10, 10, Orange)), 5, 5);
+            Assert.True(gray.R == gray.G && gray.G == gray.B && gray.R > 50 && gray.R < 200, gray.ToString());
+
+            // Left half dark, right half light: flat areas stay, each side of the edge moves away from the other.
+            Bitmap edge = Picture(20, 10, Color.FromArgb(60, 60, 60));
+            using (Graphics g = Graphics.FromImage(edge))
+            using (Brush light = new SolidBrush(Color.FromArgb(180, 180, 180))) g.FillRectangle(light, 10, 0, 10, 10);
+            Image sharp = fx.MakeSharpen(edge);
+            Assert.Equal(60, At(sharp, 5, 5).R);
+            Assert.Equal(180, At(sharp, 15, 5).R);
+            Assert.True(At(sharp, 9, 5).R < 60 && At(sharp, 10, 5).R > 180);
+        }
     }
 }

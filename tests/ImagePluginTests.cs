@@ -23,7 +23,7 @@ namespace Tests
             Timer t = new Timer { Interval = 50 };
             t.Tick += delegate
             {
-                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name == type);
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && (x.GetType().Name == type || x.GetType().FullName == type));
                 if (f == null) return;
                 t.Dispose();
                 try { act(f); }
@@ -164,9 +164,41 @@ namespace Tests
                 Assert.Equal(new Size(400, 300), picture.Image.Size);
                 PluginHost.Call(f, "PictureDown", picture, new MouseEventArgs(MouseButtons.Left, 1, 60, 60, 0));
                 PluginHost.Call(f, "PictureUp", picture, new MouseEventArgs(MouseButtons.Left, 1, 60, 60, 0));
-                Assert.Equal("n1", Get(All(f).OfType<PropertyGrid>().Single().SelectedObject, "Link"));
+                object area = All(f).OfType<PropertyGrid>().Single().SelectedObject;
+                Assert.Equal("n1", Get(area, "Link"));
+                Assert.Equal("Breite (px)", System.ComponentModel.TypeDescriptor.GetProperties(area)["Width"].DisplayName);
                 Click(f, "_cancel");
             });
+        }
+
+        [Fact]
+        public void AnOwnImageImportedFromAnEditorKeepsItsSize()
+        {
+            const string part = "004_Vegas";
+            PluginIF.SentraPlugin plugin = PluginHost.Load(part);
+            PluginIF.PluginData data = PluginHost.Data(part, plugin);
+            string own = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".png");
+            using (Bitmap b = new Bitmap(500, 400)) b.Save(own, System.Drawing.Imaging.ImageFormat.Png);
+            nested = null;
+            PluginHost.Edit(part, plugin, data, "Editor", f =>
+            {
+                Click(f, "_add");
+                Answer("PluginHandler.ImageBrowser", ib =>
+                {
+                    Answer("ImportDialogs.ImageBrowser", imp =>
+                    {
+                        imp.Controls["textBox1"].Text = own;
+                        ((Button)imp.Controls["button1"]).PerformClick();
+                    });
+                    ((Button)ib.Controls["button3"]).PerformClick();
+                });
+                Click(f, "_select_image");
+                ((Button)f.AcceptButton).PerformClick();
+            });
+            Assert.Null(nested);
+            string name = System.IO.Path.GetFileName(own);
+            Assert.Equal(name, Stored(data, true)["Img"]);
+            using (Image img = Image.FromFile(data.Path2Images + name)) Assert.Equal(new Size(500, 400), img.Size);
         }
 
         [Fact]

@@ -77,6 +77,8 @@ namespace Tests
                 Nested(Key(f, "_blacklist"), "BlackList", b =>
                 {
                     ((ComboBox)PluginHost.Field(b, "comboBox1")).SelectedItem = "de";
+                    // Appended to a word typed without a trailing space; the two stay apart.
+                    ((TextBox)PluginHost.Field(b, "textBox1")).Text = "zzeigenes";
                     Button(b, "button3").PerformClick();
                     Button(b, "button1").PerformClick();
                 });
@@ -85,6 +87,7 @@ namespace Tests
             Assert.Equal("20", Utils.ReadFile(data.DataFile)["PerPage"]);
             Assert.Equal(new[] { "Seldaria", "Webseite" }, File.ReadAllLines(data.DataFile + ".whitelist"));
             Assert.Contains("und", File.ReadAllLines(data.DataFile + ".blacklist"));
+            Assert.Equal("zzeigenes", File.ReadAllLines(data.DataFile + ".blacklist").Last());
             string shown = null;
             PluginHost.Edit(Part, plugin, data, "Editor", f =>
             {

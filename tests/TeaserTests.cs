@@ -241,5 +241,25 @@ namespace Tests
                 ed.Close();
             });
         }
+
+        [Theory]
+        [InlineData("034_Teaser")]
+        [InlineData("003_AZTeaser")]
+        public void EveryFieldOfTheGridHasItsTextInBothLanguages(string part)
+        {
+            PluginIF.SentraPlugin plugin = PluginHost.Load(part);
+            foreach (string lang in new[] { "de", "en" })
+            {
+                PluginIF.PluginData data = Paragraph(part, plugin);
+                data.PlugLang = Path.Combine(PluginHost.Dir(part), "languages", lang + ".ini");
+                Edit(part, plugin, data, ed =>
+                {
+                    object shown = ((PropertyGrid)PluginHost.Field(ed, "Grid")).SelectedObject;
+                    foreach (System.ComponentModel.PropertyDescriptor p in System.ComponentModel.TypeDescriptor.GetProperties(shown))
+                        Assert.True(p.DisplayName != p.Name, lang + ": " + p.Name);
+                    ed.Close();
+                });
+            }
+        }
     }
 }

@@ -252,13 +252,13 @@ namespace SearchCore
             {
                 textBox1.Text = "";
             }
-            // Preset lines become spaces and are joined to the current text, then the whole box is
-            // split again, removing duplicates against both sources.
+            // Preset lines become spaces and are joined to the current text, each word after a space,
+            // then the whole box is split again, removing duplicates against both sources.
             string tmp = con.Replace(Environment.NewLine, " ");
             String[] list = tmp.Split(new Char[] { ' ' });
             foreach (String s in list)
             {
-                textBox1.Text = textBox1.Text + s + " ";
+                textBox1.Text = textBox1.Text + " " + s;
             }
 
             list = textBox1.Text.Split(new Char[] { ' ' });

@@ -297,7 +297,7 @@ namespace FX_Libary
         }
         public Image MakeFocusGray(Image img)
         {
-            return img;
+            return new ConvertToGrayscale().DoAction((Bitmap)img);
         }
 
         public Image MakeRight(Image img)
@@ -325,6 +325,12 @@ namespace FX_Libary
 
         public Image MakeSharpen(Image img)
         {
+            // Each pixel at 11/3 minus 2/3 of each direct neighbour: flat areas stay, edges gain contrast.
+            Imaging.SDK.ConvMatrix m = new Imaging.SDK.ConvMatrix();
+            m.TopMid = m.MidLeft = m.MidRight = m.BottomMid = -2;
+            m.Pixel = 11;
+            m.Factor = 3;
+            Imaging.SDK.SdkIntern.Conv3x3((Bitmap)img, m);
             return img;
         }
         public Image MakePerShadow(Image img)

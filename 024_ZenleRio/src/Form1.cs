@@ -28,6 +28,7 @@ namespace WindowsApplication1
         readonly PictureBox _picture = new PictureBox();
         readonly PropertyGrid _grid = new PropertyGrid();
         readonly FlowLayoutPanel _buttons = new FlowLayoutPanel();
+        LangCtrl.LangCtrl _lang;
         Point _start;
         Rectangle _drawing;
 
@@ -45,6 +46,7 @@ namespace WindowsApplication1
             _grid.Dock = DockStyle.Right;
             _grid.Width = 240;
             _grid.ToolbarVisible = false;
+            _grid.PropertySort = PropertySort.Alphabetical;
             _grid.PropertyValueChanged += delegate { _picture.Invalidate(); };
             _buttons.Dock = DockStyle.Bottom;
             _buttons.Height = 36;
@@ -77,11 +79,12 @@ namespace WindowsApplication1
 
         protected override void OnLoad(EventArgs e)
         {
-            LangCtrl.LangCtrl lang = new LangCtrl.LangCtrl(Data.PlugLang);
-            Text = lang.GetMessages("_editor_title");
-            foreach (Control c in _buttons.Controls) c.Text = lang.GetMessages((string)c.Tag);
+            _lang = new LangCtrl.LangCtrl(Data.PlugLang);
+            Text = _lang.GetMessages("_editor_title");
+            foreach (Control c in _buttons.Controls) c.Text = _lang.GetMessages((string)c.Tag);
             DataEditor.ReadData(Data.DataFile, _map);
             _areas.AddRange(DataEditor.ItemsFromString<MapArea>(_map.ItemData));
+            _areas.ForEach(a => DataEditor.UseCaptions(a, _lang));
             ShowImage();
             base.OnLoad(e);
             if (Data.SilentMode) Accept();
@@ -114,6 +117,7 @@ namespace WindowsApplication1
             if (_drawing.Width > 4 && _drawing.Height > 4)
             {
                 _areas.Add(new MapArea { X = _drawing.X, Y = _drawing.Y, Width = _drawing.Width, Height = _drawing.Height });
+                DataEditor.UseCaptions(_areas.Last(), _lang);
                 _drawing = Rectangle.Empty;
                 ShowArea(_areas.Last());
             }
@@ -153,7 +157,7 @@ namespace WindowsApplication1
         /// <summary>Lets the user pick an image of the project's image pool; returns its file name, or null.</summary>
         string PickImage()
         {
-            using (ImageBrowser ib = new ImageBrowser { LangFile = Data.ToolLang, ImagePath = Data.Path2Images, Path2Images = Data.Path2Images })
+            using (ImageBrowser ib = new ImageBrowser { LangFile = Data.ToolLang, ImagePath = Data.Path2Images, Path2Images = Data.Path2Images, HideFilter = true })
             {
                 ib.ShowDialog(this);
                 return ib.Ret == "ok" && ib.SelectedImage != null ? Path.GetFileName(ib.SelectedImage.Replace('\\', '/')) : null;

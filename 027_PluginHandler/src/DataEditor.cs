@@ -30,7 +30,7 @@ namespace PluginHandler
         /// <summary>The items the data holds, or null when it holds none.</summary>
         protected IList Items;
         readonly ListBox _list = new ListBox();
-        readonly Panel _listButtons = new Panel();
+        readonly FlowLayoutPanel _listButtons = new FlowLayoutPanel();
         Func<object> _newItem;
         readonly string _title;
 
@@ -44,6 +44,8 @@ namespace PluginHandler
             StartPosition = FormStartPosition.CenterParent;
             Grid.Dock = DockStyle.Fill;
             Grid.ToolbarVisible = false;
+            // No category header: the data classes have no categories, only the grid's default "Misc".
+            Grid.PropertySort = PropertySort.Alphabetical;
             Buttons.Dock = DockStyle.Bottom;
             Buttons.Height = 36;
             Buttons.FlowDirection = FlowDirection.RightToLeft;
@@ -51,11 +53,11 @@ namespace PluginHandler
             _list.SelectedIndexChanged += delegate { Show(_list.SelectedItem is ItemEntry ? ((ItemEntry)_list.SelectedItem).Item : Settings); };
             Panel left = new Panel();
             left.Dock = DockStyle.Left;
-            left.Width = 200;
+            left.Width = 250;
             left.Visible = false;
             left.Name = "left";
             _listButtons.Dock = DockStyle.Bottom;
-            _listButtons.Height = 30;
+            _listButtons.AutoSize = true;
             left.Controls.Add(_list);
             left.Controls.Add(_listButtons);
             Controls.Add(Grid);
@@ -78,7 +80,9 @@ namespace PluginHandler
                 Button b = new Button();
                 b.Tag = keys[i];
                 b.Text = keys[i];
-                b.SetBounds(i * 50, 2, 48, 26);
+                // As wide as its text, wrapping into a second row where the four don't fit.
+                b.AutoSize = true;
+                b.AutoSizeMode = AutoSizeMode.GrowAndShrink;
                 int action = i;
                 b.Click += delegate { ItemAction(action); };
                 _listButtons.Controls.Add(b);
@@ -153,8 +157,14 @@ namespace PluginHandler
         /// <summary>Shows the object in the grid, each property under its name's text in the plug-in's language file.</summary>
         void Show(object o)
         {
-            if (_named.Add(o)) TypeDescriptor.AddProvider(new Captions(TypeDescriptor.GetProvider(o), Lang), o);
+            if (_named.Add(o)) UseCaptions(o, Lang);
             Grid.SelectedObject = o;
+        }
+
+        /// <summary>Lets a grid show the object's properties under their names' texts in the language file.</summary>
+        public static void UseCaptions(object o, LangCtrl.LangCtrl lang)
+        {
+            TypeDescriptor.AddProvider(new Captions(TypeDescriptor.GetProvider(o), lang), o);
         }
 
         class Captions : TypeDescriptionProvider
@@ -253,6 +263,8 @@ namespace PluginHandler
                 ib.LangFile = Data.ToolLang;
                 ib.ImagePath = Data.Path2Images;
                 ib.Path2Images = Data.Path2Images;
+                // An own image is imported at its size, not as a 16x16 icon.
+                ib.HideFilter = true;
                 ib.ShowDialog(this);
                 if (ib.Ret != "ok" || ib.SelectedImage == null) return null;
                 return Path.GetFileName(ib.SelectedImage.Replace('\\', '/'));

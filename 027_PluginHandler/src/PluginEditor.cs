@@ -69,6 +69,7 @@ namespace PluginEditorI
         private void PluginEditor_Load(object sender, EventArgs e)
         {
             LangCtrl.LangCtrl lg = new LangCtrl.LangCtrl(LangFile);
+            Text = lg.GetMessages("_design_edit");
             preset.Text = lg.GetMessages("_load");
             ok.Text = lg.GetMessages("_ok");
             cancel.Text = lg.GetMessages("_cancel");
