@@ -93,15 +93,6 @@ namespace Tests
             PluginIF.PluginData data = PluginHost.Data(Part, plugin);
             Edit(plugin, data, (f, panel) =>
             {
-                ComboBox blocks = (ComboBox)Field(f, "comboBox1");
-                foreach (int b in new[] { 1, 2 })
-                {
-                    blocks.SelectedIndex = b;
-                    ((Button)Field(f, "buttonInsert")).PerformClick();
-                }
-                EditText(f, panel, "0|0", "<b>Impressum</b>", true);
-                EditText(f, panel, "0|1", "Straße 1\r\nBerlin", true);
-                EditText(f, panel, "0|1", "verworfen", false);
                 // A double click on the column strip opens the columns dialog: 3 columns of 50, 25, 25 %.
                 Answer(d =>
                 {
@@ -113,6 +104,19 @@ namespace Tests
                 });
                 Control strip = (Control)Field(f, "columnSelector1");
                 Call(strip, "pan_DoubleClick", strip.Controls[0], EventArgs.Empty);
+                ComboBox blocks = (ComboBox)Field(f, "comboBox1");
+                // Column 1: HTML, text; column 2: HTML; column 3: text.
+                foreach (int[] b in new[] { new[] { 0, 1 }, new[] { 0, 2 }, new[] { 1, 1 }, new[] { 2, 2 } })
+                {
+                    Call(panel, "SelectPanel", b[0]);
+                    blocks.SelectedIndex = b[1];
+                    ((Button)Field(f, "buttonInsert")).PerformClick();
+                }
+                EditText(f, panel, "0|0", "<b>Impressum</b>", true);
+                EditText(f, panel, "0|1", "Straße 1\r\nBerlin", true);
+                EditText(f, panel, "0|1", "verworfen", false);
+                EditText(f, panel, "1|0", "Spalte 2", true);
+                EditText(f, panel, "2|0", "Spalte 3", true);
                 ((Button)f.AcceptButton).PerformClick();
             });
             Edit(plugin, data, (f, panel) =>
@@ -120,10 +124,25 @@ namespace Tests
                 Control strip = (Control)Field(f, "columnSelector1");
                 Assert.Equal(new[] { "Spalte 1", "Spalte 2", "Spalte 3" }, strip.Controls.Cast<Control>().Select(c => c.Text).ToArray());
                 Assert.Equal("50|25|25", Field(panel, "_columnwidthes"));
-                Assert.Equal(new[] { "0|0 HTML", "0|1 Text" }, panel.Controls.Cast<Control>().SelectMany(p => p.Controls.Cast<Control>()).Select(l => l.Name + " " + l.Text.Trim()).ToArray());
+                Assert.Equal(new[] { "0|0 HTML", "0|1 Text", "1|0 HTML", "2|0 Text" }, panel.Controls.Cast<Control>().SelectMany(p => p.Controls.Cast<Control>()).Select(l => l.Name + " " + l.Text.Trim()).ToArray());
+                // The column-2 block is edited with its own text, then the column-3 block is deleted.
+                string seen = null;
+                Select(f, panel, "1|0");
+                Answer(d =>
+                {
+                    TextBox t = d.Controls.OfType<TextBox>().Single();
+                    seen = t.Text;
+                    t.Text = "neu";
+                    d.AcceptButton.PerformClick();
+                });
+                ((ToolStripMenuItem)Field(panel, "editToolStripMenuItem")).PerformClick();
+                Assert.Equal("Spalte 2", seen);
+                Select(f, panel, "2|0");
+                ((ToolStripMenuItem)Field(panel, "deleteToolStripMenuItem")).PerformClick();
+                Assert.Equal(new[] { "0|0 HTML", "0|1 Text", "1|0 HTML" }, panel.Controls.Cast<Control>().SelectMany(p => p.Controls.Cast<Control>()).Select(l => l.Name + " " + l.Text.Trim()).ToArray());
                 Array mods = (Array)Field(panel, "myMods");
-                Func<int, object> text = y => mods.GetValue(0, y).GetType().GetProperty("Data").GetValue(mods.GetValue(0, y), null);
-                Assert.Equal(new object[] { "<b>Impressum</b>", "Straße 1\nBerlin" }, new[] { text(0), text(1) });
+                Func<int, int, object> text = (x, y) => mods.GetValue(x, y).GetType().GetProperty("Data").GetValue(mods.GetValue(x, y), null);
+                Assert.Equal(new object[] { "<b>Impressum</b>", "Straße 1\nBerlin", "neu" }, new[] { text(0, 0), text(0, 1), text(1, 0) });
                 ((Button)f.CancelButton).PerformClick();
             });
         }

@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using FX_Libary;
 using FX_Libary.Objects;
 using Xunit;
@@ -163,6 +164,10 @@ namespace Tests
             Assert.Equal(60, At(sharp, 5, 5).R);
             Assert.Equal(180, At(sharp, 15, 5).R);
             Assert.True(At(sharp, 9, 5).R < 60 && At(sharp, 10, 5).R > 180);
+            // Every inner row like the middle one, down to the last; the left and right columns as they were.
+            System.Func<int, string> row = y => string.Join(",", Enumerable.Range(0, 20).Select(x => At(sharp, x, y).R));
+            Assert.All(Enumerable.Range(1, 8), y => Assert.Equal(row(5), row(y)));
+            Assert.True(row(5).StartsWith("60,") && row(5).EndsWith(",180"), row(5));
         }
     }
 }

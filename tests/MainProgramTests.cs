@@ -175,6 +175,7 @@ public class TestPlugin : PluginIF.SentraPlugin {
         {
             WithForm(true, null, f =>
             {
+                Settings.Designs["T"] = new Pages.Designs { Language = "de" };
                 ToolStripItem[] langs = f.spracheToolStripMenuItem.DropDownItems.Cast<ToolStripItem>().ToArray();
                 Assert.Equal(new[] { "Deutsch", "English" }, langs.Select(i => i.Text));
 
@@ -184,6 +185,11 @@ public class TestPlugin : PluginIF.SentraPlugin {
                 Assert.Equal(Text("s_editor.ini", "_duplicate_item", "en"), f.copyitemToolStripMenuItem.Text);
                 Assert.Equal(Text("sentra.ini", "_para_slider", "en"), f.groupSlider.Text);
                 Assert.True(((ToolStripMenuItem)f.spracheToolStripMenuItem.DropDownItems[1]).Checked);
+                // The design options editor takes the design's language; the pages tool strip's items don't overlap.
+                Assert.Equal("en", Settings.Designs["T"].Language);
+                Settings.Designs.Remove("T");
+                ToolStripItem[] shown = f.treeToolStrip.Items.Cast<ToolStripItem>().Where(i => i.Visible).ToArray();
+                Assert.DoesNotContain(shown, i => shown.Any(o => o != i && o.Bounds.IntersectsWith(i.Bounds)));
 
                 f.spracheToolStripMenuItem.DropDownItems[0].PerformClick();
                 Assert.Equal(Text("sentra.ini", "_file"), f.dateiToolStripMenuItem.Text);

@@ -467,7 +467,7 @@ namespace AdvancedFeatures
 
             Font verdanaFont = new Font("Arial", 8.25F, FontStyle.Bold);
             Label l = new Label();
-            l.Text = e.Caption;
+            l.Text = Lg.GetMessages(e.Caption);
             l.AutoSize = true;
             l.Left = 15;
             l.Top = 5;
@@ -497,7 +497,7 @@ namespace AdvancedFeatures
             p.Top = Index;
 
             Label l = new Label();
-            l.Text = e.Caption;
+            l.Text = Lg.GetMessages(e.Caption);
             l.AutoSize = true;
             l.Left = 15;
             l.Top = 5;
@@ -554,7 +554,7 @@ namespace AdvancedFeatures
             p.Top = Index;
 
             Label l = new Label();
-            l.Text = e.Caption;
+            l.Text = Lg.GetMessages(e.Caption);
             l.AutoSize = true;
             l.Left = 15;
             l.Top = 5;

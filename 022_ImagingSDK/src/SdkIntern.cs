@@ -95,8 +95,8 @@ namespace Imaging.SDK
             System.IntPtr pold = old.Scan0;
             int nVal = 0;
 
-            // offsets for borders
-            int nOffset = bmData.Stride - b.Width * 4;
+            // offsets for borders: the row's end, which the inner loop doesn't step (the last two pixels and any padding)
+            int nOffset = bmData.Stride - (b.Width - 2) * 4;
             // Width and height minus 2, because each step reads a 3x3 block, so the outer
             // one-pixel border is never written. For example, a 10x10 image has its inner 8x8
             // updated.

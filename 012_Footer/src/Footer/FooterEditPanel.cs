@@ -700,7 +700,7 @@ namespace Footer
                         X = Convert.ToInt16(ht2["X"]);
                         Y = Convert.ToInt16(ht2["Y"]);
                         myMods[X, Y].Caption = (string)ht2["Caption"];
-                        myMods[X, Y].Column = Convert.ToInt16(ht2["Column"]);
+                        myMods[X, Y].Column = X;
                         myMods[X, Y].Index = Convert.ToInt16(ht2["Index"]);
                         myMods[X, Y].PluginID = ((string)ht2["PluginID"]);
                         myMods[X, Y].Align = ((string)ht2["Align"]);

@@ -123,9 +123,12 @@ namespace Seldaria
             File.WriteAllText(Settings.LanguageFile, code + Environment.NewLine);
             Settings.SeldariaLang = Settings.LangRoot + "\\" + code + "\\seldaria.ini";
             init.LanguageLoading();
-            // The plug-ins' language files are chosen by the interface language.
+            // The plug-ins' and the designs' language files are chosen by the interface language.
             init.RefreshPlugins();
+            foreach (Pages.Designs d in Settings.Designs.Values) d.Language = Settings.Language;
             ShowTexts();
+            // Under Mono an item back from the overflow lies over the first one until the strip is laid out again.
+            treeToolStrip.PerformLayout();
         }
 
         private void reloadDesignsToolStripMenuItem_Click(object sender, EventArgs e)
