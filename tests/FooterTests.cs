@@ -121,10 +121,11 @@ namespace Tests
             });
             Edit(plugin, data, (f, panel) =>
             {
+                Func<string[]> shown = () => panel.Controls.Cast<Control>().SelectMany(p => p.Controls.Cast<Control>()).Select(l => l.Name + " " + l.Text.Trim()).ToArray();
                 Control strip = (Control)Field(f, "columnSelector1");
                 Assert.Equal(new[] { "Spalte 1", "Spalte 2", "Spalte 3" }, strip.Controls.Cast<Control>().Select(c => c.Text).ToArray());
                 Assert.Equal("50|25|25", Field(panel, "_columnwidthes"));
-                Assert.Equal(new[] { "0|0 HTML", "0|1 Text", "1|0 HTML", "2|0 Text" }, panel.Controls.Cast<Control>().SelectMany(p => p.Controls.Cast<Control>()).Select(l => l.Name + " " + l.Text.Trim()).ToArray());
+                Assert.Equal(new[] { "0|0 HTML", "0|1 Text", "1|0 HTML", "2|0 Text" }, shown());
                 // The column-2 block is edited with its own text, then the column-3 block is deleted.
                 string seen = null;
                 Select(f, panel, "1|0");
@@ -139,7 +140,7 @@ namespace Tests
                 Assert.Equal("Spalte 2", seen);
                 Select(f, panel, "2|0");
                 ((ToolStripMenuItem)Field(panel, "deleteToolStripMenuItem")).PerformClick();
-                Assert.Equal(new[] { "0|0 HTML", "0|1 Text", "1|0 HTML" }, panel.Controls.Cast<Control>().SelectMany(p => p.Controls.Cast<Control>()).Select(l => l.Name + " " + l.Text.Trim()).ToArray());
+                Assert.Equal(new[] { "0|0 HTML", "0|1 Text", "1|0 HTML" }, shown());
                 Array mods = (Array)Field(panel, "myMods");
                 Func<int, int, object> text = (x, y) => mods.GetValue(x, y).GetType().GetProperty("Data").GetValue(mods.GetValue(x, y), null);
                 Assert.Equal(new object[] { "<b>Impressum</b>", "Straße 1\nBerlin", "neu" }, new[] { text(0, 0), text(0, 1), text(1, 0) });
