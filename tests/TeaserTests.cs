@@ -59,7 +59,7 @@ namespace Tests
             Answer("DialogForm", Ok);
         }
 
-        /// <summary>A paragraph of a project with pages: n1 Products (with n3 Tools), n2 News, n4 unpublished.</summary>
+        /// <summary>A paragraph of a project with pages: n1 Products (with n3 Tools), n2 News, n4 unpublished; siblings share their sort value.</summary>
         static PluginIF.PluginData Paragraph(string part, PluginIF.SentraPlugin plugin, string myId = null)
         {
             PluginIF.PluginData data = PluginHost.Data(part, plugin);
@@ -67,7 +67,7 @@ namespace Tests
             data.MyID = myId ?? data.MyID;
             data.PageStructure.Clear();
             foreach (string[] p in new[] { "n0,Home,,0", "n1,Products,n0,0", "n2,News,n0,0", "n3,Tools,n1,0", "n4,Draft,n0,1" }.Select(s => s.Split(',')))
-                data.PageStructure[p[0]] = new Pages.Page { Caption = p[1], Parent = p[2], Sort = p[0], State = p[3] };
+                data.PageStructure[p[0]] = new Pages.Page { Caption = p[1], Parent = p[2], Sort = p[2], State = p[3] };
             Pathes.SystemPathes.Path2Presets = Path.GetDirectoryName(data.DataFile) + "/";
             return data;
         }

@@ -745,7 +745,10 @@ namespace AZ_Teaser
 			foreach (string s in keyColl)
 			{	if (MainPages[s].Parent == id && (MainPages[s].State == "0" || MainPages[s].State == "1"))
 				{
-					nvcPages.Add(MainPages[s].Sort, s);
+					string sortKey = MainPages[s].Sort;
+					while (nvcPages[sortKey] != null)
+						sortKey += " ";
+					nvcPages.Add(sortKey, s);
 				}
 			}
 
