@@ -173,16 +173,18 @@ namespace SearchCore
             label1.Text = lang.GetMessages("_bl_info").Replace("<br>", Environment.NewLine);
 
             comboBox1.Items.Clear();
-            // The path is relative to the working directory, not the plugin folder. Setting
-            // SelectedIndex = 0 throws if no .ini file is found.
-            String[] files = System.IO.Directory.GetFiles("./wordfiles", "*.ini");
+            // The path is relative to the working directory, not the plugin folder. The preset
+            // box gets a selection and the preset button is enabled only when a .ini file is found.
+            String[] files = System.IO.Directory.Exists("./wordfiles") ? System.IO.Directory.GetFiles("./wordfiles", "*.ini") : new String[0];
             foreach (String file in files)
             {
                 FileInfo fi = new FileInfo(file);
                 // Only the base name is shown; button3 adds ".ini" back to rebuild the path.
                 comboBox1.Items.Add(fi.Name.Replace(".ini", ""));
             }
-            comboBox1.SelectedIndex = 0;
+            if (comboBox1.Items.Count > 0)
+                comboBox1.SelectedIndex = 0;
+            button3.Enabled = comboBox1.Items.Count > 0;
 
             comboBox2.Items.Clear();
             comboBox2.Items.Add(lang.GetMessages("_bl_overwrite"));
