@@ -1028,13 +1028,19 @@ namespace DataObjects
 
 
         /// <summary>
-        /// MemberwiseClone shares all reference members. Only SpacerChr, Radius, Border, Shadow,
-        /// BackGround and Appearance are then replaced with their own copies.
+        /// MemberwiseClone shares all reference members. SpacerChr, Radius, Border, Shadow,
+        /// BackGround, HoverBackGround, Caption, Link, LinkHover, FONT_Spacer and Appearance are
+        /// then replaced with their own copies.
         /// </summary>
         public YouAreHereData Clone()
         {
             YouAreHereData temp = new YouAreHereData();
             temp = (YouAreHereData)this.MemberwiseClone();
+            temp.Caption = this.Caption.Clone();
+            temp.Link = this.Link.Clone();
+            temp.LinkHover = this.LinkHover.Clone();
+            temp.FONT_Spacer = this.FONT_Spacer.Clone();
+            temp.HoverBackGround = this.HoverBackGround.Clone();
             temp.SpacerChr = this.SpacerChr.Clone();
             temp.Radius = this.Radius.Clone();
             temp.Border = this.Border.Clone();
