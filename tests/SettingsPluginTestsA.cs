@@ -108,9 +108,11 @@ namespace Tests
             const string Part = "008_DesignViewer";
             PluginIF.SentraPlugin plugin = PluginHost.Load(Part);
             PluginIF.PluginData data = PluginHost.Data(Part, plugin);
-            // A branch four levels deep under the root; the page on level 4 is marked expanded.
+            // A branch four levels deep under the root; the page on level 4 is marked expanded. A second
+            // page on level 1 has the same sort value.
             for (int i = 1; i <= 4; i++)
                 data.PageStructure["p" + i] = new Pages.Page { Caption = "Ebene " + i, Parent = i == 1 ? "n0" : "p" + (i - 1), State = "0", Sort = "1", IsExpandend = i == 4 };
+            data.PageStructure["q1"] = new Pages.Page { Caption = "Neben", Parent = "n0", State = "0", Sort = "1" };
             bool expanded = false;
             PluginHost.Edit(Part, plugin, data, "Editor", f =>
             {

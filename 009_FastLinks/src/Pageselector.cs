@@ -276,10 +276,12 @@ namespace FastLinks
 				// Only pages whose State is "0" or "1" are listed.
 				if((MainPages[key].Parent == id) &&
 				   ((MainPages[key].State == "0") || (MainPages[key].State == "1"))){
-					// Children are keyed by Sort, so siblings need distinct Sort values. Adding an
-					// existing key joins both page keys with a comma, and that joined value
-					// matches no page.
-					pglvl.Add(MainPages[key].Sort, key);
+					// Children are keyed by Sort. A sibling with a Sort value already present is
+					// keyed by Sort plus its page key, so each entry holds exactly one page key.
+					string sortkey = MainPages[key].Sort;
+					if(pglvl[sortkey] != null)
+						sortkey += " " + key;
+					pglvl.Add(sortkey, key);
 				}
 			}
 			
