@@ -8,6 +8,7 @@ namespace Imaging.SDK.Actions.LL
         /// </summary>
         public unsafe static System.Drawing.Bitmap AdjustAll(System.Drawing.Bitmap Image, int Red, int Green, int Blue, int Brightness, int Saturation)
         {
+            if ((Image.PixelFormat & System.Drawing.Imaging.PixelFormat.Indexed) != 0) Image = SdkIntern.GetArgbCopy(Image);
             System.Drawing.Bitmap NewImage = (System.Drawing.Bitmap)Image.Clone();
 
             // This is the same factor as in _AdjustSaturation. Saturation 0 gives exactly 1, and

@@ -8,6 +8,7 @@ namespace Imaging.SDK.Actions.LL
         /// </summary>
         public unsafe static System.Drawing.Bitmap AdjustColor(System.Drawing.Bitmap Image, int Red, int Green, int Blue)
         {
+            if ((Image.PixelFormat & System.Drawing.Imaging.PixelFormat.Indexed) != 0) Image = SdkIntern.GetArgbCopy(Image);
             System.Drawing.Bitmap NewImage = (System.Drawing.Bitmap)Image.Clone();
 
             // Offsets are limited to -255..255, and each resulting channel is then clamped to

@@ -17,7 +17,7 @@ namespace Imaging.SDK.Actions.LL
             float variation_saturation = (float)Saturation / 100f;
             System.Console.WriteLine(n.ToString());
             System.Drawing.Rectangle rect = new System.Drawing.Rectangle(0, 0, w, h);
-            System.Drawing.Bitmap NewImage = new System.Drawing.Bitmap(w, h, Image.PixelFormat);
+            System.Drawing.Bitmap NewImage = new System.Drawing.Bitmap(w, h, (Image.PixelFormat & System.Drawing.Imaging.PixelFormat.Indexed) != 0 ? System.Drawing.Imaging.PixelFormat.Format32bppArgb : Image.PixelFormat);
             System.Drawing.Imaging.BitmapData ImageData = Image.LockBits(rect, System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             System.Drawing.Imaging.BitmapData NewImageData = NewImage.LockBits(rect, System.Drawing.Imaging.ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             int nOffset = ImageData.Stride - w * 4;

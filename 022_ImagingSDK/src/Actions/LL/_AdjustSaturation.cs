@@ -8,6 +8,7 @@ namespace Imaging.SDK.Actions.LL
         /// </summary>
         public unsafe static System.Drawing.Bitmap AdjustSaturation(System.Drawing.Bitmap Image, int Saturation)
         {
+            if ((Image.PixelFormat & System.Drawing.Imaging.PixelFormat.Indexed) != 0) Image = SdkIntern.GetArgbCopy(Image);
             System.Drawing.Bitmap NewImage = (System.Drawing.Bitmap)Image.Clone();
 
             // The scale factor is (Saturation + 256) / 256. A value of 0 gives 1.0 (no change),

@@ -8,6 +8,7 @@ namespace Imaging.SDK.Actions.LL
         /// </summary>
         public static System.Drawing.Bitmap Sepia(System.Drawing.Bitmap Image)
         {
+            if ((Image.PixelFormat & System.Drawing.Imaging.PixelFormat.Indexed) != 0) Image = SdkIntern.GetArgbCopy(Image);
             float[][] matrix = {new float[] {0.393f,0.349f,0.272f,0,0}
                           ,new float[] {0.769f,0.686f,0.534f,0,0}
                           ,new float[] {0.189f,0.168f,0.131f,0,0}
