@@ -13,9 +13,9 @@ namespace Imaging.SDK.Actions.LL
             float n = (float)Angle;
             System.Console.WriteLine(n.ToString());
             System.Drawing.Rectangle rect = new System.Drawing.Rectangle(0, 0, w, h);
-            // The new bitmap takes the source pixel format, but both bitmaps are locked as 32bpp
-            // ARGB, so the loop sees the same layout in each.
-            System.Drawing.Bitmap NewImage = new System.Drawing.Bitmap(w, h, Image.PixelFormat);
+            // The new bitmap takes the source pixel format (32bpp ARGB for indexed sources), but both
+            // bitmaps are locked as 32bpp ARGB, so the loop sees the same layout in each.
+            System.Drawing.Bitmap NewImage = new System.Drawing.Bitmap(w, h, (Image.PixelFormat & System.Drawing.Imaging.PixelFormat.Indexed) != 0 ? System.Drawing.Imaging.PixelFormat.Format32bppArgb : Image.PixelFormat);
             System.Drawing.Imaging.BitmapData ImageData = Image.LockBits(rect, System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             System.Drawing.Imaging.BitmapData NewImageData = NewImage.LockBits(rect, System.Drawing.Imaging.ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             // Both locks have the same width and format, so one padding value advances both
