@@ -47,7 +47,10 @@ namespace Tests
             Assert.Equal(128, negative.GetPixel(1, 0).A);
             Rgba(new ConvertToGrayscale().DoAction(p), 0, 0, 255, 124, 124, 124);
             // 0.393 R + 0.769 G + 0.189 B = 164.95 and so on; libgdiplus truncates.
-            Rgba(new Sepia().DoAction(p), 0, 0, 255, 164, 146, 114);
+            Bitmap sepia = new Sepia().DoAction(p);
+            Rgba(sepia, 0, 0, 255, 164, 146, 114);
+            // The translucent pixel keeps its alpha and is not mixed with its old colour.
+            Rgba(sepia, 1, 0, 128, 163, 145, 113);
             Rgba(new AdjustColor { Red = 300, Blue = -60 }.DoAction(p), 0, 0, 255, 255, 100, 0);
             Rgba(new AdjustSaturation { Saturation = -256 }.DoAction(p), 0, 0, 255, 125, 125, 125);
             Rgba(new AdjustHue { Angel = 180 }.DoAction(p), 0, 0, 255, 50, 150, 200);

@@ -23,6 +23,7 @@ namespace Imaging.SDK.Actions.LL
             System.Drawing.Bitmap output = (System.Drawing.Bitmap)Image.Clone();
             using (System.Drawing.Graphics gp = System.Drawing.Graphics.FromImage(output))
             {
+                gp.CompositingMode = System.Drawing.Drawing2D.CompositingMode.SourceCopy;
                 gp.DrawImage(Image, new System.Drawing.Rectangle(0, 0, Image.Width, Image.Height), 0, 0, Image.Width, Image.Height, System.Drawing.GraphicsUnit.Pixel, att);
             }
             SdkIntern.FreeImageMemory();
