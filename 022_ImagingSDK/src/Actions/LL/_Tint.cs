@@ -65,6 +65,7 @@ namespace Imaging.SDK.Actions.LL
             }
             NewImage.UnlockBits(NewImageData);
             Image.UnlockBits(ImageData);
+            Image.Dispose();
             return NewImage;
         }
     }
