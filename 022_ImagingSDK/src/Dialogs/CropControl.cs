@@ -188,6 +188,7 @@ namespace Imaging.SDK.Dialogs
             set
             {
                 _img = value;
+                OrgImage = _img;
                 // Any exception here, for example a null image reaching Image.Width, is swallowed,
                 // and wAdjust/hAdjust keep their previous values.
                 try
