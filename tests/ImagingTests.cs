@@ -175,6 +175,21 @@ namespace Tests
             Assert.Equal(new Size(12, 8), el.Image.Size);
             Rgba(el.Image, 0, 0, 255, 20, 10, 100);
             Assert.Equal(frame.Location, d.CropElement.Location);
+
+            // Shown shrunk by a fractional factor, the frame maps back where it was; a picture over 5000 px
+            // wide opens without the question to enlarge it, which is declined here.
+            using (Timer decline = new Timer { Interval = 200, Enabled = true })
+            {
+                decline.Tick += (s, e) => { foreach (Form q in Application.OpenForms) if (q is Imaging.SDK.StandardDialogs.ConfirmForm) q.DialogResult = DialogResult.No; };
+                foreach (int w in new[] { 1000, 5200 })
+                {
+                    el = new ImageElement { Image = Picture(w, 600, Orange) };
+                    d = new Dialogs.CropFixDialog { Element = el, LangFile = NoLang, Width = 100, Height = 50, CropElement = new Rectangle(500, 300, 100, 50) };
+                    Assert.Equal(DialogResult.OK, Answer(d, f => { }));
+                    Assert.Equal(new Size(100, 50), el.Image.Size);
+                    if (w == 1000) Assert.Equal(500, d.CropElement.X);
+                }
+            }
         }
     }
 }

@@ -180,7 +180,6 @@ namespace Imaging.SDK.Dialogs
             // OldZoom must be saved before the next call, or the rescale above would use a stale
             // factor.
             OldZoom = zoomFactor;
-            CalZoom = (int)OldZoom;
 
             cropFixedControl1.Img = workImage;
             firstAction = false;
@@ -202,13 +201,13 @@ namespace Imaging.SDK.Dialogs
             toolStripButton7.Text = L.GetMessages("_copy_cropped_image");
             label2.Text = L.GetMessages("_zoomfactor");
             int maxZoom = 1000;
-            // The integer division limits the longest side to about 5000 px. For example, a 2000
-            // px side gives 5000/2000 = 2, which becomes 200 percent. Sides over 5000 px give 0.
+            // The division limits the longest side to about 5000 px. For example, a 2000
+            // px side gives 500000/2000 = 250 percent. At least 1 percent is always allowed.
             if (_Element.IsLandscape || _Element.IsSquare)
-                maxZoom = 5000 / _Element.Width;
+                maxZoom = 500000 / _Element.Width;
             else
-                maxZoom = 5000 / _Element.Height;
-            maxZoom *= 100;
+                maxZoom = 500000 / _Element.Height;
+            if (maxZoom < 1) maxZoom = 1;
             if (maxZoom > 1000) maxZoom = 1000;
             integerSlider1.Value = 100;
             if (_zoom > maxZoom) _zoom = maxZoom;
@@ -221,7 +220,7 @@ namespace Imaging.SDK.Dialogs
             // minZoom is the smallest percent at which the crop size still fits. For example, a
             // 2000 px wide image with a 500 px crop gives 25, so the minimum is 26. The +1 makes
             // up for the truncation.
-            if (_width < orgImage.Width || _height < orgImage.Height)
+            if (_width != orgImage.Width || _height != orgImage.Height)
             {
                 w1 = 100;
                 h1 = 100;
@@ -383,7 +382,6 @@ namespace Imaging.SDK.Dialogs
             System.Windows.Forms.Application.DoEvents();
         }
 
-        private int CalZoom = 100;
         private int minZoom=20;
         private RectangleF currentArea=new RectangleF();
         /// <summary>
@@ -503,7 +501,7 @@ namespace Imaging.SDK.Dialogs
            
             myQueue.Stop();
             Crop c = new Crop();
-            c.Left = (int)Math.Round(((float)cropFixedControl1.DragRect.X / CalZoom * 100),MidpointRounding.ToEven);
+            c.Left = (int)Math.Round(((float)cropFixedControl1.DragRect.X / zoomFactor * 100),MidpointRounding.ToEven);
             c.Top = (int)Math.Round(((float)cropFixedControl1.DragRect.Y / zoomFactor * 100),MidpointRounding.ToEven);
             c.Width = _width;
             c.Height = _height;
