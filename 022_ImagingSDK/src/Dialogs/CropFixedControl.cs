@@ -1764,6 +1764,8 @@ namespace Imaging.SDK.Dialogs
         private void MainFormPaint(object sender, PaintEventArgs e)
         {
             var g = e.Graphics;
+            if (pictureBox1.Image == null)
+                return;
             
             g.FillRectangle(
                 this.RectBrush, this.wAdjust + 10, this.hAdjust + 10, DragRect.X, pictureBox1.Image.Height);
