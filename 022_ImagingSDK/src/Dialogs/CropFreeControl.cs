@@ -207,6 +207,7 @@ namespace Imaging.SDK.Dialogs
 					// box and a 300-wide image give (495-300)/2-10 = 87.
 					wAdjust = (pictureBox1.Width - pictureBox1.Image.Width) / 2 - 10;
 					hAdjust = (pictureBox1.Height - pictureBox1.Image.Height) / 2 - 10;
+					CalcAdornments();
 				}
 				catch
 				{
@@ -584,7 +585,7 @@ namespace Imaging.SDK.Dialogs
 					// DragRect is float, so ratio arithmetic does not truncate. Example: width 600
 					// gives height 600/3 = 200.
 					DragRect.Height = (DragRect.Width / 3)*1;
-					DragRect.Y = ((pictureBox1.Image.Height - DragRect.Height)/2) + hAdjust;
+					DragRect.Y = ((pictureBox1.Image.Height - DragRect.Height)/2) + 10;
 				}
 				else
 				{
@@ -596,7 +597,7 @@ namespace Imaging.SDK.Dialogs
 						DragRect.Height = pictureBox1.Image.Height;
 						DragRect.Y = 10;
 						DragRect.Width = (DragRect.Height / 1)*3;
-						DragRect.X = ((pictureBox1.Image.Width - DragRect.Width)/2);
+						DragRect.X = ((pictureBox1.Image.Width - DragRect.Width)/2) + 10;
 					}
 						
 					else
@@ -614,8 +615,8 @@ namespace Imaging.SDK.Dialogs
 					DragRect.X = 10;
 					DragRect.Width = pictureBox1.Image.Width;
 					DragRect.Height = (DragRect.Width / 4)*3;
-					// Example: a 300x400 image gives height 225 and Y = (400-225)/2 + hAdjust.
-					DragRect.Y = ((pictureBox1.Image.Height - DragRect.Height)/2) + hAdjust;
+					// Example: a 300x400 image gives height 225 and Y = (400-225)/2 + 10.
+					DragRect.Y = ((pictureBox1.Image.Height - DragRect.Height)/2) + 10;
 				}
 				else
 				{
@@ -710,7 +711,7 @@ namespace Imaging.SDK.Dialogs
 					DragRect.X = 10;
 					DragRect.Width = pictureBox1.Image.Width;
 					DragRect.Height = (DragRect.Width / 16)*9;
-					DragRect.Y = ((pictureBox1.Image.Height - DragRect.Height)/2);
+					DragRect.Y = ((pictureBox1.Image.Height - DragRect.Height)/2)+10;
 				}
 				else
 				{
@@ -722,7 +723,7 @@ namespace Imaging.SDK.Dialogs
 						DragRect.Height = pictureBox1.Image.Height;
 						DragRect.Y = 10;
 						DragRect.Width = (DragRect.Height / 9)*16;
-						DragRect.X = ((pictureBox1.Image.Width - DragRect.Width)/2);
+						DragRect.X = ((pictureBox1.Image.Width - DragRect.Width)/2) + 10;
 					}						
 					else
 					{
@@ -1044,6 +1045,20 @@ namespace Imaging.SDK.Dialogs
 											DragRect.X -= diff;
 											DragRect.Width =(DragRect.Height / 100)*235;
 										}
+										if(mode=="23")
+										{
+											float diff = DragRect.Y - SaveY;
+											DragRect.X += (diff/2)*3;
+											DragRect.X -= diff;
+											DragRect.Width =(DragRect.Height / 2)*3;
+										}
+										if(mode=="32")
+										{
+											float diff = DragRect.Y - SaveY;
+											DragRect.X += (diff/3)*2;
+											DragRect.X -= diff;
+											DragRect.Width =(DragRect.Height / 3)*2;
+										}
 										if(mode=="31")
 										{
 											float diff = DragRect.Y - SaveY;
@@ -1119,6 +1134,8 @@ namespace Imaging.SDK.Dialogs
 										if(mode=="13")DragRect.Width = (DragRect.Height / 3)*1;
 										if(mode=="169")DragRect.Width =(DragRect.Height / 9)*16;
 										if(mode=="235")DragRect.Width =(DragRect.Height / 100)*235;
+										if(mode=="23")DragRect.Width =(DragRect.Height / 2)*3;
+										if(mode=="32")DragRect.Width =(DragRect.Height / 3)*2;
 
 										DragRect.Y-= -pt.Y + MousePos.Y;
 
@@ -1179,6 +1196,9 @@ namespace Imaging.SDK.Dialogs
 											
 											DragRect.Height =(DragRect.Width / 16)*9;
 										}
+										if(mode=="235")DragRect.Height = (DragRect.Width / 235)*100;
+										if(mode=="23")DragRect.Height = (DragRect.Width / 3)*2;
+										if(mode=="32")DragRect.Height = (DragRect.Width / 2)*3;
 										
 										if(mode=="11")DragRect.Height = DragRect.Width;
 
@@ -1235,6 +1255,9 @@ namespace Imaging.SDK.Dialogs
 										if(mode=="13")DragRect.Height = (DragRect.Width / 1)*3;
 										if(mode=="31")DragRect.Height = (DragRect.Width / 3)*1;
 										if(mode=="169")DragRect.Height = (DragRect.Width / 16)*9;
+										if(mode=="235")DragRect.Height = (DragRect.Width / 235)*100;
+										if(mode=="23")DragRect.Height = (DragRect.Width / 3)*2;
+										if(mode=="32")DragRect.Height = (DragRect.Width / 2)*3;
 										if(mode=="11")DragRect.Height = DragRect.Width;
 
 										if(DragRect.X + DragRect.Width  > pictureBox1.Image.Width + 10 || DragRect.Y + DragRect.Height  > pictureBox1.Image.Height + 10)
