@@ -64,7 +64,7 @@ namespace Imaging.SDK
                     || p.PropertyType == typeof(decimal) 
                     || p.PropertyType == typeof(double) 
                     || p.PropertyType == typeof(bool))
-                    res.Add(p.Name, p.GetValue(o, null).ToString());
+                    res.Add(p.Name, Convert.ToString(p.GetValue(o, null)));
                 else
                     if (p.PropertyType.Name == "FileFormat")
                     {
@@ -74,7 +74,7 @@ namespace Imaging.SDK
                     else
                     {
                         var tmp = p.GetValue(o, null);
-                        res.Add(p.Name, ObjectToHashtable(tmp));
+                        res.Add(p.Name, tmp == null ? new Hashtable() : ObjectToHashtable(tmp));
                     }
             }            
 
