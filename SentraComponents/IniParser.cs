@@ -85,9 +85,9 @@ namespace Structures
 							string value = null; 
 							// Entries before any section header go to section "ROOT".
 							if (sectionName == null) sectionName = "ROOT"; 
-							String key2 = sctns[0];
+							String key2 = sctns[0].Trim();
 
-                            if (sctns.Length > 1) value = sctns[1]; SectionPair sectionPair;
+                            if (sctns.Length > 1) value = sctns[1].Trim(); SectionPair sectionPair;
 							sectionPair.Section = sectionName;
 							sectionPair.Key = key2;
 							

@@ -16,10 +16,11 @@ namespace Tests
         [Fact]
         public void LangCtrlReadsValueBetweenFirstAndSecondEquals()
         {
-            string f = TempFile("_ok=Okay=ignored\r\n_two=a{{br}}b{{eq}}c\r\n_ok=second\r\nno equals here\r\n");
+            string f = TempFile("_ok=Okay=ignored\r\n_two=a{{br}}b{{eq}}c\r\n_ok=second\r\n_three = spaced\r\nno equals here\r\n");
             LangCtrl.LangCtrl lc = new LangCtrl.LangCtrl(f);
             Assert.Equal("Okay", lc.GetMessages("_ok"));
             Assert.Equal("a" + Environment.NewLine + "b=c", lc.GetMessages("_two"));
+            Assert.Equal("spaced", lc.GetMessages("_three"));
             Assert.Equal("_missing", lc.GetMessages("_missing"));
         }
 

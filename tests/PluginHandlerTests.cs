@@ -85,9 +85,10 @@ namespace Tests
         public void IniParserReadsChangesAndSavesAnIni()
         {
             string f = Path.Combine(TempDir(), "a.ini");
-            File.WriteAllText(f, "; comment\r\n[Common]\r\nVersion=1.0\r\nUrl=a=b\r\n[1]\r\nPresetHeader=Blue\r\nColor=red\r\n");
+            File.WriteAllText(f, "; comment\r\n[Common]\r\nVersion=1.0\r\nUrl=a=b\r\nName = Club\r\n[1]\r\nPresetHeader=Blue\r\nColor=red\r\n");
             Structures.IniParser ini = new Structures.IniParser(f);
             Assert.Equal("a=b", ini.GetSetting("Common", "Url"));
+            Assert.Equal("Club", ini.GetSetting("Common", "Name"));
             Assert.Equal(new[] { "1", "Common" }, ini.AllSections().OrderBy(s => s));
             ini.AddSetting("1", "Color", "green");
             ini.DeleteSetting("Common", "Url");

@@ -117,7 +117,7 @@ namespace LangCtrl
                     // wins, and later duplicates are ignored.
                     String[] temp = strLine.Split('=');
                     //檢查是不是有相同名字
-                    if (!myHT.ContainsKey(temp[0])) myHT.Add(temp[0], temp[1]);
+                    if (!myHT.ContainsKey(temp[0].Trim())) myHT.Add(temp[0].Trim(), temp[1].Trim());
                 }
             }
 
@@ -149,12 +149,11 @@ namespace LangCtrl
                 strLine = LangFile.ReadLine();
                 if (strLine.Contains("="))
                 {
-                    // File lines are not trimmed, so "Ok = Yes" stores key "Ok " with value "
-                    // Yes".
+                    // Key and value are trimmed, so "Ok = Yes" stores key "Ok" with value "Yes".
                     String[] temp = strLine.Split('=');
 
                     //檢查是不是有相同名字
-                    if (!myHT.ContainsKey(temp[0])) myHT.Add(temp[0], temp[1]);
+                    if (!myHT.ContainsKey(temp[0].Trim())) myHT.Add(temp[0].Trim(), temp[1].Trim());
                 }
             }
             LangFile.Close();
