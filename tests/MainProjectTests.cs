@@ -140,11 +140,15 @@ public class ProjectPlugin : SentraPlugin {
                 Assert.Equal("csv=" + Settings.ParagraphFolder + "\\" + copy.ID, DataFile(copy)[1]);
                 Assert.Equal("logo.png", DataFile(copy)[0]);
 
+                // Project settings that the save writes and the open reads back.
+                ProjectProps.Css1File = true;
+                ProjectProps.Canonical = "http://club.example/?a=1&b=2";
                 f.speichernToolStripMenuItem.PerformClick();
                 Assert.Equal(new[] { "logo.png", "logo.png" }, f.UsedImages);
             });
             // Reopened from its storage folder alone.
             Directory.Delete(work, true);
+            ProjectProps.Css1File = false;
             WithForm(g =>
             {
                 Answers["OpenPrj"] = d => { ((ListView)d.Controls.Find("list", true)[0]).Items.Cast<ListViewItem>().First(i => i.Text == "Club").Selected = true; Click(d, "ok"); };
@@ -155,6 +159,8 @@ public class ProjectPlugin : SentraPlugin {
                 g.pageTree.SelectedNode = g.pageTree.Nodes[0].Nodes[0];
                 Assert.Equal(2, g.paragraphList.Items.Count);
                 Assert.Equal("logo.png", DataFile(g.ProjectParagraphs[1])[0]);
+                Assert.True(ProjectProps.Css1File);
+                Assert.Equal("http://club.example/?a=1&b=2", ProjectProps.Canonical);
             });
         }
 

@@ -389,7 +389,7 @@ public static string TimeZone = "Europe/Berlin";
                     LazyLoad = Convert.ToBoolean(node.InnerXml);
                     break;
                 case "MailProvider":
-                    MailProvider = node.InnerXml;
+                    MailProvider = node.InnerText;
                     break;
                 case "UserHtAccess":
                     UserHtAccess = Convert.ToBoolean(node.InnerXml);
@@ -440,13 +440,13 @@ public static string TimeZone = "Europe/Berlin";
                     CssCompress = Convert.ToInt16(node.InnerXml);
                     break;
                 case "GoogleMap":
-                    GoogleMap = node.InnerXml;
+                    GoogleMap = node.InnerText;
                     break;
                 case "TimeZone":
-                    TimeZone = node.InnerXml;
+                    TimeZone = node.InnerText;
                     break;
                 case "Canonical":
-                    Canonical = node.InnerXml;
+                    Canonical = node.InnerText;
                     break;
                 case "UserHead":
                     UserHead = Convert.ToBoolean(node.InnerXml);
@@ -467,7 +467,7 @@ public static string TimeZone = "Europe/Berlin";
                        ImgQuality = Convert.ToInt16(node.InnerXml);
                     break;
                 case "ParaLinks":
-                    ParaLinks = node.InnerXml;
+                    ParaLinks = node.InnerText;
                     break;
                 case "LinkTitle":
                     LinkTitle = Convert.ToInt16(node.InnerXml);
@@ -485,7 +485,7 @@ public static string TimeZone = "Europe/Berlin";
                     AutoBackupAsk = Convert.ToBoolean(node.InnerXml);
                     break;
                 case "AutoBackupPath":
-                    AutoBackupPath = node.InnerXml;
+                    AutoBackupPath = node.InnerText;
                     break;
                 case "AutoBackupPurge":
                     AutoBackupPurge = Convert.ToInt16(node.InnerXml);
@@ -520,63 +520,63 @@ public static string TimeZone = "Europe/Berlin";
                     PageGzip = Convert.ToBoolean(node.InnerXml);
                     break;
                 case "ProjectId":
-                    ProjectId = node.InnerXml;
+                    ProjectId = node.InnerText;
                     break;
                 case "HashSalt":
-                    HashSalt = node.InnerXml;
+                    HashSalt = node.InnerText;
                     break;
                 case "FTPFile":
-                    FTPFile = node.InnerXml;
+                    FTPFile = node.InnerText;
                     break;
 
                 case "PrettyPhotoDesign":
-                    PrettyPhotoDesign = node.InnerXml;
+                    PrettyPhotoDesign = node.InnerText;
                     break;
                 case "PrettyPhotoOpacity":
-                    PrettyPhotoOpacity = node.InnerXml;
+                    PrettyPhotoOpacity = node.InnerText;
                     break;
                 case "PrettyPhotoColor":
-                    PrettyPhotoColor = node.InnerXml;
+                    PrettyPhotoColor = node.InnerText;
                     break;
                 case "PrettyPhotoAuto":
-                    PrettyPhotoAuto = node.InnerXml;
+                    PrettyPhotoAuto = node.InnerText;
                     break;
                 case "PrettyPhotoTime":
-                    PrettyPhotoTime = node.InnerXml;
+                    PrettyPhotoTime = node.InnerText;
                     break;
 
 
                 case "Template":
-                    Template = node.InnerXml;
+                    Template = node.InnerText;
                     break;
                 case "Design":
-                    Design = node.InnerXml;
+                    Design = node.InnerText;
                     break;
                 case "DesignVersion":
-                    DesignVersion = node.InnerXml;
+                    DesignVersion = node.InnerText;
                     break;
                 case "SubDesign":
-                    SubDesign = node.InnerXml;
+                    SubDesign = node.InnerText;
                     break;
                 case "ErrorReport":
-                    ErrorReport = node.InnerXml;
+                    ErrorReport = node.InnerText;
                     break;
                 case "BeginDate":
-                    BeginDate = node.InnerXml;
+                    BeginDate = node.InnerText;
                     break;
                 case "LastSave":
-                    LastSave = node.InnerXml;
+                    LastSave = node.InnerText;
                     break;
                 // Either element name fills LastUpload. ProjectWrite writes only LastUpload.
                 case "LastUpdate":
                 case "LastUpload":
-                    LastUpload = node.InnerXml;
+                    LastUpload = node.InnerText;
                     break;
                 case "FontStyle":
-                    Fontstyle = node.InnerXml;
+                    Fontstyle = node.InnerText;
                     break;
                 case "FontSize":
-                    Fontsize = node.InnerXml;
+                    Fontsize = node.InnerText;
                     break;
 
 
@@ -587,7 +587,7 @@ public static string TimeZone = "Europe/Berlin";
                     Favicon = Convert.ToInt16(node.InnerXml);
                     break;
                 case "MetaLang":
-                    MetaLang = node.InnerXml;
+                    MetaLang = node.InnerText;
                     break;
                 case "PreTitle":
                     // PreTitle and MetaAuthor were escaped by WriteString, so Sonderzeichen
@@ -598,26 +598,27 @@ public static string TimeZone = "Europe/Berlin";
                     Author = Sonderzeichen(node.InnerXml);
                     break;
                 case "Resource":
-                    Resource = node.InnerXml;
+                    Resource = node.InnerText;
                     break;
 
                 case "CommonPages":
-                    CommonPages = node.InnerXml;
+                    CommonPages = node.InnerText;
                     break;
 
                 case "CommonPagesData":
-                    CommonPagesData = node.InnerXml;
+                    CommonPagesData = node.InnerText;
                     break;
 
                 case "ResourceMode":
                     ResourceMode = Convert.ToBoolean(node.InnerXml);
                     break;
                 case "MetaCustom":
-                    // Turns back the < and > escapes that WriteString added, so markup entered for
+                    // Turns back the &, < and > escapes that WriteString added, so markup entered for
                     // MetaCustom is restored.
                     string s = node.InnerXml; //Fucking HTML char replacer
                     s = s.Replace("&gt;",">");
                     s = s.Replace("&lt;","<");
+                    s = s.Replace("&amp;","&");
                     MetaCustom = s;
                     break;
                 case "NavDepth":
@@ -935,6 +936,11 @@ public static string TimeZone = "Europe/Berlin";
         textWriter.WriteEndElement();
         textWriter.WriteString("\n");         
 
+        textWriter.WriteStartElement("Css1File");
+        textWriter.WriteString(Css1File.ToString());
+        textWriter.WriteEndElement();
+        textWriter.WriteString("\n");
+
         textWriter.WriteStartElement("CssGzip");
         textWriter.WriteString(CssGzip.ToString());
         textWriter.WriteEndElement();
@@ -1096,7 +1102,7 @@ public static string TimeZone = "Europe/Berlin";
         textWriter.WriteString("\n");
 
         textWriter.WriteStartElement("MetaCustom");
-        // WriteString escapes the markup here. ReadProjectData restores < and > when reading.
+        // WriteString escapes the markup here. ReadProjectData restores &, < and > when reading.
         textWriter.WriteString(MetaCustom);
         textWriter.WriteEndElement();
         textWriter.WriteString("\n");
