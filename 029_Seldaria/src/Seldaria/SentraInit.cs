@@ -659,13 +659,14 @@ namespace Seldaria
             }
             RefreshPlugins();
             // Only files directly inside temp are removed; subfolders stay. A file that is locked
-            // throws here and ends the rest of startup.
+            // is skipped and stays in temp.
             string[] files = Directory.GetFiles(Settings.MySentraDocs + "\\temp\\", "*.*");
             FileInfo f;
             foreach (string file in files)
             {
                 f = new FileInfo(file);
-                File.Delete(f.FullName);
+                try { File.Delete(f.FullName); }
+                catch (IOException) { }
             }
 
             #region Read sentra font data
