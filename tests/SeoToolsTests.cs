@@ -11,13 +11,14 @@ namespace Tests
 {
     public class SeoToolsTests
     {
+        /// <summary>The root page n0 with n1 (and its child n3) and n2, which shares n1's sort value.</summary>
         static Dictionary<string, Pages.Page> Site()
         {
             Pages.Page P(string parent, string sort, string state, string map) =>
                 new Pages.Page { Parent = parent, Sort = sort, State = state, Mode = "0", Caption = "p" + sort, GoogleMap = map };
             return new Dictionary<string, Pages.Page> {
                 { "n0", P("", "0", "0", "1|0|0|0|7|") }, { "n1", P("n0", "2", "0", "0|3|2|0|9|") },
-                { "n2", P("n0", "1", "1", "1|2|2|0|8|") }, { "n3", P("n1", "1", "2", "0|1|1|0|6|") } };
+                { "n2", P("n0", "2", "1", "1|2|2|0|8|") }, { "n3", P("n1", "1", "2", "0|1|1|0|6|") } };
         }
 
         // Opens the dialog as the main form's menu item does; answer() works on the cells' controls once it shows.

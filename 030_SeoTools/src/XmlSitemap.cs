@@ -439,7 +439,9 @@ namespace SeoTools
             {
                 if ((_pagestructure[k].Parent == id) &&((_pagestructure[k].State == "0")||(_pagestructure[k].State == "1")))
                 {
-                    Tmp.Add(_pagestructure[k].Sort, k);
+                    string sortKey = _pagestructure[k].Sort;
+                    while (Tmp[sortKey] != null) sortKey += " ";
+                    Tmp.Add(sortKey, k);
                 }
             }
 
