@@ -328,8 +328,8 @@ namespace Teaser
                 {
                     // Only pages whose State is "0" or "1" become children. Other states are left
                     // out of both trees, together with everything below them. Each child is keyed
-                    // by its Sort value and stores its page key as the value.
-                    if(MainPages[s].State == "0" || MainPages[s].State == "1") GroupPages.Add(MainPages[s].Sort, s);
+                    // by its Sort value followed by its page key and stores its page key as the value.
+                    if(MainPages[s].State == "0" || MainPages[s].State == "1") GroupPages.Add(MainPages[s].Sort + " " + s, s);
                 }
             }
             // A single child needs no ordering, so the copy made in TopicSort is skipped.
