@@ -8,6 +8,7 @@ namespace Imaging.SDK.Actions.LL
         /// </summary>
         public static System.Drawing.Bitmap Sepia(System.Drawing.Bitmap Image)
         {
+            if ((Image.PixelFormat & System.Drawing.Imaging.PixelFormat.Indexed) != 0) Image = SdkIntern.GetArgbCopy(Image);
             float[][] matrix = {new float[] {0.393f,0.349f,0.272f,0,0}
                           ,new float[] {0.769f,0.686f,0.534f,0,0}
                           ,new float[] {0.189f,0.168f,0.131f,0,0}
@@ -22,6 +23,7 @@ namespace Imaging.SDK.Actions.LL
             System.Drawing.Bitmap output = (System.Drawing.Bitmap)Image.Clone();
             using (System.Drawing.Graphics gp = System.Drawing.Graphics.FromImage(output))
             {
+                gp.CompositingMode = System.Drawing.Drawing2D.CompositingMode.SourceCopy;
                 gp.DrawImage(Image, new System.Drawing.Rectangle(0, 0, Image.Width, Image.Height), 0, 0, Image.Width, Image.Height, System.Drawing.GraphicsUnit.Pixel, att);
             }
             SdkIntern.FreeImageMemory();
