@@ -359,8 +359,7 @@ namespace Teaser
 			// casts that follow.
 			for (int i = 0; i < ht.Count; i++)
 				{
-				Hashtable hashItem = new Hashtable();
-				hashItem = (Hashtable)ht[i.ToString()];
+				Hashtable hashItem = (Hashtable)ht[i.ToString()];
 				// Entries are appended at index i, so the data passed in has to be empty or the
 				// entries written below land on the wrong presets.
 				data.MyData.Add(new PresetItem());
@@ -722,8 +721,7 @@ namespace Teaser
 					lang.LangFile = _langfile;
 					for (int i = 0; i < ims.Selected.Count; i++)
 						{
-						PresetItem toAdd = new PresetItem();
-						toAdd = TestData.MyData[ims.Selected[i]];
+						PresetItem toAdd = TestData.MyData[ims.Selected[i]];
 						// The duplicate check uses a hash recomputed from the box data and ID
 						// rather than the hash stored in the file.
 						string hash = toAdd.BoxData.GetHash(Convert.ToInt16(toAdd.ID));
@@ -789,8 +787,7 @@ namespace Teaser
 					lang.LangFile = _langfile;
 					for (int i = 0; i < ims.Selected.Count; i++)
 						{
-						PresetItem toAdd = new PresetItem();
-						toAdd = TestData.MyData[ims.Selected[i]];
+						PresetItem toAdd = TestData.MyData[ims.Selected[i]];
 						string hash = toAdd.BoxData.GetHash(Convert.ToInt16(toAdd.ID));
 						if (HashExists(hash))
 							{

@@ -211,8 +211,7 @@ namespace DataObjects
 
             if (System.IO.File.Exists(file) == true)
             {
-                System.Collections.Hashtable ht = new System.Collections.Hashtable();
-                ht = Utils.ReadFile(file );
+                System.Collections.Hashtable ht = Utils.ReadFile(file );
 
                 data = (ProgramSetup)Utils.HashtableToObject(ht, data);
             }
@@ -568,8 +567,7 @@ namespace DataObjects
         /// </summary>
         public Appearance Clone()
         {
-            Appearance data = new Appearance();
-            data = (Appearance)MemberwiseClone();
+            Appearance data = (Appearance)MemberwiseClone();
             return data;
         }
     }
@@ -617,8 +615,7 @@ namespace DataObjects
         /// </summary>
         public SupportedBrowser Clone()
         {
-            SupportedBrowser data = new SupportedBrowser();
-            data = (SupportedBrowser)MemberwiseClone();
+            SupportedBrowser data = (SupportedBrowser)MemberwiseClone();
             return data;
         }
     }

@@ -31,8 +31,7 @@ namespace DataObjects
             Hashtable temps = new Hashtable();
             foreach (System.Collections.DictionaryEntry d in ProjectWebFonts)
             {
-                Hashtable t = new Hashtable();
-                t = Utils.ObjectToHashtable(d.Value);
+                Hashtable t = Utils.ObjectToHashtable(d.Value);
                 temps.Add(d.Key, t);
             }
             Utils.SavePhpSerialized(temps, ExtFontFile);
@@ -49,8 +48,7 @@ namespace DataObjects
                 Hashtable temps = Utils.ReadFile(ExtFontFile);
                 foreach (System.Collections.DictionaryEntry d in temps)
                 {
-                    ExtFontData data = new ExtFontData();
-                    data = (ExtFontData)Utils.HashtableToObject((Hashtable)d.Value, new ExtFontData());
+                    ExtFontData data = (ExtFontData)Utils.HashtableToObject((Hashtable)d.Value, new ExtFontData());
                     ProjectWebFonts.Add(data.Name, data);
                 }
             }

@@ -68,8 +68,7 @@ namespace ParagraphData
         /// </summary>
         public H2 Clone()
         {
-            H2 data = new H2();
-            data = (H2)MemberwiseClone();
+            H2 data = (H2)MemberwiseClone();
             data.Background = Background.Clone();
             data.Border = Border.Clone();
             data.Shadow = Shadow.Clone();
@@ -143,8 +142,7 @@ namespace ParagraphData
         /// </summary>
         public H2 Fill(string file)
         {
-            System.Collections.Hashtable ht = new System.Collections.Hashtable();
-            ht = Utils.ReadFile(file);
+            System.Collections.Hashtable ht = Utils.ReadFile(file);
             return Fill(ht);
         } 
     }

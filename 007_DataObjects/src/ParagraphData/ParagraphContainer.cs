@@ -67,8 +67,7 @@ namespace ParagraphData
                 return data;
             }
 
-            System.Collections.Hashtable ht = new System.Collections.Hashtable();
-            ht = Utils.ReadFile(file);
+            System.Collections.Hashtable ht = Utils.ReadFile(file);
 
             // Only flat fields are filled here. This class has no nested objects that would need a
             // second pass.

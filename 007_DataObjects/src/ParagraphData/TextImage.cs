@@ -115,8 +115,7 @@ namespace ParagraphData
         /// </summary>
         public TextImage Clone()
         {
-            TextImage data = new TextImage();
-            data = (TextImage)MemberwiseClone();
+            TextImage data = (TextImage)MemberwiseClone();
             data.Background = Background.Clone();
             data.Border = Border.Clone();
             data.Shadow = Shadow.Clone();
@@ -142,8 +141,7 @@ namespace ParagraphData
                 return data;
             }
 
-            System.Collections.Hashtable ht = new System.Collections.Hashtable();
-            ht = Utils.ReadFile(file);
+            System.Collections.Hashtable ht = Utils.ReadFile(file);
 
             data = (TextImage)Utils.HashtableToObject(ht, data);
 

@@ -217,8 +217,7 @@ namespace DataObjects
             /// </summary>
             public FontData Clone()
             {
-                FontData temp = new FontData();
-                temp = (FontData)this.MemberwiseClone();
+                FontData temp = (FontData)this.MemberwiseClone();
                 temp.TextShadow = this.TextShadow.Clone();
                 temp.FontSize = this.FontSize.Clone();
                 temp.LineHeight = this.LineHeight.Clone();
@@ -541,8 +540,7 @@ namespace DataObjects
             /// </summary>
             public BackgroundData Clone()
             {
-                BackgroundData temp = new BackgroundData();
-                temp = (BackgroundData)this.MemberwiseClone();
+                BackgroundData temp = (BackgroundData)this.MemberwiseClone();
                 temp.BackColor = this.BackColor.Clone();
                 temp.BackDeco = this.BackDeco.Clone();
                 // temp still holds this instance's references at this point, so checking temp is
@@ -563,8 +561,7 @@ namespace DataObjects
             {
                 ColorData cd = new ColorData();
 
-                Hashtable ht = new Hashtable();
-                ht = Utils.ReadFile(Settings.MyProjectWorkPath + file);
+                Hashtable ht = Utils.ReadFile(Settings.MyProjectWorkPath + file);
                 
                 return FillData(ht);
             }
@@ -649,8 +646,7 @@ namespace DataObjects
             /// </summary>
             public YouAreHere Clone()
             {
-                YouAreHere temp = new YouAreHere();
-                temp = (YouAreHere)this.MemberwiseClone();
+                YouAreHere temp = (YouAreHere)this.MemberwiseClone();
                 temp.LinkColor = temp.LinkColor.Clone();
                 temp.Color = temp.Color.Clone();
                 return temp;
@@ -725,8 +721,7 @@ namespace DataObjects
             /// </summary>
             public BodyData Clone()
             {
-                BodyData temp = new BodyData();
-                temp = (BodyData)this.MemberwiseClone();
+                BodyData temp = (BodyData)this.MemberwiseClone();
                 temp.Background = this.Background.Clone();
                 temp.Font = this.Font.Clone();
                 return temp;
@@ -1034,8 +1029,7 @@ namespace DataObjects
         /// </summary>
         public YouAreHereData Clone()
         {
-            YouAreHereData temp = new YouAreHereData();
-            temp = (YouAreHereData)this.MemberwiseClone();
+            YouAreHereData temp = (YouAreHereData)this.MemberwiseClone();
             temp.Caption = this.Caption.Clone();
             temp.Link = this.Link.Clone();
             temp.LinkHover = this.LinkHover.Clone();
@@ -1305,8 +1299,7 @@ namespace DataObjects
         /// </summary>
         public BorderItemData Clone()
         {
-            BorderItemData temp = new BorderItemData();
-            temp = (BorderItemData)this.MemberwiseClone();
+            BorderItemData temp = (BorderItemData)this.MemberwiseClone();
             temp.Color = this.Color.Clone();
             temp.ColorSave = this.ColorSave.Clone();
             return temp;

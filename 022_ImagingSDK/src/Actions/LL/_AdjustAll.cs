@@ -64,11 +64,9 @@ namespace Imaging.SDK.Actions.LL
                     // transparent pixels are converted too.
                     if (n != 1)
                     {
-                        Imaging.SDK.ColorTools.HSL hsl = new Imaging.SDK.ColorTools.HSL();
-                        hsl = ColorTools.HSL.FromRGB(pOut[2], pOut[1], pOut[0]);
+                        Imaging.SDK.ColorTools.HSL hsl = ColorTools.HSL.FromRGB(pOut[2], pOut[1], pOut[0]);
                         hsl.Saturation *= n;
-                        System.Drawing.Color newcolor = new System.Drawing.Color();
-                        newcolor = hsl.RGB;
+                        System.Drawing.Color newcolor = hsl.RGB;
                         pOut[0] = newcolor.B;
                         pOut[1] = newcolor.G;
                         pOut[2] = newcolor.R;

@@ -28,15 +28,13 @@ namespace Imaging.SDK.Actions.LL
                 for (int x = 0; x < w; ++x)
                 {
 
-                    Imaging.SDK.ColorTools.HSL hsl = new Imaging.SDK.ColorTools.HSL();
-                    hsl = ColorTools.HSL.FromRGB(p[2], p[1], p[0]);
+                    Imaging.SDK.ColorTools.HSL hsl = ColorTools.HSL.FromRGB(p[2], p[1], p[0]);
                     hsl.Hue += n;
                     hsl.Luminance += variation_luminance;
                     // Here saturation is added, not scaled as it is in _AdjustSaturation.
                     hsl.Saturation += variation_saturation;
 
-                    System.Drawing.Color newcolor = new System.Drawing.Color();
-                    newcolor = hsl.RGB;
+                    System.Drawing.Color newcolor = hsl.RGB;
                     np[0] = newcolor.B;
                     np[1] = newcolor.G;
                     np[2] = newcolor.R;

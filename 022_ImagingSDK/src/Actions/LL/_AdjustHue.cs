@@ -28,13 +28,11 @@ namespace Imaging.SDK.Actions.LL
                 for (int x = 0; x < w; ++x)
                 {
 
-                    Imaging.SDK.ColorTools.HSL hsl = new Imaging.SDK.ColorTools.HSL();
-                    hsl = ColorTools.HSL.FromRGB(p[2], p[1], p[0]);
+                    Imaging.SDK.ColorTools.HSL hsl = ColorTools.HSL.FromRGB(p[2], p[1], p[0]);
                     // Angle is added unchanged here. The AdjustHue wrapper limits it to -180..180
                     // before calling.
                     hsl.Hue += n;
-                    System.Drawing.Color newcolor = new System.Drawing.Color();
-                    newcolor = hsl.RGB;
+                    System.Drawing.Color newcolor = hsl.RGB;
                     np[0] = newcolor.B;
                     np[1] = newcolor.G;
                     np[2] = newcolor.R;

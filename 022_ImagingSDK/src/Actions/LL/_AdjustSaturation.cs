@@ -29,11 +29,9 @@ namespace Imaging.SDK.Actions.LL
                     // clone.
                     if (p[3] > 1)
                     {
-                        Imaging.SDK.ColorTools.HSL hsl = new Imaging.SDK.ColorTools.HSL();
-                        hsl = ColorTools.HSL.FromRGB(p[2], p[1], p[0]);
+                        Imaging.SDK.ColorTools.HSL hsl = ColorTools.HSL.FromRGB(p[2], p[1], p[0]);
                         hsl.Saturation *= n;
-                        System.Drawing.Color newcolor = new System.Drawing.Color();
-                        newcolor = hsl.RGB;
+                        System.Drawing.Color newcolor = hsl.RGB;
                         p[0] = newcolor.B;
                         p[1] = newcolor.G;
                         p[2] = newcolor.R;
