@@ -360,13 +360,13 @@ namespace AdvancedFeatures
                                     // Percent and Pixel use the same "X|Y" form, so "50|25" gives
                                     // Point(50, 25). The short is widened to int without loss.
                                     string[] k = skey.Split(new Char[] { '|' });
-                                    ofl1.LocationPercent = new System.Drawing.Point((int)Convert.ToInt16(k[0]), (int)Convert.ToInt16(k[1]));
+                                    ofl1.LocationPercent = new System.Drawing.Point(Convert.ToInt16(k[0]), Convert.ToInt16(k[1]));
                                 }
                                 skey = ird.GetSetting(items[i], "Pixel");
                                 if (!string.IsNullOrEmpty(skey))
                                 {
                                     string[] k = skey.Split(new Char[] { '|' });
-                                    ofl1.LocationPixel = new System.Drawing.Point((int)Convert.ToInt16(k[0]), (int)Convert.ToInt16(k[1]));
+                                    ofl1.LocationPixel = new System.Drawing.Point(Convert.ToInt16(k[0]), Convert.ToInt16(k[1]));
                                 }
                                 ol.Add(ofl1);
                                 f.Add(ofl1.Name, null); // for checking if exist later.

@@ -879,7 +879,7 @@ namespace AZ_Teaser
 			item.Name = index;
 
 			// geänderte Seite = Hintergrund ändern
-			if ((object)Data.Errors != null)
+			if (Data.Errors != null)
 			{
 				if (Data.Errors.Para1 == index)
 					item.BackColor = System.Drawing.Color.MistyRose;

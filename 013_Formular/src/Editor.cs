@@ -452,14 +452,14 @@ namespace Formular
 			}
 			
 			short indx = System.Convert.ToInt16( ListViewEle.Items[ParaSelected].Name); 
-			if( xData.FrxData[(int)indx].GetType() == typeof (InputHidden) ) {
-				InputHidden nd = (InputHidden)xData.FrxData[(int)indx];
+			if( xData.FrxData[indx].GetType() == typeof (InputHidden) ) {
+				InputHidden nd = (InputHidden)xData.FrxData[indx];
 				Editors.HiddenEdit cf  = new Editors.HiddenEdit();				
 				 cf.LangFile = _data.PlugLang;
 					cf.Data = nd;
 					cf.ShowDialog();
 				 if(cf.Ret == "ok") {
-					xData.FrxData[(int)indx] = cf.Data;
+					xData.FrxData[indx] = cf.Data;
 					RefreshListItem(ListViewEle.Items[ParaSelected],false,"",cf.Data.ServerVar,cf.Data.DefaultValue);
 				 } else {
 					if(FirstEdit) ListViewEle.Items[ParaSelected].Remove();
@@ -469,8 +469,8 @@ namespace Formular
 			 }
 			
 			
-			if( xData.FrxData[(int)indx].GetType() == typeof (InputRecipientsSelector) ) {
-				InputRecipientsSelector nd = (InputRecipientsSelector)xData.FrxData[(int)indx];
+			if( xData.FrxData[indx].GetType() == typeof (InputRecipientsSelector) ) {
+				InputRecipientsSelector nd = (InputRecipientsSelector)xData.FrxData[indx];
 				Editors.MailSelector cf  = new Editors.MailSelector();				
 				 cf.LangFile = _data.PlugLang;
 					cf.ErrorLangs = ErrorLang;
@@ -478,7 +478,7 @@ namespace Formular
 					cf.Data = nd;
 					cf.ShowDialog();
 				 if(cf.Ret == "ok") {
-					xData.FrxData[(int)indx] = cf.Data;
+					xData.FrxData[indx] = cf.Data;
 					RefreshListItem(ListViewEle.Items[ParaSelected],cf.Data.ChkRequired,cf.Data.Label,cf.Data.ServerVar,"");
 				 } else {
 					if(FirstEdit) ListViewEle.Items[ParaSelected].Remove();
@@ -488,15 +488,15 @@ namespace Formular
 			 }
 			 
 			
-			if( xData.FrxData[(int)indx].GetType() == typeof (InputRadioBox) ) {
-				InputRadioBox nd = (InputRadioBox)xData.FrxData[(int)indx];
+			if( xData.FrxData[indx].GetType() == typeof (InputRadioBox) ) {
+				InputRadioBox nd = (InputRadioBox)xData.FrxData[indx];
 				Editors.RadioBox cf  = new Editors.RadioBox();				
 				 cf.LangFile = _data.PlugLang;
 					cf.pData = Data;
 					cf.Data = nd;
 					cf.ShowDialog();
 				 if(cf.Ret == "ok") {
-					xData.FrxData[(int)indx] = cf.Data;
+					xData.FrxData[indx] = cf.Data;
 					RefreshListItem(ListViewEle.Items[ParaSelected],cf.Data.ChkRequired,cf.Data.Label,cf.Data.ServerVar,"");
 				 } else {
 					if(FirstEdit) ListViewEle.Items[ParaSelected].Remove();
@@ -505,15 +505,15 @@ namespace Formular
 				 cf.Dispose();
 			 }
 			 
-			  if( xData.FrxData[(int)indx].GetType() == typeof (InputFile) ) {
-				InputFile nd = (InputFile)xData.FrxData[(int)indx];
+			  if( xData.FrxData[indx].GetType() == typeof (InputFile) ) {
+				InputFile nd = (InputFile)xData.FrxData[indx];
 				Editors.Upload cf  = new Editors.Upload();				
 				 cf.LangFile = _data.PlugLang;
 				 	cf.ErrorLangs = ErrorLang;
 					cf.Data = nd;
 					cf.ShowDialog();
 				 if(cf.Ret == "ok") {
-					xData.FrxData[(int)indx] = cf.Data;
+					xData.FrxData[indx] = cf.Data;
 					RefreshListItem(ListViewEle.Items[ParaSelected],cf.Data.ChkRequired,cf.Data.Label,cf.Data.ServerVar,"");
 				 } else {
 					if(FirstEdit) ListViewEle.Items[ParaSelected].Remove();
@@ -522,8 +522,8 @@ namespace Formular
 				 cf.Dispose();
 			 }
 			 
-			 if( xData.FrxData[(int)indx].GetType() == typeof (CountrySelectBox) ) {
-				CountrySelectBox nd = (CountrySelectBox)xData.FrxData[(int)indx];
+			 if( xData.FrxData[indx].GetType() == typeof (CountrySelectBox) ) {
+				CountrySelectBox nd = (CountrySelectBox)xData.FrxData[indx];
 				Editors.CountryBox cf  = new Editors.CountryBox();	
 				cf.ErrorLangs = ErrorLang;			
 				 cf.LangFile = _data.PlugLang;
@@ -532,7 +532,7 @@ namespace Formular
 				 cf.Data = nd;				 
 					cf.ShowDialog();
 				 if(cf.Ret == "ok") {
-					xData.FrxData[(int)indx] = cf.Data;
+					xData.FrxData[indx] = cf.Data;
 					RefreshListItem(ListViewEle.Items[ParaSelected],cf.Data.ChkRequired,cf.Data.Label,cf.Data.ServerVar,Libary.MakeVardInfo(checkBox4,cf.Data.VCard,Vcard));
 				 } else {
 					if(FirstEdit) ListViewEle.Items[ParaSelected].Remove();
@@ -540,8 +540,8 @@ namespace Formular
 				 }				 
 				 cf.Dispose();
 			 }
-			 if( xData.FrxData[(int)indx].GetType() == typeof (InputSelectBox) ) {
-				InputSelectBox nd = (InputSelectBox)xData.FrxData[(int)indx];
+			 if( xData.FrxData[indx].GetType() == typeof (InputSelectBox) ) {
+				InputSelectBox nd = (InputSelectBox)xData.FrxData[indx];
 				Editors.SelectBox cf  = new Editors.SelectBox();		
 				
 				 cf.LangFile = _data.PlugLang;
@@ -551,7 +551,7 @@ namespace Formular
 				 cf.Data = nd;				 
 					cf.ShowDialog();
 				 if(cf.Ret == "ok") {
-					xData.FrxData[(int)indx] = cf.Data;
+					xData.FrxData[indx] = cf.Data;
 					RefreshListItem(ListViewEle.Items[ParaSelected],cf.Data.ChkRequired,cf.Data.Label,cf.Data.ServerVar,Libary.MakeVardInfo(checkBox4,cf.Data.VCard,Vcard));
 				 } else {
 					if(FirstEdit) ListViewEle.Items[ParaSelected].Remove();
@@ -559,8 +559,8 @@ namespace Formular
 				 }				 
 				 cf.Dispose();
 			 }
-			 if( xData.FrxData[(int)indx].GetType() == typeof (InputSimpleCheck) ) {
-				InputSimpleCheck nd = (InputSimpleCheck)xData.FrxData[(int)indx];
+			 if( xData.FrxData[indx].GetType() == typeof (InputSimpleCheck) ) {
+				InputSimpleCheck nd = (InputSimpleCheck)xData.FrxData[indx];
 				Editors.SingleCheckBoxEdit cf  = new Editors.SingleCheckBoxEdit();
 				
 				
@@ -569,7 +569,7 @@ namespace Formular
 					cf.Data = nd;
 					cf.ShowDialog();
 				 if(cf.Ret == "ok") {
-					xData.FrxData[(int)indx] = cf.Data;
+					xData.FrxData[indx] = cf.Data;
 					RefreshListItem(ListViewEle.Items[ParaSelected],cf.Data.ChkRequired,cf.Data.Label,cf.Data.ServerVar,"");
 				 } else {
 					if(FirstEdit) ListViewEle.Items[ParaSelected].Remove();
@@ -577,8 +577,8 @@ namespace Formular
 				 }				 
 				 cf.Dispose();
 			 }
-			 if( xData.FrxData[(int)indx].GetType() == typeof (Fieldset) ) {
-			 	Fieldset nd = (Fieldset)xData.FrxData[(int)indx];
+			 if( xData.FrxData[indx].GetType() == typeof (Fieldset) ) {
+			 	Fieldset nd = (Fieldset)xData.FrxData[indx];
 				Editors.FieldsetEdit cf  = new Editors.FieldsetEdit();
 				
 				 cf.LangFile = _data.PlugLang;
@@ -586,7 +586,7 @@ namespace Formular
 					cf.Data = nd;
 					cf.ShowDialog();
 				 if(cf.Ret == "ok") {
-					xData.FrxData[(int)indx] = cf.Data;
+					xData.FrxData[indx] = cf.Data;
 					RefreshListItem(ListViewEle.Items[ParaSelected],false,cf.Data.Label,"","");
 				 } else {
 					if(FirstEdit) ListViewEle.Items[ParaSelected].Remove();
@@ -595,8 +595,8 @@ namespace Formular
 				 cf.Dispose();
 			 }
 			
-			 if( xData.FrxData[(int)indx].GetType() == typeof (SubmitButton) ) {
-			 	SubmitButton nd = (SubmitButton)xData.FrxData[(int)indx];
+			 if( xData.FrxData[indx].GetType() == typeof (SubmitButton) ) {
+			 	SubmitButton nd = (SubmitButton)xData.FrxData[indx];
 				Editors.SubmitEdit cf  = new Editors.SubmitEdit();
 				cf.Data = nd;
 				cf.pData = Data;
@@ -609,7 +609,7 @@ namespace Formular
 					// translated text itself is passed to GetMessages again as a key.
 					string rk = "_"+cf.Data.Style.Replace("btn-","");
 					if(cf.Data.DesignMode) rk = Lg.GetMessages("_designer_submit");
-					xData.FrxData[(int)indx] = cf.Data;
+					xData.FrxData[indx] = cf.Data;
 					RefreshListItem(ListViewEle.Items[ParaSelected],false,cf.Data.Label,cf.Data.ServerVar,Lg.GetMessages(rk));
 				 } else {
 					if(FirstEdit) ListViewEle.Items[ParaSelected].Remove();
@@ -617,8 +617,8 @@ namespace Formular
 				 }
 			 }
 			 
-			 if( xData.FrxData[(int)indx].GetType() == typeof (InputMail) ) {
-			 	InputMail nd = (InputMail)xData.FrxData[(int)indx];
+			 if( xData.FrxData[indx].GetType() == typeof (InputMail) ) {
+			 	InputMail nd = (InputMail)xData.FrxData[indx];
 				Editors.Email cf  = new Editors.Email();				
 				 cf.ErrorLangs = ErrorLang;
 				 cf.Data = nd;
@@ -627,7 +627,7 @@ namespace Formular
 				 cf.LangFile = _data.PlugLang;
 					cf.ShowDialog();
 				 if(cf.Ret == "ok") {
-					xData.FrxData[(int)indx] = cf.Data;
+					xData.FrxData[indx] = cf.Data;
 					RefreshListItem(ListViewEle.Items[ParaSelected],cf.Data.ChkRequired,cf.Data.Label,cf.Data.ServerVar,Libary.MakeVardInfo(checkBox4,cf.Data.VCard,Vcard));
 				 } else {
 					if(FirstEdit) ListViewEle.Items[ParaSelected].Remove();
@@ -635,8 +635,8 @@ namespace Formular
 				 }				 
 			}
 			
-			if(  xData.FrxData[(int)indx].GetType() == typeof (Captcha) ) {
-			 	Captcha nd = (Captcha)xData.FrxData[(int)indx];
+			if(  xData.FrxData[indx].GetType() == typeof (Captcha) ) {
+			 	Captcha nd = (Captcha)xData.FrxData[indx];
 				Editors.CaptchaEdit cf  = new Editors.CaptchaEdit();
 				
 				 cf.ErrorLangs = ErrorLang;
@@ -649,7 +649,7 @@ namespace Formular
 				 cf.SlangFile = _data.EditorLang;
 					cf.ShowDialog();
 				 if(cf.Ret == "ok") {
-					xData.FrxData[(int)indx] = cf.Data;
+					xData.FrxData[indx] = cf.Data;
 					cData = cf.Fdata.Clone();
 					RefreshListItem(ListViewEle.Items[ParaSelected],true,cf.Data.Label,"","");
 				 } else {
@@ -659,8 +659,8 @@ namespace Formular
 				 cf.Dispose();
 			 }
 			 
-			 if( xData.FrxData[(int)indx].GetType() == typeof (InputText) ) {
-			 	InputText nd = (InputText)xData.FrxData[(int)indx];
+			 if( xData.FrxData[indx].GetType() == typeof (InputText) ) {
+			 	InputText nd = (InputText)xData.FrxData[indx];
 				Editors.Text cf  = new Editors.Text();				
 				 cf.ErrorLangs = ErrorLang;
 				 cf.Data = nd;
@@ -671,7 +671,7 @@ namespace Formular
 				 if(cf.Ret == "ok") {
 				 	string vardata = "";
 				 	if(checkBox4.Checked) vardata = cf.Data.VCard.ToString();
-					xData.FrxData[(int)indx] = cf.Data;
+					xData.FrxData[indx] = cf.Data;
 					RefreshListItem(ListViewEle.Items[ParaSelected],cf.Data.ChkRequired,cf.Data.Label,cf.Data.ServerVar,Libary.MakeVardInfo(checkBox4,cf.Data.VCard,Vcard));
 				 } else {
 					if(FirstEdit) ListViewEle.Items[ParaSelected].Remove();
@@ -679,15 +679,15 @@ namespace Formular
 				 cf.Dispose();				 
 			}
 			
-			if( xData.FrxData[(int)indx].GetType() == typeof (InputTextArea) ) {
-			 	InputTextArea nd = (InputTextArea)xData.FrxData[(int)indx];
+			if( xData.FrxData[indx].GetType() == typeof (InputTextArea) ) {
+			 	InputTextArea nd = (InputTextArea)xData.FrxData[indx];
 				Editors.TextArea cf  = new Editors.TextArea();				
 				 cf.ErrorLangs = ErrorLang;
 				 cf.Data = nd;		 
 				 cf.LangFile = _data.PlugLang;
 					cf.ShowDialog();
 				 if(cf.Ret == "ok") {
-					xData.FrxData[(int)indx] = cf.Data;
+					xData.FrxData[indx] = cf.Data;
 					RefreshListItem(ListViewEle.Items[ParaSelected],cf.Data.ChkRequired,cf.Data.Label,cf.Data.ServerVar,"");
 				 } else {
 					if(FirstEdit) ListViewEle.Items[ParaSelected].Remove();
@@ -695,8 +695,8 @@ namespace Formular
 				 }				 
 				 cf.Dispose();				 
 			}
-			 if( xData.FrxData[(int)indx].GetType() == typeof (Comment) ) {
-			 	Comment nd = (Comment)xData.FrxData[(int)indx];
+			 if( xData.FrxData[indx].GetType() == typeof (Comment) ) {
+			 	Comment nd = (Comment)xData.FrxData[indx];
 				Editors.CommentEdit cf  = new Editors.CommentEdit();
 				
 				
@@ -710,7 +710,7 @@ namespace Formular
 				cf.TmpFile = Data.PreFile;
 				cf.ShowDialog();
 				 if(cf.Ret == "ok") {
-					xData.FrxData[(int)indx] = cf.Data;
+					xData.FrxData[indx] = cf.Data;
 					RefreshListItem(ListViewEle.Items[ParaSelected],false,cf.Data.Label,cf.Data.ServerVar,"");
 				 } else {
 					if(FirstEdit) ListViewEle.Items[ParaSelected].Remove();

@@ -56,7 +56,7 @@ namespace FX_Libary
             // Every text layer is centred on x 29: X is 29 minus half the text width, so a
             // 40-pixel-wide year starts at x 9. Year, day and month stack at y 3, 19 and 41.
             canvasElementCalendarDay.X =
-                value2019 - ((int)(bitmapCalendarDay.Width / 2));
+                value2019 - bitmapCalendarDay.Width / 2;
             canvasBitmapCalendarDay.Add(canvasElementCalendarDay);
 
 
@@ -78,7 +78,7 @@ namespace FX_Libary
             canvasElementCalendarDay2.Y = 19;
             value2019 = 29;
             canvasElementCalendarDay2.X =
-                value2019 - ((int)(bitmapCalendarDay2.Width / 2));
+                value2019 - bitmapCalendarDay2.Width / 2;
             canvasBitmapCalendarDay.Add(canvasElementCalendarDay2);
 
 
@@ -100,7 +100,7 @@ namespace FX_Libary
             canvasElementCalendarDay3.Y = 41;
             value2019 = 29;
             canvasElementCalendarDay3.X =
-                value2019 - ((int)(bitmapCalendarDay3.Width / 2));
+                value2019 - bitmapCalendarDay3.Width / 2;
             canvasBitmapCalendarDay.Add(canvasElementCalendarDay3);
 
 
@@ -209,7 +209,7 @@ namespace FX_Libary
             // The month is centred on x 22. A 30-pixel-wide month image starts at x 7 before
             // adjuster2 is added.
             canvasElementCalendarDay3.X =
-                value2019 - ((int)(bitmapCalendarDay3.Width / 2))+adjuster2;
+                value2019 - bitmapCalendarDay3.Width / 2 + adjuster2;
             canvasElementCalendarDay3.Y = 3+adjuster;
             canvasCalendarDay2.Add(canvasElementCalendarDay3);
 
@@ -218,7 +218,7 @@ namespace FX_Libary
             value2019 = 21;
             // The day is centred on x 21, one pixel left of the month's centre.
             canvasElementCalendarDay2.X =
-                value2019 - ((int)(bitmapCalendarDay2.Width / 2))+adjuster2;
+                value2019 - bitmapCalendarDay2.Width / 2 + adjuster2;
             canvasElementCalendarDay2.Y = 20 + adjuster;
             canvasCalendarDay2.Add(canvasElementCalendarDay2);
 

@@ -195,7 +195,7 @@ namespace Imaging.SDK
             // The values are not normalized here. For kernels wider than 400 the sine of the
             // outermost tap turns negative; it is taken as 0 (its square root would be NaN).
             double[] m_Kernel = new double[gaussianWidth];
-            double dLambda = (double)gaussianWidth;
+            double dLambda = gaussianWidth;
             double dTemp = dLambda / (2 * 127.5);
             for (int i = 0; i <= blurDiam; i++)
             {

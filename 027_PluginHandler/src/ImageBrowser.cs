@@ -339,7 +339,7 @@ namespace PluginHandler
             Images.Images.Clear();
 
 
-            Images.ImageSize = new System.Drawing.Size((int) Convert.ToInt16(_imagewidth),(int) Convert.ToInt16(_imageheight) );
+            Images.ImageSize = new System.Drawing.Size(Convert.ToInt16(_imagewidth), Convert.ToInt16(_imageheight));
 
 
             string[] files = GetFiles(imageFoilder, "*.jpg;*.png;*.bmp;*.gif");

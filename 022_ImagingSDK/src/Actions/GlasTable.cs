@@ -66,7 +66,7 @@ namespace Imaging.SDK.Actions
             // the int cast.
             double percentageV = (double)2.55 * perv;
             // For example, height 200 at 25 % gives 200 - 50 = 150.
-            double perce = (double)Image.Height * (double)per;
+            double perce = Image.Height * (double)per;
             perce = perce / 100;
             perce = Image.Height - perce;
 

@@ -196,7 +196,7 @@ namespace Imaging.SDK.Actions
             width = (int)mywidth;
             xadjust -= (int)(mywidthdiff * 2);
 
-            double y = (double)Image.Height * (double)_length;
+            double y = Image.Height * (double)_length;
             double mye = y / 100;
             bool isDown = false;
             // Angles below 180 put the shadow above the bottom edge. The silhouette is flipped

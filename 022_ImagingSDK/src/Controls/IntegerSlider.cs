@@ -154,7 +154,7 @@ namespace Imaging.SDK.Controls
                 int xxa = e.X - 6;
                 if (xxa < 0) xxa = 0;
                 if (xxa > this.Width - 12) xxa = this.Width - 12;
-                float xaa = ((float)xxa / (float)(this.Width - 12))*100;
+                float xaa = (xxa / (float)(this.Width - 12))*100;
                 float xa1 = (_max - _min);
                 float xa2 = (xa1 / 100) * xaa;
                 xa2 += _min;

@@ -182,7 +182,7 @@ namespace Imaging.SDK.Dialogs
             _saturation = e;
             myQueue.Add();
             double dvalue;
-            double va = (double)_saturation;
+            double va = _saturation;
             dvalue = va;
             label1.Text = dvalue.ToString();
         }

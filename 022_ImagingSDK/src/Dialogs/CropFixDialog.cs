@@ -126,7 +126,7 @@ namespace Imaging.SDK.Dialogs
                         r.Height = cropFixedControl1.Height-20;
                         r.AspectRatio = AspectRatio.Fit;
                         workImage = r.DoAction(workImage);
-                        zoomFactor = (float)workImage.Width * 100F / (float)_Element.Width;
+                        zoomFactor = workImage.Width * 100F / _Element.Width;
                     }
                 }
                 else
@@ -139,7 +139,7 @@ namespace Imaging.SDK.Dialogs
                         // aspect ratio.
                         r.AspectRatio = AspectRatio.HeightBased;
                         workImage = r.DoAction(workImage);
-                        zoomFactor = (float)workImage.Width * 100F / (float)_Element.Width;
+                        zoomFactor = workImage.Width * 100F / _Element.Width;
                     }
                 }
             }
@@ -226,20 +226,20 @@ namespace Imaging.SDK.Dialogs
                 h1 = 100;
                 if (_width > orgImage.Width)
                 {
-                    w1 = 100d / (double)orgImage.Width * (double)_width;
+                    w1 = 100d / orgImage.Width * _width;
                 }
                 else
                 {
-                    w1 = 100d / ((double)orgImage.Width / (double)_width);
+                    w1 = 100d / (orgImage.Width / (double)_width);
                 }
 
                 if (_height > orgImage.Height)
                 {
-                    h1 = 100d / (double)orgImage.Height * (double)_height;
+                    h1 = 100d / orgImage.Height * _height;
                 }
                 else
                 {
-                    h1 = 100d / ((double)orgImage.Height / (double)_height);
+                    h1 = 100d / (orgImage.Height / (double)_height);
                 }
 
                 minZoom = (int)w1 + 1;
@@ -261,12 +261,12 @@ namespace Imaging.SDK.Dialogs
                 h1 = 100;
                 if (_width > _Element.Image.Width)
                 {
-                    w1 = 100d / (double)_Element.Image.Width * (double)_width;
+                    w1 = 100d / _Element.Image.Width * _width;
                 }
                
                 if (_height > _Element.Image.Height)
                 {
-                    h1 = 100d / (double)_Element.Image.Height * (double)_height;
+                    h1 = 100d / _Element.Image.Height * _height;
                 }                
 
                 // Smallest whole percent that covers both sides. For example, a 400 px image with
@@ -297,17 +297,17 @@ namespace Imaging.SDK.Dialogs
             cropFixedControl1.ValueChange += cropFixedControl1_ValueChange;
             cropFixedControl1.Init(workImage);
             cropFixedControl1.CropMode = CropModes.Fixed;
-            cropFixedControl1.RectX = (int)((float)_CropElement.Left * zoomFactor / 100F);
-            cropFixedControl1.RectY = (int)((float)_CropElement.Top * zoomFactor / 100F);
-            cropFixedControl1.RectWidth = (int)((float)_CropElement.Width * zoomFactor / 100F);
-            cropFixedControl1.RectHeight = (int)((float)_CropElement.Height * zoomFactor / 100F);
+            cropFixedControl1.RectX = (int)(_CropElement.Left * zoomFactor / 100F);
+            cropFixedControl1.RectY = (int)(_CropElement.Top * zoomFactor / 100F);
+            cropFixedControl1.RectWidth = (int)(_CropElement.Width * zoomFactor / 100F);
+            cropFixedControl1.RectHeight = (int)(_CropElement.Height * zoomFactor / 100F);
             // The 10 px shift matches the -10 set after each zoom change in UpdateZoomedImage.
             cropFixedControl1.RectX -= 10;
             cropFixedControl1.RectY -= 10;
-            currentArea.X = (float)cropFixedControl1.RectX;
-            currentArea.Y = (float)cropFixedControl1.RectY;
-            currentArea.Width = (float)cropFixedControl1.RectWidth;
-            currentArea.Height = (float)cropFixedControl1.RectHeight;
+            currentArea.X = cropFixedControl1.RectX;
+            currentArea.Y = cropFixedControl1.RectY;
+            currentArea.Width = cropFixedControl1.RectWidth;
+            currentArea.Height = cropFixedControl1.RectHeight;
 
             // Max is set before Value and Min so the slider can accept _zoom above its designer
             // maximum. Value is set again after Min in case the first set was clamped.
@@ -538,11 +538,11 @@ namespace Imaging.SDK.Dialogs
         {
             myQueue.Stop();
             Crop c = new Crop();
-            c.Left = (int)((float)cropFixedControl1.RectX / zoomFactor * 100F);
-            c.Top = (int)((float)cropFixedControl1.RectY / zoomFactor * 100F);
-            c.Width = (int)((float)cropFixedControl1.RectWidth / zoomFactor * 100F);
-            c.Height = (int)((float)cropFixedControl1.RectHeight / zoomFactor * 100F);
-            Clipboard.SetImage((System.Drawing.Image)c.DoAction(_Element.Image));
+            c.Left = (int)(cropFixedControl1.RectX / zoomFactor * 100F);
+            c.Top = (int)(cropFixedControl1.RectY / zoomFactor * 100F);
+            c.Width = (int)(cropFixedControl1.RectWidth / zoomFactor * 100F);
+            c.Height = (int)(cropFixedControl1.RectHeight / zoomFactor * 100F);
+            Clipboard.SetImage(c.DoAction(_Element.Image));
             myQueue = new ActionQueue();
         }
 

@@ -190,7 +190,7 @@ namespace Imaging.SDK.Dialogs
             set
             {
                 _rectwidth = value;
-                DragRect.Width = (float)_rectwidth;
+                DragRect.Width = _rectwidth;
                 CalcAdornments();
                 pictureBox1.Invalidate();
                 pictureBox1.Invalidate(true);
@@ -206,7 +206,7 @@ namespace Imaging.SDK.Dialogs
             set
             {
                 _rectheight = value;
-                DragRect.Height = (float)_rectheight;
+                DragRect.Height = _rectheight;
                 CalcAdornments();
                 pictureBox1.Invalidate();
                 pictureBox1.Invalidate(true);
@@ -1045,7 +1045,7 @@ namespace Imaging.SDK.Dialogs
                     // not shift the rectangle.
                     if (Math.Abs(m.X - this.MousePos.X) > 2 || Math.Abs(m.Y - this.MousePos.Y) > 2)
                     {
-                        DragRect.Offset((int)m.X - (int)this.MousePos.X, (int)m.Y - (int)this.MousePos.Y);
+                        DragRect.Offset(m.X - MousePos.X, m.Y - MousePos.Y);
                         // Clamps the dragged rectangle to 0 .. image size minus rectangle size.
                         // This is the only place that uses 0 rather than 10 as the lower bound.
                         DragRect.X = Math.Max(0, Math.Min(DragRect.X, pictureBox1.Image.Width - DragRect.Width));

@@ -236,7 +236,7 @@ namespace Imaging.SDK.Dialogs
                 // The final rotation uses the full-size element image, not the preview copy, with
                 // bicubic interpolation. It runs on the UI thread while the worker shows the wait
                 // window.
-                _Element.Image = Imaging.SDK.Actions.LL._Rotate.Rotate(_Element.Image, (float)_angle, System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic);
+                _Element.Image = Imaging.SDK.Actions.LL._Rotate.Rotate(_Element.Image, _angle, System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic);
                 wait.CancelAsync();
                 DialogResult = DialogResult.OK;
 

@@ -134,7 +134,7 @@ namespace Imaging.SDK.Elements
             format.Alignment = _TextAlignment;
             format.LineAlignment = StringAlignment.Center;
 
-            var pen = new Pen(_strokecolor, (float)strokewidth);
+            var pen = new Pen(_strokecolor, strokewidth);
             pen.LineJoin = System.Drawing.Drawing2D.LineJoin.Round;
             Rectangle rect = new Rectangle(0, fnt.Height, bmp.Width, fnt.Height);
             Brush brs = new SolidBrush(_fontcolor);

@@ -1453,7 +1453,7 @@ namespace Seldaria
                             try
                             {
                                 Settings.Designs[dir.Name].NavDepth =
-                                (int)Convert.ToInt16(testlang.GetMessages("NavDepth"));
+                                Convert.ToInt16(testlang.GetMessages("NavDepth"));
                                 Settings.Designs[dir.Name].NavDepth =
                                 Settings.Designs[dir.Name].NavDepth - 1;
                             }

@@ -31,8 +31,8 @@ namespace VistaStyle
             // wParam is zero here, so the value in lParam is applied as given.
             NativeMethods.SendMessage(Handle,
             TVM_SETEXTENDEDSTYLE,
-            (int)0,
-            (int)tree_style);
+            0,
+            tree_style);
             // The "explorer" theme gives the tree the system look; it needs the handle, so it runs
             // after base creation.
             NativeMethods.SetWindowTheme(Handle, "explorer", null);

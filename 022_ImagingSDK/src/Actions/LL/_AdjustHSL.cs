@@ -10,11 +10,11 @@ namespace Imaging.SDK.Actions.LL
         {
             int w = Image.Width;
             int h = Image.Height;
-            float n = (float)Angle;
+            float n = Angle;
             // Converts percent to a fraction: Luminace 25 adds 0.25, and Saturation -50 subtracts
             // 0.5.
-            float variation_luminance = (float)Luminace / 100f;
-            float variation_saturation = (float)Saturation / 100f;
+            float variation_luminance = Luminace / 100f;
+            float variation_saturation = Saturation / 100f;
             System.Console.WriteLine(n.ToString());
             System.Drawing.Rectangle rect = new System.Drawing.Rectangle(0, 0, w, h);
             System.Drawing.Bitmap NewImage = new System.Drawing.Bitmap(w, h, (Image.PixelFormat & System.Drawing.Imaging.PixelFormat.Indexed) != 0 ? System.Drawing.Imaging.PixelFormat.Format32bppArgb : Image.PixelFormat);

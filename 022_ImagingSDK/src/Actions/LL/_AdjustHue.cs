@@ -10,7 +10,7 @@ namespace Imaging.SDK.Actions.LL
         {
             int w = Image.Width;
             int h = Image.Height;
-            float n = (float)Angle;
+            float n = Angle;
             System.Console.WriteLine(n.ToString());
             System.Drawing.Rectangle rect = new System.Drawing.Rectangle(0, 0, w, h);
             // The new bitmap takes the source pixel format (32bpp ARGB for indexed sources), but both

@@ -615,7 +615,7 @@ namespace Seldaria.Backup
         void archiver_OnOverallProgress(object sender, double progress, TimeSpan timeElapsed, TimeSpan timeLeft, ComponentAce.Compression.Archiver.ProcessOperation operation, ComponentAce.Compression.Archiver.ProgressPhase progressPhase, ref bool cancel)
         {
             Application.DoEvents();
-            strVert100Slider1.Value = (int)Convert.ToInt16(progress); // progress
+            strVert100Slider1.Value = Convert.ToInt16(progress); // progress
         }
 
         private void timer2_Tick(object sender, EventArgs e)
