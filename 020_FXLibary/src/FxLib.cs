@@ -52,11 +52,11 @@ namespace FX_Libary
             CanvasElement canvasElementCalendarDay = new CanvasElement();
             canvasElementCalendarDay.Image = bitmapCalendarDay;
             canvasElementCalendarDay.Y = 3;
-            int value2019 = 29;
+            int centerX = 29;
             // Every text layer is centred on x 29: X is 29 minus half the text width, so a
             // 40-pixel-wide year starts at x 9. Year, day and month stack at y 3, 19 and 41.
             canvasElementCalendarDay.X =
-                value2019 - bitmapCalendarDay.Width / 2;
+                centerX - bitmapCalendarDay.Width / 2;
             canvasBitmapCalendarDay.Add(canvasElementCalendarDay);
 
 
@@ -76,9 +76,9 @@ namespace FX_Libary
             CanvasElement canvasElementCalendarDay2 = new CanvasElement();
             canvasElementCalendarDay2.Image = bitmapCalendarDay2;
             canvasElementCalendarDay2.Y = 19;
-            value2019 = 29;
+            centerX = 29;
             canvasElementCalendarDay2.X =
-                value2019 - bitmapCalendarDay2.Width / 2;
+                centerX - bitmapCalendarDay2.Width / 2;
             canvasBitmapCalendarDay.Add(canvasElementCalendarDay2);
 
 
@@ -98,9 +98,9 @@ namespace FX_Libary
             CanvasElement canvasElementCalendarDay3 = new CanvasElement();
             canvasElementCalendarDay3.Image = bitmapCalendarDay3;
             canvasElementCalendarDay3.Y = 41;
-            value2019 = 29;
+            centerX = 29;
             canvasElementCalendarDay3.X =
-                value2019 - bitmapCalendarDay3.Width / 2;
+                centerX - bitmapCalendarDay3.Width / 2;
             canvasBitmapCalendarDay.Add(canvasElementCalendarDay3);
 
 
@@ -205,20 +205,20 @@ namespace FX_Libary
 
             CanvasElement canvasElementCalendarDay3 = new CanvasElement();
             canvasElementCalendarDay3.Image = bitmapCalendarDay3;
-            int value2019 = 22;
+            int centerX = 22;
             // The month is centred on x 22. A 30-pixel-wide month image starts at x 7 before
             // adjuster2 is added.
             canvasElementCalendarDay3.X =
-                value2019 - bitmapCalendarDay3.Width / 2 + adjuster2;
+                centerX - bitmapCalendarDay3.Width / 2 + adjuster2;
             canvasElementCalendarDay3.Y = 3+adjuster;
             canvasCalendarDay2.Add(canvasElementCalendarDay3);
 
             CanvasElement canvasElementCalendarDay2 = new CanvasElement();
             canvasElementCalendarDay2.Image = bitmapCalendarDay2;
-            value2019 = 21;
+            centerX = 21;
             // The day is centred on x 21, one pixel left of the month's centre.
             canvasElementCalendarDay2.X =
-                value2019 - bitmapCalendarDay2.Width / 2 + adjuster2;
+                centerX - bitmapCalendarDay2.Width / 2 + adjuster2;
             canvasElementCalendarDay2.Y = 20 + adjuster;
             canvasCalendarDay2.Add(canvasElementCalendarDay2);
 
