@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using AdvancedFeatures;
 using PluginEditorI;
@@ -142,11 +143,12 @@ namespace Tests
         public void PropertyViewerKeepsRowsApartAndRaisesHeaderChanges()
         {
             List<object> defs = new List<object> { new FeaturesHeader { Name = "Group.A", Expandable = true, HaveCheckBox = true },
-                new FeaturesCheckBox { Name = "Item.A.1" }, new FeaturesCheckBox { Name = "Item.A.10" } };
+                new FeaturesCheckBox { Name = "Item.A.1" }, new FeaturesCheckBox { Name = "Item.A.10" },
+                new FeaturesHeader { Name = "Group.B", HaveCheckBox = true }, new FeaturesCheckBox { Name = "Item.B.1" } };
             PropertyViewer pv = new PropertyViewer();
             pv.DrawElements(defs);
             pv.DrawElements(defs);
-            Assert.Equal(3, pv.Controls[0].Controls.Count);
+            Assert.Equal(5, pv.Controls[0].Controls.Count);
 
             List<object> values = new List<object> { new FeaturesHeader { Name = "Group.A", HaveCheckBox = true },
                 new FeaturesCheckBox { Name = "Item.A.10" }, new FeaturesCheckBox { Name = "Item.A.1", Value = true } };
@@ -161,6 +163,33 @@ namespace Tests
             pv.UpdateValue(0, null);
             Find<CheckBox>(pv, "_check_Group.A").Checked = true;
             Assert.True(changed != null && changed.Value);
+            // A header that doesn't expand has no arrow to turn.
+            Find<CheckBox>(pv, "_check_Group.B").Checked = true;
+            Assert.Equal("Group.B", changed.Name);
+        }
+
+        [Fact]
+        public void PropertyViewerImageRowKeepsItsFileWhenTheChosenOneDoesNotLoad()
+        {
+            string dir = TempDir();
+            File.WriteAllText(Path.Combine(dir, "broken.png"), "no image");
+            PropertyViewer pv = new PropertyViewer { Path2Images = dir + Path.DirectorySeparatorChar };
+            // A list without a header.
+            pv.DrawElements(new List<object> { new FeaturesImage { Name = "Item.A.img", File = "old.png" } });
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += delegate
+            {
+                ImageSelect im = Application.OpenForms.OfType<ImageSelect>().FirstOrDefault(f => f.Visible);
+                if (im == null) return;
+                t.Dispose();
+                im.Controls.OfType<ListBox>().First().SelectedIndex = 0;
+                Find<Button>(im, "ok").PerformClick();
+            };
+            t.Start();
+            PictureBox edit = Find<PictureBox>(pv, "_edit_Item.A.img");
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(edit, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+            Assert.Equal("old.png", ((FeaturesImage)Find<Panel>(pv, "Item.A.img").Tag).File);
+            Assert.Null(Find<PictureBox>(pv, "_zoom_Item.A.img").Image);
         }
     }
 }

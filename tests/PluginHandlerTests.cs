@@ -123,6 +123,13 @@ namespace Tests
                 Assert.Equal("ok", dlg.Ret);
                 Assert.Equal(root + "\\icons\\b.png", dlg.SelectedImage);
             }
+            // OK with no tile selected is no pick.
+            Answer<PluginHandler.ImageBrowser>(f => Click(f, "button1"));
+            using (PluginHandler.ImageBrowser dlg = new PluginHandler.ImageBrowser { ImagePath = root + "\\icons" })
+            {
+                Show(dlg);
+                Assert.Equal("cancel", dlg.Ret);
+            }
         }
 
         [Fact]

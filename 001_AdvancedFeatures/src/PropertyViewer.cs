@@ -351,17 +351,18 @@ namespace AdvancedFeatures
                     Panel pa = (Panel)c;
                     if (pa.Name.StartsWith(find + "."))
                     {
+                        // Only an expandable header has the "_open_" arrow picture.
                         Control[] cr = pan.Controls.Find("_open_" + pan.Name, true);
-                        PictureBox picture = (PictureBox)cr[0];
+                        PictureBox picture = cr.Length > 0 ? (PictureBox)cr[0] : null;
                         if (state)
                         {
                             pa.Visible = false;
-                            picture.Image = AdvancedFeatures.Properties.Resources.aufw;
+                            if (picture != null) picture.Image = AdvancedFeatures.Properties.Resources.aufw;
                         }
                         else
                         {
                             pa.Visible = true;
-                            picture.Image = AdvancedFeatures.Properties.Resources.zu1;
+                            if (picture != null) picture.Image = AdvancedFeatures.Properties.Resources.zu1;
                         }
                     }
                 }
@@ -708,9 +709,9 @@ namespace AdvancedFeatures
         }
 
         /// <summary>
-        /// Handles the three image-row buttons. Choosing a new image may be undone: if it is
-        /// animated while NoAnimated is set, or if it falls outside MinSize/MaxSize and the user
-        /// cancels, the earlier preview comes back and the Tag file stays unchanged.
+        /// Handles the three image-row buttons. Choosing a new image may be undone: if it doesn't
+        /// load, if it is animated while NoAnimated is set, or if it falls outside MinSize/MaxSize
+        /// and the user cancels, the earlier preview comes back and the Tag file stays unchanged.
         /// </summary>
         private void ed_MouseClick(object sender, MouseEventArgs e)
         {
@@ -743,9 +744,12 @@ namespace AdvancedFeatures
                     if (pbox.Image != null)
                         before = (Image)pbox.Image.Clone();
 
-                    Draw2PictureBox(pbox, _path2images + im.SelFile);
-                    // If Draw2PictureBox failed, pbox.Image can be null or the old image. A null
-                    // image makes this call throw.
+                    // A file that doesn't load leaves the row as it was.
+                    if (Draw2PictureBox(pbox, _path2images + im.SelFile).IsEmpty)
+                    {
+                        pbox.Image = before;
+                        return;
+                    }
                     bool isanimated = Imageisanimated(pbox.Image);
                     if (tag.NoAnimated && isanimated)
                     {
@@ -1306,7 +1310,11 @@ namespace AdvancedFeatures
                     if (pbox.Image != null)
                         before = (Image)pbox.Image.Clone();
 
-                    Draw2PictureBox(pbox, _path2images + im.SelFile);
+                    if (Draw2PictureBox(pbox, _path2images + im.SelFile).IsEmpty)
+                    {
+                        pbox.Image = before;
+                        return;
+                    }
                     bool isanimated = Imageisanimated(pbox.Image);
                     if (tag.NoAnimated && isanimated)
                     {
@@ -2084,9 +2092,8 @@ namespace AdvancedFeatures
                     }
                 }
                 // FirstHeader is the header drawn last, so it is the first element of the list.
-                // This throws NullReferenceException when the list holds elements but no
-                // FeaturesHeader at all.
-                FirstHeader.Select();
+                // A list without any FeaturesHeader selects none.
+                if (FirstHeader != null) FirstHeader.Select();
             }
             panel1.AutoScroll = true;
         }

@@ -433,10 +433,10 @@ namespace PluginHandler
                 FileInfo fi = new FileInfo(li.Path);
                 // The result is built from ImagePath as given, not from the tile's full path. With
                 // ImagePath "icons", the tile "C:\app\icons\a.png" gives "icons\a.png". With no
-                // selection, Ret still becomes "ok" and SelectedImage keeps its previous value.
+                // selection, Ret stays "cancel".
                 _selectedimage = _imagepath + "\\" + fi.Name;
+                _ret = "ok";
             }
-            _ret = "ok";
             Close();
         }
 
